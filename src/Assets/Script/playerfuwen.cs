@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class playerfuwen : MonoBehaviour {
+	void Start () {
+		
+	}
+	
+	void Update () {
+		
+	}
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.Collections;
+
+public class myscreenphoto : MonoBehaviour {
+    public static myscreenphoto _instance;
+    public int capwidth = 700; //保存截图宽度
+    public int capheight = 500;//保存截图高度
+
+    public int capx;
+    public int capy;
+    public static Texture2D t; //截图
+    public Image fuwen;
+
+	Texture2D t1;
+	Texture2D t2;
+	public static string image_num;
+
+    void Awake() {
+        _instance = this;
+
+		t1 = new Texture2D ((int)(Screen.width * 0.8f), (int)(Screen.height * 0.5f), TextureFormat.RGB24, true);
+		t2 = new Texture2D (capwidth, capheight, TextureFormat.RGB24, true);	
+
+    }
+		
+
+
+    public IEnumerator getScreenTexture () {
+		Debug.Log ("截屏");
+        yield return new WaitForEndOfFrame ();
+
+		if (Screen.width < 1080) {
+			t = t1;
+			t.ReadPixels (new Rect ((int)(Screen.width * 0.1f), (int)(Screen.height * 0.405f), (int)(Screen.width * 0.88f), Screen.height), 0, 0, false);
+		} else {
+			t = t2;
+			t.ReadPixels (new Rect (capx + Mathf.Abs (Screen.width - 1080) / 2, capy + Mathf.Abs (Screen.height - 1920) / 2, Screen.width, Screen.height), 0, 0, false);
+		}
+
+        t.Apply ();
+    }
+        
+
+}

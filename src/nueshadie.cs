@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class nueshadie : MonoBehaviour
+{
+    public void die()
+    {
+        gameObject.SetActive(false);
+    }
+}
