@@ -16,6 +16,7 @@ public class SDKManager
 	public static string subChannelId = "heimai";
 	static string[] notShowADChannel = new string[] { "noADs","huawei_single", "vivo_single"};
 	static string[] notShowHeimai = new string[] { "vivo_single", "OPPO_single"};
+	static string[] notShowSyronix = new string[] { "huawei_single", "vivo_single", "OPPO_single"};
 	static string dataFileName = "bddc1a11e84ca0c9ade5b85685890dce";
 	static ObscuredInt addHunHuoNumByCode = 0;
 	static string openUrlCode=string.Empty;
@@ -105,6 +106,18 @@ public class SDKManager
 
 		for (int i = 0; i < notShowHeimai.Length; i++) {
 			if (notShowHeimai [i] == subChannelId)
+				return false;
+		}
+
+		return true;
+	}
+
+	public static bool IsCanShowSyronix()
+	{
+		if (curChannelId != "anysdk") return true;
+
+		for (int i = 0; i < notShowSyronix.Length; i++) {
+			if (notShowSyronix [i] == subChannelId)
 				return false;
 		}
 

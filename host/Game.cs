@@ -1,0 +1,112 @@
+// Drives the game as Unity would: the scene table, the start at scene 0 and the typed lines.
+// The tests use the same class, so they drive the game exactly as the host does.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static class Game
+{
+    public static void Start(string dataFolder)
+    {
+        Directory.CreateDirectory(dataFolder);
+        UnityHost.Reset(dataFolder);
+        StandIn.Servers.Reset(dataFolder);
+        Scenes.Register();
+        UnityHost.LoadScene(0);
+        UnityHost.Frame();
+    }
+
+    /// <summary>Carries out one typed line; false on `quit`.</summary>
+    public static bool Do(string line, TextWriter output)
+    {
+        string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0 || words[0].StartsWith("#"))
+        {
+            return true;
+        }
+        string arg = words.Length > 1 ? words[1].Trim() : null;
+        switch (words[0])
+        {
+            case "quit":
+                return false;
+            case "wait":
+                UnityHost.Run(float.Parse(arg, CultureInfo.InvariantCulture));
+                return true;
+            case "key":
+                UnityHost.KeyDown((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
+                break;
+            case "touch":
+                string[] xy = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                UnityHost.Touch(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
+                break;
+            case "release":
+                UnityHost.Release();
+                break;
+            case "screen":
+                foreach (string text in UnityHost.ScreenTexts())
+                {
+                    output.WriteLine(text);
+                }
+                return true;
+            default:
+                try
+                {
+                    Call(words[0], arg);
+                }
+                catch (Exception e)
+                {
+                    output.WriteLine("error: " + (e is TargetInvocationException && e.InnerException != null ? e.InnerException : e));
+                }
+                break;
+        }
+        UnityHost.Frame();
+        return true;
+    }
+
+    /// <summary>`Component.Method [argument]`: what a wired button, toggle or animation event calls.</summary>
+    public static object Call(string target, string arg)
+    {
+        int dot = target.LastIndexOf('.');
+        string typeName = target.Substring(0, dot), methodName = target.Substring(dot + 1);
+        Type type = typeof(loadscence).Assembly.GetTypes().FirstOrDefault(t => t.Name == typeName || t.FullName == typeName)
+            ?? throw new ArgumentException("no class " + typeName);
+        MethodInfo method = type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
+            .Where(m => m.Name == methodName)
+            .OrderBy(m => Math.Abs(m.GetParameters().Length - (arg == null ? 0 : 1)))
+            .FirstOrDefault() ?? throw new ArgumentException("no public method " + target);
+        object instance = null;
+        if (!method.IsStatic)
+        {
+            instance = UnityHost.FindActive(type.Name) ?? throw new ArgumentException("no active " + type.Name);
+        }
+        object[] args = method.GetParameters().Select((p, i) => i == 0 && arg != null
+            ? Convert(arg, p.ParameterType)
+            : (p.HasDefaultValue ? p.DefaultValue : (p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null))).ToArray();
+        object result = method.Invoke(instance, args);
+        if (result is System.Collections.IEnumerator routine && instance is MonoBehaviour behaviour)
+        {
+            behaviour.StartCoroutine(routine);
+        }
+        return result;
+    }
+
+    static object Convert(string arg, Type type)
+    {
+        if (type == typeof(string))
+        {
+            return arg;
+        }
+        if (type == typeof(bool))
+        {
+            return arg == "1" || arg.Equals("true", StringComparison.OrdinalIgnoreCase);
+        }
+        if (type.IsEnum)
+        {
+            return Enum.Parse(type, arg, true);
+        }
+        return System.Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
+    }
+}

@@ -1,0 +1,532 @@
+// The scene table: one short method per scene that creates the root objects and adds the game's components
+// as the scene holds them (scenes are not written; what their prefabs hold the engine stand-in fills with blanks).
+// Prefab assets live under an inactive "prefabs" root of the scene, so they never run and Instantiate copies them.
+using System.Linq;
+using AntiaddicitonStystem;
+using AntiaddicitonStystem.Ui;
+using SuperScrollView;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Scenes
+{
+    public static void Register()
+    {
+        UnityHost.RegisterScene(0, "logo", Logo);
+        UnityHost.RegisterScene(1, "loading", Loading);
+        UnityHost.RegisterScene(2, "memu 2", Menu);
+        UnityHost.RegisterScene(3, "game", Game);
+        UnityHost.RegisterScene(4, "ZhiNian", ZhiNian);
+        UnityHost.RegisterScene(5, "WangNian", WangNian);
+        UnityHost.RegisterScene(6, "TanNian", TanNian);
+        UnityHost.RegisterScene(7, "HenNian", HenNian);
+        UnityHost.RegisterScene(8, "ChenNian", ChenNian);
+    }
+
+    // ---------- scenes 0 and 1 ----------
+
+    static void Logo()
+    {
+        Root("logo").AddComponent<logo_script>();
+    }
+
+    // loadscence keeps its object (with the save, settings, cloud save and ad listener) for the whole run
+    static void Loading()
+    {
+        GameObject load = Root("loadscence");
+        load.AddComponent<NativeMedia>();
+        load.AddComponent<GameSetting>();
+        load.AddComponent<loadscence>();
+        load.AddComponent<AnysdkAds>();
+        Root("InitGame").AddComponent<InitGame>();
+    }
+
+    // ---------- scene 2: the menu ----------
+
+    static void Menu()
+    {
+        Prefabs();
+        GameObject cam = Root("Main Camera", "MainCamera");
+        cam.AddComponent<Camera>();
+        cam.AddComponent<AudioSource>();
+        Uimanager ui = cam.AddComponent<Uimanager>();
+        cam.AddComponent<ClearNativeScore>();
+        Add<levelButton>(cam, "levelButton");
+
+        GameObject canvas = Root("Canvas");
+        ui.uiMenu = Child(canvas, "uiMenu");
+        foreach (string menu in new[] { "playerchoose", "playerMemu", "fuwenMemu", "makeFuwenMemu", "WeaponMenu" })
+        {
+            typeof(Uimanager).GetField(menu).SetValue(ui, Child(canvas, menu, false));
+        }
+        ui.playModleMenu = Popup<UiMenu>(canvas, "playModleMenu");
+        ui.KeZhanPage = Popup<UiMenu>(canvas, "KeZhanPage");
+        ui.mBindPage = Popup<UiMenu>(canvas, "mBindPage");
+        ui.NewYearPanel = Popup<UiMenu>(canvas, "NewYearPanel");
+        ui.TipMenu = Popup<UiMenu>(canvas, "TipMenu");
+        ui.tipPanel = Popup<TipPanel>(canvas, "tipPanel");
+        ui.bossTip = Popup<TipPanel>(canvas, "bossTip");
+        ui.helpMenu = Popup<TipPanel>(canvas, "helpMenu");
+        ui.GongGao = Popup<TipPanel>(canvas, "GongGao");
+        ui.WeaponMenu.AddComponent<UiRoleMove>();
+        ui.DiffcultyAnim = Child(canvas, "DiffcultyAnim");
+        ui.DiffcultyAnim.AddComponent<UiDifficulty>();
+        Label(ui.DiffcultyAnim, "text");
+        ui.mNewYearFontUi = Child(canvas, "mNewYearFontUi");
+        for (int i = 1; i <= 4; i++)
+        {
+            Label(Child(ui.mNewYearFontUi, "word0" + i), "text");
+        }
+        ui.mNewWordPosArrary = new Vector3[4];
+        ui.nanDuXuanZhongColor = new[] { Color.white, Color.yellow };
+        ui.backgroundcolor = new[] { Color.white, Color.red, Color.blue };
+        ui.paihanglist.Clear();
+
+        // leaderboard: rows are made from paihangpre (rank, name, score, role)
+        ui.paihangpre = Prefab("paihangpre");
+        ui.paihangpre.AddComponent<Image>();
+        foreach (string column in new[] { "rank", "name", "score", "role" })
+        {
+            Label(ui.paihangpre, column);
+        }
+        ui.RankMenu = Child(canvas, "RankMenu", false);
+        ui.paihangmemu = Child(ui.RankMenu, "Content");
+        Add<rankscroll>(ui.RankMenu, "Scroll View").prefab_item = ui.paihangpre;
+        ui.CreatUserMenu = Child(canvas, "CreatUserMenu", false);
+        ui.RankMenuXueLian = Child(canvas, "RankMenuXueLian", false);
+        ui.paihangmemuXueLian = Child(ui.RankMenuXueLian, "Content");
+        ui.CreatUserMenuXueLian = Child(canvas, "CreatUserMenuXueLian", false);
+
+        FuWen(ui);
+        Weapons(ui);
+        Root("taskManager").AddComponent<taskManager>();
+
+        // the privacy view, shown by its controller while the player is not verified
+        GameObject aas = Root("Antiaddiciton");
+        aas.AddComponent<AntiaddicitonController>();
+        AntiaddicitonUiController aasUi = aas.AddComponent<AntiaddicitonUiController>();
+        aasUi.mYszcView = Add<UiYszcView>(Child(canvas, "YszcView", false), null);
+        aasUi.mTipText = Label(canvas, "aasTip", false);
+    }
+
+    // runes: the bag (tagged fuwentiao), three slots per character, the rune button prefab, the drawing canvas
+    static void FuWen(Uimanager ui)
+    {
+        myfuwen fw = Root("myfuwen").AddComponent<myfuwen>();
+        ui.fuwentiao = Child(ui.fuwenMemu.transform.parent.gameObject, "fuwentiao", false);
+        ui.fuwentiao.tag = "fuwentiao";
+        fw.fuwenpanel = ui.fuwentiao;
+        fw.fuwenPrefab = Prefab("fuwen");
+        fw.fuwenPrefab.AddComponent<Image>();
+        fw.fuwenPrefab.AddComponent<Button>();
+        fw.fuwenPrefab.AddComponent<fuwenbtn>();
+        fw.player0fuwenMemu = ui.bairenfuwen = RuneSlots(ui.fuwenMemu, "bairenfuwen");
+        fw.player1fuwenMemu = ui.daokuangfuwen = RuneSlots(ui.fuwenMemu, "daokuangfuwen");
+        fw.player2fuwenMemu = ui.xuejifuwen = RuneSlots(ui.fuwenMemu, "xuejifuwen");
+        fw.playerfuwenNum = new int[3];
+        fw.player1fuwenNum = new int[3];
+        fw.player2fuwenNum = new int[3];
+        fw.chagua = new[] { fw.player0fuwenMemu, fw.player1fuwenMemu, fw.player2fuwenMemu }
+            .SelectMany(slots => slots.transform.Cast<Transform>().Select(slot => slot.GetChild(3).gameObject)).ToArray();
+        foreach (string menu in new[] { "manfuwenMemu", "hunhuobuzuMemu", "fuwenshowmemu", "destoryFuWenMemu" })
+        {
+            typeof(myfuwen).GetField(menu).SetValue(fw, Child(ui.fuwenMemu.transform.parent.gameObject, menu, false));
+        }
+        fw.showfuwen.Clear();
+        fw.mytestfywen.Clear();
+        fw.fwnumber.Clear();
+
+        GameObject paint = Child(ui.makeFuwenMemu, "paint");
+        paint.AddComponent<MyPaint>();
+        paint.AddComponent<myscreenphoto>();
+    }
+
+    // a character's rune slots; an empty slot holds: slot image, rune text, frame, remove button ("chagua")
+    static GameObject RuneSlots(GameObject parent, string name)
+    {
+        GameObject slots = Child(parent, name, false);
+        for (int i = 0; i < 3; i++)
+        {
+            GameObject slot = Child(slots, "slot" + i);
+            Child(slot, "slot").AddComponent<Image>();
+            Label(slot, "des");
+            Child(slot, "frame");
+            Child(slot, "chagua", false);
+        }
+        return slots;
+    }
+
+    // weapons: the summon page's models (weaponMove), the drawn cards (weaponSelectUi), the list items (weaponItem)
+    static void Weapons(Uimanager ui)
+    {
+        GameObject manager = Root("weaponUiManager");
+        weaponUiManager wu = manager.AddComponent<weaponUiManager>();
+        manager.AddComponent<ResManagerWeapon>();
+        MyWeaponGM gm = Root("MyWeaponGM").AddComponent<MyWeaponGM>();
+        gm.weaponuiManager = wu;
+        gm.selectWeapons = new System.Collections.Generic.List<GameObject>();
+        gm.weaponItems = new System.Collections.Generic.List<weaponItem>();
+        wu.ZYHandeChild = new System.Collections.Generic.List<GameObject>();
+
+        // weapon k has id k and type k - 1 (0-8); model 0 is the hand's own and is never drawn
+        GameObject zhaoYu = Child(ui.WeaponMenu, "ZhaoYuPage");
+        gm.weaponsModel = Enumerable.Range(0, 10).Select(k => WeaponModel(Child(zhaoYu, "weapon" + k + "_1", false), k)).ToList();
+        weaponMove[] models = Enumerable.Range(0, 10).Select(k => WeaponModel(Prefab("weapon" + k + "_1"), k).GetComponent<weaponMove>()).ToArray();
+
+        wu.SelectWeaponPrefab = WeaponCard(Prefab("SelectWeapon"), models);
+        wu.SelectWeaponPage = Child(ui.WeaponMenu, "SelectWeaponPage", false);
+        Child(wu.SelectWeaponPage, "Panel");
+        wu.showWeaponModelPage = Child(ui.WeaponMenu, "showWeaponModelPage");
+        WeaponCard(Child(wu.showWeaponModelPage, "card"), models);
+        wu.propertyMenu = Popup<UiMenu>(ui.WeaponMenu, "propertyMenu");
+        wu.DestoryTipPage = Popup<UiMenu>(ui.WeaponMenu, "DestoryTipPage");
+
+        GameObject item = Prefab("weaponItem");
+        item.AddComponent<LoopListViewItem2>();
+        item.AddComponent<Image>();
+        item.AddComponent<weaponItem>();
+        wu.LeftToRightDemoScript = Add<LeftToRightDemoScript>(ui.WeaponMenu, "weaponList");
+        wu.LeftToRightDemoScript.mLoopListView.mItemPrefabDataList.Add(new ItemPrefabConfData { mItemPrefab = item });
+        wu.horizontalGalleryDemoScript = Add<HorizontalGalleryDemoScript>(ui.WeaponMenu, "roleList");
+        wu.horizontalGalleryDemoScript.myTopToBottomDemoScript = Add<TopToBottomDemoScript>(ui.WeaponMenu, "roleWeaponList");
+    }
+
+    static GameObject WeaponModel(GameObject model, int k)
+    {
+        weaponMove move = model.AddComponent<weaponMove>();
+        move.weaponId = k;
+        move.weaponType = System.Math.Max(k - 1, 0);
+        Child(model, "select");
+        return model;
+    }
+
+    // a drawn card: its background, then the model it shows is added as child 1
+    static GameObject WeaponCard(GameObject card, weaponMove[] models)
+    {
+        Child(card, "bg");
+        card.AddComponent<weaponSelectUi>().myWeaponModel = models;
+        return card;
+    }
+
+    // ---------- scene 3: the run ----------
+
+    static void Game()
+    {
+        GameLayout(false);
+    }
+
+    // ---------- scenes 4-8: the bosses (scene 3's layout plus the boss and its track) ----------
+
+    // climbs: each segment holds five steps; the next segment is laid 13.74 higher
+    static void ZhiNian()
+    {
+        Run run = GameLayout(true);
+        BossManager boss = Boss(run, new Vector3(0f, 16.5f, 0f));
+        boss.isZhiNianBoss = true;
+        GameObject segment = Prefab("ZhiNianFloor");
+        BossFloor(run, segment, 5, new Vector3(0f, 2.748f, 0f), f => f.isZhiNianBoss = true).afloor = segment;
+        BossFloor(run, Root("ZhiNianFloor"), 5, new Vector3(0f, 2.748f, 0f), f => f.isZhiNianBoss = true).afloor = segment;
+    }
+
+    // a trail laid behind the boss as it runs away along -z
+    static void WangNian()
+    {
+        Run run = GameLayout(true);
+        Boss(run, new Vector3(0f, 0f, -25f)).isWangNianBoss = true;
+        Trail(run, f => f.isWangNianBoss = true);
+    }
+
+    static void TanNian()
+    {
+        Run run = GameLayout(true);
+        Boss(run, new Vector3(0f, 0f, -25f)).isTanNianBoss = true;
+        Trail(run, f => f.isTanNianBoss = true);
+    }
+
+    // the floors are on the boss: the player climbs on, rides it, and the boss carries the player
+    static void HenNian()
+    {
+        Run run = GameLayout(true);
+        BossManager boss = Boss(run, new Vector3(0f, 0f, 10f));
+        boss.isHenNianBoss = true;
+        boss.HenNianStartPos = Child(boss.gameObject, "HenNianStartPos");
+        boss.HenNianStartPos.transform.localPosition = new Vector3(0f, 0f, -8f);
+        boss.HenNianFloorCreat = Add<floorcreat>(boss.gameObject, "HenNianFloor");
+        Kind(run, boss.HenNianFloorCreat, f => f.isHengNianBoss = true);
+        boss.HenNianFloorCreat.HenNianEnemy = Enumerable.Range(0, 5)
+            .Select(i => Place(Child(boss.gameObject, "block" + i), new Vector3(0f, 0f, -8f + 2f * i))).ToList();
+    }
+
+    // the boss stays far away; floors with enemies fly at the player, each hit takes the boss's life
+    static void ChenNian()
+    {
+        Run run = GameLayout(true);
+        run.gm.isChenNianBoss = true;
+        BossManager boss = Boss(run, new Vector3(0f, 0f, -200f));
+        boss.isChenNianBoss = true;
+        floorcreat spawner = Add<floorcreat>(boss.gameObject, "floorSpawner");
+        Kind(run, spawner, f => f.isChenNianBoss = true);
+        spawner.afloor = Prefab("ChenNianFloorA");
+        spawner.afloor.AddComponent<BossChenNianFloorMove>();
+        spawner.bfloor = Prefab("ChenNianFloorB");
+        spawner.bfloor.AddComponent<BossChenNianFloorMove>();
+    }
+
+    // ---------- the run's layout, shared by scenes 3-8 ----------
+
+    sealed class Run
+    {
+        public GameManger gm;
+        public playercontrol pc;
+        public GameObject ui, enemy;
+    }
+
+    static Run GameLayout(bool boss)
+    {
+        Prefabs();
+        Run run = new Run { enemy = Enemy("enemy") };
+
+        GameObject cam = Root("Main Camera", "MainCamera");
+        cam.AddComponent<Camera>();
+        cam.AddComponent<AudioSource>();
+        GameManger gm = run.gm = cam.AddComponent<GameManger>();
+        cameracontrol cc = cam.AddComponent<cameracontrol>();
+        cam.AddComponent<CameraFilterPack_FX_Spot>();
+        cam.AddComponent<CameraFilterPack_Color_GrayScale>();
+        cam.AddComponent<CameraFilterPack_Edge_Sobel>();
+        cam.AddComponent<CameraFilterPack_Edge_Neon>();
+        cam.AddComponent<CameraFilterPack_Drawing_BluePrint>();
+        cam.AddComponent<CameraFilterPack_Edge_Golden>();
+        gm.isBossScence = boss;
+
+        // the player: a model per character (bairen, daokuang, xueji); GameManger switches on the chosen one
+        GameObject player = Root("Player", "Player");
+        player.AddComponent<AudioSource>();
+        player.AddComponent<Animator>();
+        playercontrol pc = run.pc = player.AddComponent<playercontrol>();
+        pc.myplayer = gm.myplayer = new[] { "bairen", "daokuang", "xueji" }.Select(n => Child(player, n, false)).ToArray();
+        gm.animatorRole = pc.myplayer.Select(m => m.AddComponent<Animator>()).ToArray();
+        cc.target = player;
+        pc.gb_null = Prefab("kongdi", "kongdi");
+        pc.daoju = new[] { "juanzhou", "blood", "wudi" }.Select(t => Layer(Prefab(t, t), 8)).ToArray();
+        pc.atkUi = Prefab("atkUi");
+        pc.atkUi.AddComponent<AtkUi>();
+        pc.currenttuowei = pc.currenttuowei.Take(4).ToArray();       // a skin's trail: four textures, from tuoweis[offset]
+        pc.tuoweis = Enumerable.Range(0, 28).Select(i => new Texture { name = "tuowei" + i }).ToArray();
+        pc.slider_color = new[] { Color.red, Color.white, Color.yellow, Color.cyan };
+
+        // enemies, pick-ups, reward and the levels' floors
+        gm.enemy = run.enemy;
+        gm.enemyNianShou = Enemy("enemyNianShou");
+        gm.rewardCoin = Prefab("rewardCoin", "reward");
+        gm.achievements = Prefab("achievement");
+        gm.achievements.AddComponent<showachievement>();
+        gm.cloudlist.Clear();
+        if (!boss)
+        {
+            gm.gamelevel = Levels(run.enemy);
+        }
+        gm.Skycolor = Enumerable.Range(0, 13).Select(i => Color.Lerp(Color.cyan, Color.black, i / 13f)).ToArray();
+        gm.lightAmbient = gm.Skycolor.ToArray();
+
+        // the UI: in-game menu, life bars, game over, pause countdown, first-time pop-ups
+        GameObject ui = run.ui = Root("Canvas");
+        GameObject menu = gm.gamememu = Child(ui, "gamememu");
+        menu.AddComponent<ButtonChange>();
+        pc.scoretext = Label(menu, "score");
+        pc.text_lianji = Label(menu, "lianji");
+        pc.gb_lianji = Child(menu, "gb_lianji");
+        pc.gb_lianji.AddComponent<Animator>();
+        pc.gb_lianji.AddComponent<lianjiUI>();
+        pc.crossshow = Child(menu, "crossshow", false);
+        pc.crosstu = Add<Animator>(Child(menu, "crosstu", false), null);
+        pc.crosstu.gameObject.AddComponent<Image>();
+        pc.crosstu.gameObject.AddComponent<crosstushanshuo>();
+        pc.wudishow = Child(menu, "wudishow", false);
+        pc.wuditu = Add<Animator>(Child(menu, "wuditu", false), null);
+        pc.miss = Child(menu, "miss", false);
+        pc.fangchuban = Child(ui, "fangchuban", false);
+        GameObject bars = Child(Child(menu, "life"), "bars");
+        gm.slider_lifetime_01 = Add<Slider>(bars, "slider01");
+        gm.slider_lifetime_02 = Add<Slider>(bars, "slider02");
+        gm.slider_lifetime_03 = Add<Slider>(bars, "slider03");
+        gm.slider_lifetime_04 = Add<Slider>(bars, "slider04");
+        gm.slider_lifetime_05 = Add<Slider>(bars, "slider05");
+        gm.slider_lifetime_06 = Add<Slider>(bars, "slider06");
+        gm.timeModeTimer_Ui = Label(menu, "timeModeTimer", false);
+        gm.hunhuo_text = Label(menu, "hunhuo");
+        gm.suiPianText = Label(menu, "suipian");
+
+        GameObject over = gm.MemuGameover = Child(ui, "MemuGameover", false);
+        pc.textshowscore = Label(over, "score");
+        pc.text_maxlianji = Label(over, "maxlianji");
+        gm.money = Label(over, "money");
+        gm.totalAtkNumText = Label(over, "totalAtk");
+        gm.totalAtkNumTextShow = Label(over, "totalAtkShow");
+        gm.ShortLevel = Label(over, "ShortLevel");
+        gm.winText = Child(over, "win", false);
+        gm.defeatText = Child(over, "defeat", false);
+        gm.xinjilu = Child(over, "xinjilu", false);
+        gm.achievementpanel = Child(over, "achievementpanel");
+        gm.fuhuo = Child(over, "fuhuo");
+        gm.fuHuoBtn = Child(ui, "fuHuoBtn", false);
+        gm.fuHuoTimeDaoJiShi = Label(ui, "fuHuoTime", false);
+        gm.getAwardAnimator = Add<Animator>(ui, "getAward");
+        Label(gm.getAwardAnimator.gameObject, "text");
+        gm.TipMenu = Popup<UiMenu>(ui, "TipMenu");
+        gm.adLoad = Child(ui, "adLoad", false);
+
+        gm.playButton = Child(ui, "playButton", false);
+        gm.PauseText = Child(ui, "PauseText", false);
+        gm.PauseText.AddComponent<PauseDaoShu>().number = Label(gm.PauseText, "number");
+        foreach (string popup in new[] { "frist_juanzhouMemu", "frist_wudiMemu", "frist_xuepingMemu", "frist_flyMemu", "xinshouzhidaomemu", "pingjiamemu" })
+        {
+            typeof(GameManger).GetField(popup).SetValue(gm, Child(ui, popup, false));
+        }
+
+        Root("taskManager").AddComponent<taskManager>();
+        if (boss)
+        {
+            CamFollow follow = Root("BossCamera").AddComponent<CamFollow>();
+            follow.gameObject.AddComponent<Camera>();
+            follow.target = player.transform;
+            follow.distance = 17f;
+        }
+        return run;
+    }
+
+    // the levels' floors: gamelevel[i] starts level i, its first floor ("yufloor") is where the flight lands;
+    // every floor's floorcreat lays the next floor from the same set
+    static GameObject[] Levels(GameObject enemy)
+    {
+        GameObject floor = Prefab("floor");
+        floorcreat fc = Add<floorcreat>(floor, "block");
+        fc.floorprefab_1 = fc.floorprefab_2 = fc.floorprefab_3 = Enumerable.Repeat(floor, 6).ToArray();
+        fc.enmy = enemy;
+        return Enumerable.Range(0, 13).Select(i =>
+        {
+            GameObject level = Prefab("level" + i);
+            floorcreat first = Add<floorcreat>(level, "yufloor");
+            first.tag = "yufloor";
+            first.floorprefab_1 = first.floorprefab_2 = first.floorprefab_3 = fc.floorprefab_1;
+            first.enmy = enemy;
+            return level;
+        }).ToArray();
+    }
+
+    // an enemy: its body, the hit effect (ends itself through nueshadie.die), the blood
+    static GameObject Enemy(string name)
+    {
+        GameObject enemy = Prefab(name, "enmy");
+        enemy.AddComponent<Animator>();
+        Child(enemy, "body");
+        GameObject hit = Child(enemy, "hit", false);
+        hit.AddComponent<Animator>();
+        hit.AddComponent<nueshadie>();
+        Child(enemy, "blood").AddComponent<ParticleSystem>();
+        return enemy;
+    }
+
+    static BossManager Boss(Run run, Vector3 at)
+    {
+        GameObject go = Place(Root("Boss"), at);
+        go.AddComponent<Animator>();
+        Child(go, "model").AddComponent<Animator>();
+        BossManager boss = go.AddComponent<BossManager>();
+        boss.targetPos = Place(Root("BossTarget"), at);
+        boss.bossTimeSlider = Child(run.ui, "bossTimeSlider", false);
+        boss.bossTimeSliderTu = Child(run.ui, "bossTimeSliderTu", false);
+        boss.bossTimeSliderTu.AddComponent<Animator>();
+        boss.bossTimeSliderTu.AddComponent<Image>();
+        boss.bossTimeSliderTu.AddComponent<BossShanShuo>();
+        return boss;
+    }
+
+    // a boss floor: root -> "floor" (floorcreat) -> blocks a step apart
+    static floorcreat BossFloor(Run run, GameObject root, int blocks, Vector3 step, System.Action<floorcreat> kind)
+    {
+        floorcreat fc = Add<floorcreat>(root, "floor");
+        Kind(run, fc, kind);
+        for (int i = 0; i < blocks; i++)
+        {
+            Place(Child(fc.gameObject, "block" + i), step * i);
+        }
+        return fc;
+    }
+
+    static void Kind(Run run, floorcreat fc, System.Action<floorcreat> kind)
+    {
+        fc.isBossScence = true;
+        fc.enmy = run.enemy;
+        kind(fc);
+    }
+
+    // WangNian / TanNian: the first floor at the player, each floor lays the next one toward the boss
+    static void Trail(Run run, System.Action<floorcreat> kind)
+    {
+        GameObject prefab = Prefab("BossFloor");
+        BossFloor(run, prefab, 1, Vector3.zero, kind).afloor = prefab;
+        BossFloor(run, Root("BossFloor"), 1, Vector3.zero, kind).afloor = prefab;
+    }
+
+    // ---------- helpers ----------
+
+    static GameObject prefabs;
+
+    // the scene's prefab assets: an inactive root, so they never run; Instantiate makes live copies
+    static void Prefabs()
+    {
+        prefabs = Root("prefabs");
+        prefabs.SetActive(false);
+    }
+
+    static GameObject Prefab(string name, string tag = null) => Child(prefabs, name, true, tag);
+
+    static GameObject Root(string name, string tag = null)
+    {
+        GameObject go = new GameObject(name);
+        if (tag != null)
+        {
+            go.tag = tag;
+        }
+        return go;
+    }
+
+    static GameObject Child(GameObject parent, string name, bool active = true, string tag = null)
+    {
+        GameObject go = Root(name, tag);
+        go.transform.SetParent(parent.transform, false);
+        go.SetActive(active);
+        return go;
+    }
+
+    // a component on a new child (or on the object itself when name is null)
+    static T Add<T>(GameObject parent, string name) where T : Component =>
+        (name == null ? parent : Child(parent, name)).AddComponent<T>();
+
+    static Text Label(GameObject parent, string name, bool active = true) => Child(parent, name, active).AddComponent<Text>();
+
+    // a pop-up menu: hidden, its UiMenu / TipPanel switched off until the code opens it
+    static GameObject Popup<T>(GameObject parent, string name) where T : MonoBehaviour
+    {
+        GameObject go = Child(parent, name, false);
+        T menu = go.AddComponent<T>();
+        if (menu is UiMenu)
+        {
+            menu.enabled = false;
+        }
+        return go;
+    }
+
+    static GameObject Place(GameObject go, Vector3 localPosition)
+    {
+        go.transform.localPosition = localPosition;
+        return go;
+    }
+
+    static GameObject Layer(GameObject go, int layer)
+    {
+        go.layer = layer;
+        return go;
+    }
+}
