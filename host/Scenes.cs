@@ -313,7 +313,7 @@ public static class Scenes
         pc.atkUi.AddComponent<AtkUi>();
         pc.currenttuowei = pc.currenttuowei.Take(4).ToArray();       // a skin's trail: four textures, from tuoweis[offset]
         pc.tuoweis = Enumerable.Range(0, 28).Select(i => new Texture { name = "tuowei" + i }).ToArray();
-        pc.slider_color = new[] { Color.red, Color.white, Color.yellow, Color.cyan };
+        pc.slider_color = new[] { Color.red, Color.white, Color.yellow, Color.green };
 
         // enemies, pick-ups, reward and the levels' floors
         gm.enemy = run.enemy;
@@ -326,7 +326,7 @@ public static class Scenes
         {
             gm.gamelevel = Levels(run.enemy);
         }
-        gm.Skycolor = Enumerable.Range(0, 13).Select(i => Color.Lerp(Color.cyan, Color.black, i / 13f)).ToArray();
+        gm.Skycolor = Enumerable.Range(0, 13).Select(i => new Color(0.5f, 0.8f, 1f - i / 13f)).ToArray();
         gm.lightAmbient = gm.Skycolor.ToArray();
 
         // the UI: in-game menu, life bars, game over, pause countdown, first-time pop-ups
@@ -449,7 +449,7 @@ public static class Scenes
         Kind(run, fc, kind);
         for (int i = 0; i < blocks; i++)
         {
-            Place(Child(fc.gameObject, "block" + i), step * i);
+            Place(Child(fc.gameObject, "block" + i), step * (i + 1));
         }
         return fc;
     }

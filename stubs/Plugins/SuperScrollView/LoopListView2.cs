@@ -1,6 +1,6 @@
-// Replacement for SuperScrollView's LoopListView2 (plug-in): a list view that asks its owner for the item of each
-// shown index (onGetItemByIndex), makes items from the prefabs it holds, keeps them under the scroll view's content
-// and re-uses them. There is no screen, so every index of the list counts as shown.
+// Replacement for SuperScrollView's LoopListView2 (plug-in): a list view that gets each shown item from its owner's callback.
+// It makes the items from the prefabs it holds, keeps them under the scroll view's content and re-uses them.
+// There is no screen, so every index of the list counts as shown.
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine's Component, Behaviour and MonoBehaviour (Unity engine, not rebuilt): component access, coroutines, Invoke, SendMessage.
-using System;
 using System.Collections;
 
 namespace UnityEngine

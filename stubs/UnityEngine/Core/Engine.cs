@@ -158,7 +158,8 @@ namespace UnityEngine
                     var array = (Array)value;
                     if (array != null && array.Length > 0) continue;
                     Type et = ft.GetElementType();
-                    bool fill = IsBlankable(et) || et == typeof(string) || IsSerializableClass(et);
+                    // engine values (Color, Vector3...) get default elements; numbers, whose count the data relies on, stay empty for the scene method to size
+                    bool fill = IsBlankable(et) || et == typeof(string) || IsSerializableClass(et) || (et.IsValueType && et.Assembly == stubs);
                     array = Array.CreateInstance(et, fill ? BlankArrayLength : 0);
                     for (int i = 0; i < array.Length; i++) array.SetValue(Blank(et, f.Name + i, holder, depth), i);
                     f.SetValue(target, array);
