@@ -42,6 +42,16 @@ public static class Game
                 string[] xy = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
                 UnityHost.Touch(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
                 break;
+            case "toggle":
+                GameObject.Find(arg).GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+                break;
+            case "click":
+                GameObject.Find(arg).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+                break;
+            case "scroll":
+                int cut = arg.LastIndexOf(' ');
+                GameObject.Find(arg.Substring(0, cut)).GetComponent<UnityEngine.UI.Scrollbar>().value = float.Parse(arg.Substring(cut + 1), CultureInfo.InvariantCulture);
+                break;
             case "release":
                 UnityHost.Release();
                 break;
@@ -102,6 +112,14 @@ public static class Game
         if (type == typeof(bool))
         {
             return arg == "1" || arg.Equals("true", StringComparison.OrdinalIgnoreCase);
+        }
+        if (type == typeof(GameObject))
+        {
+            return GameObject.Find(arg);
+        }
+        if (typeof(Component).IsAssignableFrom(type))
+        {
+            return GameObject.Find(arg).GetComponents<Component>().First(type.IsInstanceOfType);
         }
         if (type.IsEnum)
         {

@@ -55,10 +55,11 @@ public static class Scenes
 
         GameObject canvas = Root("Canvas");
         ui.uiMenu = Child(canvas, "uiMenu");
-        foreach (string menu in new[] { "playerchoose", "playerMemu", "fuwenMemu", "makeFuwenMemu", "WeaponMenu" })
-        {
-            typeof(Uimanager).GetField(menu).SetValue(ui, Child(canvas, menu, false));
-        }
+        ui.playerchoose = Child(canvas, "playerchoose", false);
+        ui.playerMemu = Child(canvas, "playerMemu", false);
+        ui.fuwenMemu = Child(canvas, "fuwenMemu", false);
+        ui.makeFuwenMemu = Child(canvas, "makeFuwenMemu", false);
+        ui.WeaponMenu = Child(canvas, "WeaponMenu", false);
         ui.playModleMenu = Popup<UiMenu>(canvas, "playModleMenu");
         ui.KeZhanPage = Popup<UiMenu>(canvas, "KeZhanPage");
         ui.mBindPage = Popup<UiMenu>(canvas, "mBindPage");
@@ -79,6 +80,16 @@ public static class Scenes
         }
         ui.mNewWordPosArrary = new Vector3[4];
         ui.nanDuXuanZhongColor = new[] { Color.white, Color.yellow };
+        ui.nanDuTogoole = Difficulties(ui.playModleMenu);
+        // the names of the skin bonuses; a bonus reads "name" + "x" + factor and the code finds it by name
+        ui.text_SkinNrmal = Labels(ui.playerMemu, "生命上限", "生命恢复", "穿梭数量", "无敌时间", "技能恢复");
+        ui.text_SkinSkill = Labels(ui.playerMemu, "白刃技能", "刀狂技能", "血姬技能");
+        // a skin's four attributes: the two rolled bonuses, then its two main attributes
+        ui.skinValue = Child(ui.playerMemu, "skinValue");
+        Label(ui.skinValue, "bonus1");
+        Label(ui.skinValue, "bonus2");
+        ui.skinZhuShuXing01 = Label(ui.skinValue, "skinZhuShuXing01");
+        ui.skinZhuShuXing02 = Label(ui.skinValue, "skinZhuShuXing02");
         ui.backgroundcolor = new[] { Color.white, Color.red, Color.blue };
         ui.paihanglist.Clear();
 
@@ -105,8 +116,30 @@ public static class Scenes
         GameObject aas = Root("Antiaddiciton");
         aas.AddComponent<AntiaddicitonController>();
         AntiaddicitonUiController aasUi = aas.AddComponent<AntiaddicitonUiController>();
-        aasUi.mYszcView = Add<UiYszcView>(Child(canvas, "YszcView", false), null);
+        aasUi.mYszcView = Child(canvas, "YszcView", false).AddComponent<UiYszcView>();
         aasUi.mTipText = Label(canvas, "aasTip", false);
+    }
+
+    // the five difficulty toggles (下忍, 中忍, 上忍, 教程, 100s) form a toggle group: switching one on switches the
+    // others off; a new player finds the tutorial on
+    static Toggle[] Difficulties(GameObject menu)
+    {
+        Toggle[] toggles = new[] { "xiaren", "zhongren", "shangren", "jiaocheng", "100s" }.Select(n => Add<Toggle>(menu, n)).ToArray();
+        foreach (Toggle toggle in toggles)
+        {
+            Label(toggle.gameObject, "Label");
+            Add<ParticleSystem>(toggle.gameObject, "effect");
+            toggle.isOn = false;
+            toggle.onValueChanged.AddListener(on =>
+            {
+                foreach (Toggle other in toggles.Where(t => on && t != toggle))
+                {
+                    other.isOn = false;
+                }
+            });
+        }
+        toggles[3].isOn = true;
+        return toggles;
     }
 
     // runes: the bag (tagged fuwentiao), three slots per character, the rune button prefab, the drawing canvas
@@ -128,16 +161,19 @@ public static class Scenes
         fw.player2fuwenNum = new int[3];
         fw.chagua = new[] { fw.player0fuwenMemu, fw.player1fuwenMemu, fw.player2fuwenMemu }
             .SelectMany(slots => slots.transform.Cast<Transform>().Select(slot => slot.GetChild(3).gameObject)).ToArray();
-        foreach (string menu in new[] { "manfuwenMemu", "hunhuobuzuMemu", "fuwenshowmemu", "destoryFuWenMemu" })
-        {
-            typeof(myfuwen).GetField(menu).SetValue(fw, Child(ui.fuwenMemu.transform.parent.gameObject, menu, false));
-        }
+        fw.manfuwenMemu = Child(ui.makeFuwenMemu, "manfuwenMemu", false);
+        fw.hunhuobuzuMemu = Child(ui.makeFuwenMemu, "hunhuobuzuMemu", false);
+        fw.fuwenshowmemu = Child(ui.makeFuwenMemu, "fuwenshowmemu", false);
+        fw.destoryFuWenMemu = Child(ui.fuwenMemu, "destoryFuWenMemu", false);
+        // the names of the rune effects (life, life recovery, scrolls, invincibility, the three skills, skill recovery);
+        // a rune reads "name" + "+" + value and the code finds its effect by name
+        fw.FWdes = Labels(ui.makeFuwenMemu, "生命上限", "生命恢复", "穿梭数量", "无敌时间", "白刃技能", "刀狂技能", "血姬技能", "技能恢复");
         fw.showfuwen.Clear();
         fw.mytestfywen.Clear();
         fw.fwnumber.Clear();
 
         GameObject paint = Child(ui.makeFuwenMemu, "paint");
-        paint.AddComponent<MyPaint>();
+        paint.AddComponent<MyPaint>().timers = new System.Collections.Generic.List<float>(new float[8]);  // one per trigger zone
         paint.AddComponent<myscreenphoto>();
     }
 
@@ -168,27 +204,29 @@ public static class Scenes
         gm.weaponItems = new System.Collections.Generic.List<weaponItem>();
         wu.ZYHandeChild = new System.Collections.Generic.List<GameObject>();
 
-        // weapon k has id k and type k - 1 (0-8); model 0 is the hand's own and is never drawn
-        GameObject zhaoYu = Child(ui.WeaponMenu, "ZhaoYuPage");
-        gm.weaponsModel = Enumerable.Range(0, 10).Select(k => WeaponModel(Child(zhaoYu, "weapon" + k + "_1", false), k)).ToList();
-        weaponMove[] models = Enumerable.Range(0, 10).Select(k => WeaponModel(Prefab("weapon" + k + "_1"), k).GetComponent<weaponMove>()).ToArray();
-
-        wu.SelectWeaponPrefab = WeaponCard(Prefab("SelectWeapon"), models);
+        // the weapon menu's pages: the weapon list with the model on show, the role lists, the summon page with its
+        // models (weapon k has id k and type k - 1, 0-8; model 0 is the hand's own and is never drawn), the drawn cards
+        wu.weaponsPage = Child(ui.WeaponMenu, "weaponsPage");
+        wu.showWeaponModelPage = Child(wu.weaponsPage, "showWeaponModelPage");
+        wu.changeRolePage = Child(ui.WeaponMenu, "changeRolePage");
+        wu.ZhaoYuPage = Child(ui.WeaponMenu, "ZhaoYuPage", false);
         wu.SelectWeaponPage = Child(ui.WeaponMenu, "SelectWeaponPage", false);
         Child(wu.SelectWeaponPage, "Panel");
-        wu.showWeaponModelPage = Child(ui.WeaponMenu, "showWeaponModelPage");
-        WeaponCard(Child(wu.showWeaponModelPage, "card"), models);
         wu.propertyMenu = Popup<UiMenu>(ui.WeaponMenu, "propertyMenu");
         wu.DestoryTipPage = Popup<UiMenu>(ui.WeaponMenu, "DestoryTipPage");
+        gm.weaponsModel = Enumerable.Range(0, 10).Select(k => WeaponModel(Child(wu.ZhaoYuPage, "weapon" + k + "_1", false), k)).ToList();
+        weaponMove[] models = Enumerable.Range(0, 10).Select(k => WeaponModel(Prefab("weapon" + k + "_1"), k).GetComponent<weaponMove>()).ToArray();
+        wu.SelectWeaponPrefab = WeaponCard(Prefab("SelectWeapon"), models);
+        WeaponCard(Child(wu.showWeaponModelPage, "card"), models);
 
         GameObject item = Prefab("weaponItem");
         item.AddComponent<LoopListViewItem2>();
         item.AddComponent<Image>();
         item.AddComponent<weaponItem>();
-        wu.LeftToRightDemoScript = Add<LeftToRightDemoScript>(ui.WeaponMenu, "weaponList");
+        wu.LeftToRightDemoScript = Add<LeftToRightDemoScript>(wu.weaponsPage, "weaponList");
         wu.LeftToRightDemoScript.mLoopListView.mItemPrefabDataList.Add(new ItemPrefabConfData { mItemPrefab = item });
-        wu.horizontalGalleryDemoScript = Add<HorizontalGalleryDemoScript>(ui.WeaponMenu, "roleList");
-        wu.horizontalGalleryDemoScript.myTopToBottomDemoScript = Add<TopToBottomDemoScript>(ui.WeaponMenu, "roleWeaponList");
+        wu.horizontalGalleryDemoScript = Add<HorizontalGalleryDemoScript>(wu.changeRolePage, "roleList");
+        wu.horizontalGalleryDemoScript.myTopToBottomDemoScript = Add<TopToBottomDemoScript>(wu.changeRolePage, "roleWeaponList");
     }
 
     static GameObject WeaponModel(GameObject model, int k)
@@ -217,29 +255,33 @@ public static class Scenes
 
     // ---------- scenes 4-8: the bosses (scene 3's layout plus the boss and its track) ----------
 
-    // climbs: each segment holds five steps; the next segment is laid 13.74 higher
+    // climbs: each segment holds ten steps; the next segment is laid 13.74 higher
     static void ZhiNian()
     {
         Run run = GameLayout(true);
-        BossManager boss = Boss(run, new Vector3(0f, 16.5f, 0f));
-        boss.isZhiNianBoss = true;
+        Boss(run, new Vector3(0f, 16.5f, 0f), Quaternion.Euler(-90f, 0f, 0f)).isZhiNianBoss = true;
         GameObject segment = Prefab("ZhiNianFloor");
-        BossFloor(run, segment, 5, new Vector3(0f, 2.748f, 0f), f => f.isZhiNianBoss = true).afloor = segment;
-        BossFloor(run, Root("ZhiNianFloor"), 5, new Vector3(0f, 2.748f, 0f), f => f.isZhiNianBoss = true).afloor = segment;
+        BossFloor(run, segment, 10, new Vector3(0f, 1.374f, 0f), f => f.isZhiNianBoss = true).afloor = segment;
+        BossFloor(run, Root("ZhiNianFloor"), 10, new Vector3(0f, 1.374f, 0f), f => f.isZhiNianBoss = true).afloor = segment;
     }
 
-    // a trail laid behind the boss as it runs away along -z
+    // a trail laid behind the boss as it runs away along -z; WangNian's floors are 3.5 apart, so that the last one
+    // lies within reach of the boss (playercontrol.CheakBoss) whatever the jumps
     static void WangNian()
     {
         Run run = GameLayout(true);
-        Boss(run, new Vector3(0f, 0f, -25f)).isWangNianBoss = true;
-        Trail(run, f => f.isWangNianBoss = true);
+        Boss(run, new Vector3(0f, 0f, -25f), Quaternion.Euler(0f, 180f, 0f)).isWangNianBoss = true;
+        Trail(run, f =>
+        {
+            f.isWangNianBoss = true;
+            f.TanLanBossLenh = 3.5f;
+        });
     }
 
     static void TanNian()
     {
         Run run = GameLayout(true);
-        Boss(run, new Vector3(0f, 0f, -25f)).isTanNianBoss = true;
+        Boss(run, new Vector3(0f, 0f, -25f), Quaternion.Euler(0f, 180f, 0f)).isTanNianBoss = true;
         Trail(run, f => f.isTanNianBoss = true);
     }
 
@@ -247,7 +289,7 @@ public static class Scenes
     static void HenNian()
     {
         Run run = GameLayout(true);
-        BossManager boss = Boss(run, new Vector3(0f, 0f, 10f));
+        BossManager boss = Boss(run, new Vector3(0f, 0f, 10f), Quaternion.identity);
         boss.isHenNianBoss = true;
         boss.HenNianStartPos = Child(boss.gameObject, "HenNianStartPos");
         boss.HenNianStartPos.transform.localPosition = new Vector3(0f, 0f, -8f);
@@ -262,7 +304,7 @@ public static class Scenes
     {
         Run run = GameLayout(true);
         run.gm.isChenNianBoss = true;
-        BossManager boss = Boss(run, new Vector3(0f, 0f, -200f));
+        BossManager boss = Boss(run, new Vector3(0f, 0f, -200f), Quaternion.identity);
         boss.isChenNianBoss = true;
         floorcreat spawner = Add<floorcreat>(boss.gameObject, "floorSpawner");
         Kind(run, spawner, f => f.isChenNianBoss = true);
@@ -277,7 +319,6 @@ public static class Scenes
     sealed class Run
     {
         public GameManger gm;
-        public playercontrol pc;
         public GameObject ui, enemy;
     }
 
@@ -303,15 +344,20 @@ public static class Scenes
         GameObject player = Root("Player", "Player");
         player.AddComponent<AudioSource>();
         player.AddComponent<Animator>();
-        playercontrol pc = run.pc = player.AddComponent<playercontrol>();
+        playercontrol pc = player.AddComponent<playercontrol>();
         pc.myplayer = gm.myplayer = new[] { "bairen", "daokuang", "xueji" }.Select(n => Child(player, n, false)).ToArray();
         gm.animatorRole = pc.myplayer.Select(m => m.AddComponent<Animator>()).ToArray();
         cc.target = player;
         pc.gb_null = Prefab("kongdi", "kongdi");
-        pc.daoju = new[] { "juanzhou", "blood", "wudi" }.Select(t => Layer(Prefab(t, t), 8)).ToArray();
+        pc.daoju = new[] { "juanzhou", "blood", "wudi" }.Select(t => Prefab(t, t)).ToArray();  // pick-ups: tagged, on layer 8
+        foreach (GameObject pickup in pc.daoju)
+        {
+            pickup.layer = 8;
+        }
         pc.atkUi = Prefab("atkUi");
         pc.atkUi.AddComponent<AtkUi>();
-        pc.currenttuowei = pc.currenttuowei.Take(4).ToArray();       // a skin's trail: four textures, from tuoweis[offset]
+        // a skin's trail: four materials, given the textures tuoweis[offset .. offset + 3] (offsets 0-24 by skin)
+        pc.currenttuowei = Enumerable.Range(0, 4).Select(i => new Material { name = "tuowei" + i }).ToArray();
         pc.tuoweis = Enumerable.Range(0, 28).Select(i => new Texture { name = "tuowei" + i }).ToArray();
         pc.slider_color = new[] { Color.red, Color.white, Color.yellow, Color.green };
 
@@ -332,18 +378,19 @@ public static class Scenes
         // the UI: in-game menu, life bars, game over, pause countdown, first-time pop-ups
         GameObject ui = run.ui = Root("Canvas");
         GameObject menu = gm.gamememu = Child(ui, "gamememu");
-        menu.AddComponent<ButtonChange>();
+        gm.qiehuanchangjin = Add<Animator>(ui, "qiehuanchangjin");       // the scene-change animation; its end event
+        gm.qiehuanchangjin.gameObject.AddComponent<ButtonChange>();      // gives the input back
         pc.scoretext = Label(menu, "score");
         pc.text_lianji = Label(menu, "lianji");
         pc.gb_lianji = Child(menu, "gb_lianji");
         pc.gb_lianji.AddComponent<Animator>();
         pc.gb_lianji.AddComponent<lianjiUI>();
         pc.crossshow = Child(menu, "crossshow", false);
-        pc.crosstu = Add<Animator>(Child(menu, "crosstu", false), null);
+        pc.crosstu = Child(menu, "crosstu", false).AddComponent<Animator>();
         pc.crosstu.gameObject.AddComponent<Image>();
         pc.crosstu.gameObject.AddComponent<crosstushanshuo>();
         pc.wudishow = Child(menu, "wudishow", false);
-        pc.wuditu = Add<Animator>(Child(menu, "wuditu", false), null);
+        pc.wuditu = Child(menu, "wuditu", false).AddComponent<Animator>();
         pc.miss = Child(menu, "miss", false);
         pc.fangchuban = Child(ui, "fangchuban", false);
         GameObject bars = Child(Child(menu, "life"), "bars");
@@ -379,10 +426,12 @@ public static class Scenes
         gm.playButton = Child(ui, "playButton", false);
         gm.PauseText = Child(ui, "PauseText", false);
         gm.PauseText.AddComponent<PauseDaoShu>().number = Label(gm.PauseText, "number");
-        foreach (string popup in new[] { "frist_juanzhouMemu", "frist_wudiMemu", "frist_xuepingMemu", "frist_flyMemu", "xinshouzhidaomemu", "pingjiamemu" })
-        {
-            typeof(GameManger).GetField(popup).SetValue(gm, Child(ui, popup, false));
-        }
+        gm.frist_juanzhouMemu = Child(ui, "frist_juanzhouMemu", false);
+        gm.frist_wudiMemu = Child(ui, "frist_wudiMemu", false);
+        gm.frist_xuepingMemu = Child(ui, "frist_xuepingMemu", false);
+        gm.frist_flyMemu = Child(ui, "frist_flyMemu", false);
+        gm.xinshouzhidaomemu = Child(ui, "xinshouzhidaomemu", false);
+        gm.pingjiamemu = Child(ui, "pingjiamemu", false);
 
         Root("taskManager").AddComponent<taskManager>();
         if (boss)
@@ -427,13 +476,18 @@ public static class Scenes
         return enemy;
     }
 
-    static BossManager Boss(Run run, Vector3 at)
+    // the boss faces along its track (the way it runs from the player); targetPos, on the boss, is the point the
+    // player has to reach
+    static BossManager Boss(Run run, Vector3 at, Quaternion facing)
     {
         GameObject go = Place(Root("Boss"), at);
+        go.transform.rotation = facing;
         go.AddComponent<Animator>();
-        Child(go, "model").AddComponent<Animator>();
+        Child(go, "model").AddComponent<Animator>();      // the boss's two animated parts (head, body)
+        Child(go, "model2").AddComponent<Animator>();
         BossManager boss = go.AddComponent<BossManager>();
-        boss.targetPos = Place(Root("BossTarget"), at);
+        boss.bossLifeValue = 3000f;
+        boss.targetPos = Child(go, "targetPos");
         boss.bossTimeSlider = Child(run.ui, "bossTimeSlider", false);
         boss.bossTimeSliderTu = Child(run.ui, "bossTimeSliderTu", false);
         boss.bossTimeSliderTu.AddComponent<Animator>();
@@ -500,13 +554,20 @@ public static class Scenes
         return go;
     }
 
-    // a component on a new child (or on the object itself when name is null)
-    static T Add<T>(GameObject parent, string name) where T : Component =>
-        (name == null ? parent : Child(parent, name)).AddComponent<T>();
+    // a component on a new child
+    static T Add<T>(GameObject parent, string name) where T : Component => Child(parent, name).AddComponent<T>();
 
     static Text Label(GameObject parent, string name, bool active = true) => Child(parent, name, active).AddComponent<Text>();
 
-    // a pop-up menu: hidden, its UiMenu / TipPanel switched off until the code opens it
+    // labels whose scene text the code compares with
+    static Text[] Labels(GameObject parent, params string[] texts) => texts.Select(t =>
+    {
+        Text label = Label(parent, t);
+        label.text = t;
+        return label;
+    }).ToArray();
+
+    // a pop-up menu: hidden; a UiMenu is switched off too, the code opens it by switching it on
     static GameObject Popup<T>(GameObject parent, string name) where T : MonoBehaviour
     {
         GameObject go = Child(parent, name, false);
@@ -521,12 +582,6 @@ public static class Scenes
     static GameObject Place(GameObject go, Vector3 localPosition)
     {
         go.transform.localPosition = localPosition;
-        return go;
-    }
-
-    static GameObject Layer(GameObject go, int layer)
-    {
-        go.layer = layer;
         return go;
     }
 }

@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
@@ -18,10 +17,10 @@ public class BossManager : MonoBehaviour
     public float bossTime = 2f;//每次追上boss后可以打它的时间（剩余时间由playercontrol递减）
     public GameObject bossTimeSlider, bossTimeSliderTu;
 
-    public bool isBossMove;//boss在跑（玩家在追），这时点击是普通的攻击/跳跃
-    public float speed = 80f;
-    public GameObject targetPos;//boss要去的位置，玩家到这里就追上了boss
-    public float moveDistance = 30f;//每次打击时间结束后boss再往前跑多远
+    public bool isBossMove;//玩家在追boss，这时点击是普通的攻击/跳跃
+    public float speed = 80f;//执年、妄年、贪年逃跑的速度
+    public GameObject targetPos;//boss身上玩家要追到的点
+    public float moveDistance = 30f;//每次打击时间结束后boss往前跑多远
 
     public int TanNianCreatNum, WangNianCreatNum;//贪年/妄年已经生成的地板数
     public Vector3 TanNianLastPos;//贪年/妄年最后生成的地板位置
@@ -34,6 +33,9 @@ public class BossManager : MonoBehaviour
 
     private float mBossTime;
     private bool mIsWin;
+    private float mMoveLeft;//这次还要跑多远
+    private Vector3 mMoveDir;
+    const float escapeDistance = 10f;//先闪开这么远，离开玩家的接触范围
 
     void Awake()
     {
@@ -73,10 +75,12 @@ public class BossManager : MonoBehaviour
             HenNianBossStartBool = false;
             playerTW = playercontrol._instance.transform.DOLocalMove(Vector3.zero, 0.3f);
         }
-        //辰年boss自己不动，是地板飞向玩家
-        if (isBossMove && !isChenNianBoss)
+        //恨年靠动画带着玩家走，辰年是地板飞向玩家，它们自己不跑
+        if (isBossMove && mMoveLeft > 0)
         {
-            transform.position = Vector3.MoveTowards(transform.position, targetPos.transform.position, speed * Time.deltaTime);
+            float step = Mathf.Min(speed * Time.deltaTime, mMoveLeft);
+            transform.position += mMoveDir * step;
+            mMoveLeft -= step;
         }
     }
 
@@ -86,6 +90,7 @@ public class BossManager : MonoBehaviour
     public void BossMovePause()
     {
         isBossMove = false;
+        mMoveLeft = 0;
         bossTime = mBossTime;
     }
 
@@ -96,12 +101,18 @@ public class BossManager : MonoBehaviour
     {
         isBossMove = true;
         playercontrol._instance.isboss = false;//贪年那里没有清这个标记，这里统一清掉，下次追上时才能再停下boss
-        Vector3 dir = targetPos.transform.position - playercontrol._instance.transform.position;
-        if (dir.sqrMagnitude < 0.01f)
+        if (isHenNianBoss || isChenNianBoss)
         {
-            dir = transform.forward;
+            return;
         }
-        targetPos.transform.position += dir.normalized * moveDistance;
+        mMoveDir = targetPos.transform.position - playercontrol._instance.transform.position;
+        if (mMoveDir.sqrMagnitude < 0.01f)
+        {
+            mMoveDir = transform.forward;
+        }
+        mMoveDir = mMoveDir.normalized;
+        transform.position += mMoveDir * escapeDistance;
+        mMoveLeft = moveDistance;
     }
 
     /// <summary>

@@ -71,8 +71,7 @@ public class taskManager : MonoBehaviour
     public int numhonor;//荣誉
 
     public Transform taskPanel;//成就面板：第i个子物体的Text显示第i个任务
-    public GameObject achTip;//成就达成提示
-    public Text achTipText;
+    public Text achTipText;//成就达成提示
 
     private int[] mDoneLevel;//每个任务已经算过的档数
 
@@ -161,14 +160,14 @@ public class taskManager : MonoBehaviour
     public void ShowCompleteAchTip(int i, int level)
     {
         achTipText.text = mytaskList[i].name + LevelStr(i, level);
-        achTip.SetActive(true);
+        achTipText.gameObject.SetActive(true);
         StartCoroutine(HideAchTip());
     }
 
     IEnumerator HideAchTip()
     {
         yield return new WaitForSeconds(2f);
-        achTip.SetActive(false);
+        achTipText.gameObject.SetActive(false);
     }
 
     //当前进度到了几档
