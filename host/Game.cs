@@ -28,49 +28,55 @@ public static class Game
             return true;
         }
         string arg = words.Length > 1 ? words[1].Trim() : null;
-        switch (words[0])
+        try
         {
-            case "quit":
-                return false;
-            case "wait":
-                UnityHost.Run(float.Parse(arg, CultureInfo.InvariantCulture));
-                return true;
-            case "key":
-                UnityHost.KeyDown((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
-                break;
-            case "touch":
-                string[] xy = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-                UnityHost.Touch(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
-                break;
-            case "toggle":
-                GameObject.Find(arg).GetComponent<UnityEngine.UI.Toggle>().isOn = true;
-                break;
-            case "click":
-                GameObject.Find(arg).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
-                break;
-            case "scroll":
-                int cut = arg.LastIndexOf(' ');
-                GameObject.Find(arg.Substring(0, cut)).GetComponent<UnityEngine.UI.Scrollbar>().value = float.Parse(arg.Substring(cut + 1), CultureInfo.InvariantCulture);
-                break;
-            case "release":
-                UnityHost.Release();
-                break;
-            case "screen":
-                foreach (string text in UnityHost.ScreenTexts())
-                {
-                    output.WriteLine(text);
-                }
-                return true;
-            default:
-                try
-                {
+            switch (words[0])
+            {
+                case "quit":
+                    return false;
+                case "wait":
+                    UnityHost.Run(float.Parse(arg, CultureInfo.InvariantCulture));
+                    return true;
+                case "key":
+                    UnityHost.KeyDown((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
+                    break;
+                case "touch":
+                    string[] xy = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    UnityHost.Touch(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
+                    break;
+                case "toggle":
+                    Find(arg).GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+                    break;
+                case "set":
+                    string[] pair = arg.Split(' ', 2);
+                    int at = pair[0].LastIndexOf('.');
+                    FieldInfo field = FindType(pair[0].Substring(0, at)).GetField(pair[0].Substring(at + 1), BindingFlags.Public | BindingFlags.Static);
+                    field.SetValue(null, Convert(pair[1], field.FieldType));
+                    break;
+                case "click":
+                    Find(arg).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+                    break;
+                case "scroll":
+                    int cut = arg.LastIndexOf(' ');
+                    Find(arg.Substring(0, cut)).GetComponent<UnityEngine.UI.Scrollbar>().value = float.Parse(arg.Substring(cut + 1), CultureInfo.InvariantCulture);
+                    break;
+                case "release":
+                    UnityHost.Release();
+                    break;
+                case "screen":
+                    foreach (string text in UnityHost.ScreenTexts())
+                    {
+                        output.WriteLine(text);
+                    }
+                    return true;
+                default:
                     Call(words[0], arg);
-                }
-                catch (Exception e)
-                {
-                    output.WriteLine("error: " + (e is TargetInvocationException && e.InnerException != null ? e.InnerException : e));
-                }
-                break;
+                    break;
+            }
+        }
+        catch (Exception e)
+        {
+            output.WriteLine("error: " + (e is TargetInvocationException && e.InnerException != null ? e.InnerException : e));
         }
         UnityHost.Frame();
         return true;
@@ -81,8 +87,7 @@ public static class Game
     {
         int dot = target.LastIndexOf('.');
         string typeName = target.Substring(0, dot), methodName = target.Substring(dot + 1);
-        Type type = typeof(loadscence).Assembly.GetTypes().FirstOrDefault(t => t.Name == typeName || t.FullName == typeName)
-            ?? throw new ArgumentException("no class " + typeName);
+        Type type = FindType(typeName);
         MethodInfo method = type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
             .Where(m => m.Name == methodName)
             .OrderBy(m => Math.Abs(m.GetParameters().Length - (arg == null ? 0 : 1)))
@@ -103,6 +108,17 @@ public static class Game
         return result;
     }
 
+    /// <summary>The active object at that path in the scene, what the player's finger can reach.</summary>
+    static GameObject Find(string path) =>
+        UnityHost.AllObjects().FirstOrDefault(o => o.activeInHierarchy && PathOf(o.transform) == path)
+        ?? throw new ArgumentException("no active object " + path);
+
+    static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+
+    static Type FindType(string name) =>
+        typeof(loadscence).Assembly.GetTypes().FirstOrDefault(t => t.Name == name || t.FullName == name)
+        ?? throw new ArgumentException("no class " + name);
+
     static object Convert(string arg, Type type)
     {
         if (type == typeof(string))
@@ -115,11 +131,11 @@ public static class Game
         }
         if (type == typeof(GameObject))
         {
-            return GameObject.Find(arg);
+            return Find(arg);
         }
         if (typeof(Component).IsAssignableFrom(type))
         {
-            return GameObject.Find(arg).GetComponents<Component>().First(type.IsInstanceOfType);
+            return Find(arg).GetComponents<Component>().First(type.IsInstanceOfType);
         }
         if (type.IsEnum)
         {

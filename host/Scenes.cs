@@ -63,10 +63,24 @@ public static class Scenes
         ui.playModleMenu = Popup<UiMenu>(canvas, "playModleMenu");
         ui.KeZhanPage = Popup<UiMenu>(canvas, "KeZhanPage");
         ui.mBindPage = Popup<UiMenu>(canvas, "mBindPage");
+        // its pages: the bound account's page, the bind form (account, password, the answer's tip)
+        Label(Child(ui.mBindPage, "account"), "title").text = "星河客栈";
+        GameObject bindForm = Child(ui.mBindPage, "bind");
+        Label(bindForm, "title").text = "绑定账号";
+        ui.mAccount = Add<InputField>(bindForm, "account");
+        ui.mPassword = Add<InputField>(bindForm, "password");
+        ui.mBindTip = Label(bindForm, "tip");
         ui.NewYearPanel = Popup<UiMenu>(canvas, "NewYearPanel");
         ui.TipMenu = Popup<UiMenu>(canvas, "TipMenu");
         ui.tipPanel = Popup<TipPanel>(canvas, "tipPanel");
         ui.bossTip = Popup<TipPanel>(canvas, "bossTip");
+        // the boss mode's words (hidden labels the code copies): cool-down time, the quick refresh, too little hunhuo
+        foreach ((Text word, string text) in new[] { (ui.hour, "小时"), (ui.minute, "分钟"), (ui.mFyFreeBoss, "后刷新BOSS"),
+            (ui.mFyUpdateBoss, "后更换BOSS"), (ui.mKuaiSUShuaBoss, "BOSS已狩猎，花3000魂火立即刷新"), (ui.mFyHunHuoBuZu, "魂火不足3000") })
+        {
+            word.text = text;
+            word.gameObject.SetActive(false);
+        }
         ui.helpMenu = Popup<TipPanel>(canvas, "helpMenu");
         ui.GongGao = Popup<TipPanel>(canvas, "GongGao");
         ui.WeaponMenu.AddComponent<UiRoleMove>();
@@ -90,6 +104,20 @@ public static class Scenes
         Label(ui.skinValue, "bonus2");
         ui.skinZhuShuXing01 = Label(ui.skinValue, "skinZhuShuXing01");
         ui.skinZhuShuXing02 = Label(ui.skinValue, "skinZhuShuXing02");
+        // the skin page's next / last buttons (GameSetting wires them per character), the two "re-roll this bonus"
+        // toggles and the words of the too-few-fragments tip
+        ui.button_nextSkin = Add<Button>(ui.playerMemu, "nextSkin");
+        ui.button_lastSkin = Add<Button>(ui.playerMemu, "lastSkin");
+        ui.baoliu1Toggle = Switch(ui.playerMemu, "baoliu1", () => { });
+        ui.baoliu2Toggle = Switch(ui.playerMemu, "baoliu2", () => { });
+        ui.meiYouZuGouPiFuSuiPian_text = Label(ui.playerMemu, "meiYouZuGouPiFuSuiPian", false);
+        ui.meiYouZuGouPiFuSuiPian_text.text = "皮肤碎片不足";
+        // the settings page: each toggle (music off, sound off, left hand, screen effects off) calls its switch
+        ui.SettingMemu = Child(canvas, "SettingMemu", false);
+        ui.BgmmusicT = Switch(ui.SettingMemu, "BgmmusicT", ui.BGMMusicSwitch);
+        ui.soundeffectT = Switch(ui.SettingMemu, "soundeffectT", ui.SoundEffectSwitch);
+        ui.fanzhuanT = Switch(ui.SettingMemu, "fanzhuanT", ui.Handedness);
+        ui.ScreenEffectT = Switch(ui.SettingMemu, "ScreenEffectT", ui.ClosedScreenSwitch);
         ui.backgroundcolor = new[] { Color.white, Color.red, Color.blue };
         ui.paihanglist.Clear();
 
@@ -100,13 +128,26 @@ public static class Scenes
         {
             Label(ui.paihangpre, column);
         }
+        // the rank menus: title, the tab names (endless, 100 s), the player's rank, the rows in the scroll view
         ui.RankMenu = Child(canvas, "RankMenu", false);
-        ui.paihangmemu = Child(ui.RankMenu, "Content");
-        Add<rankscroll>(ui.RankMenu, "Scroll View").prefab_item = ui.paihangpre;
-        ui.CreatUserMenu = Child(canvas, "CreatUserMenu", false);
+        ui.rankTitle_Text = Label(ui.RankMenu, "title");
+        ui.jiXianRank = Labels(ui.RankMenu, "极限排行")[0];
+        ui.jiSuRank = Labels(ui.RankMenu, "极速排行")[0];
+        ui.mypaihangnum = Label(ui.RankMenu, "myRank");
+        rankscroll scroll = Add<rankscroll>(ui.RankMenu, "Scroll View");
+        scroll.prefab_item = ui.paihangpre;
+        ui.paihangmemu = Child(scroll.gameObject, "Content");
         ui.RankMenuXueLian = Child(canvas, "RankMenuXueLian", false);
+        ui.rankTitleXueLian_Text = Label(ui.RankMenuXueLian, "title");
+        ui.mypaihangnumXueLian = Label(ui.RankMenuXueLian, "myRank");
         ui.paihangmemuXueLian = Child(ui.RankMenuXueLian, "Content");
+        // the name menus: a name field each
+        ui.CreatUserMenu = Child(canvas, "CreatUserMenu", false);
+        Label(ui.CreatUserMenu, "title").text = "创建用户";
+        ui.input_username = Add<InputField>(ui.CreatUserMenu, "name");
         ui.CreatUserMenuXueLian = Child(canvas, "CreatUserMenuXueLian", false);
+        Label(ui.CreatUserMenuXueLian, "title").text = "创建用户";
+        ui.xuelianinput_username = Add<InputField>(ui.CreatUserMenuXueLian, "name");
 
         FuWen(ui);
         Weapons(ui);
@@ -116,7 +157,12 @@ public static class Scenes
         GameObject aas = Root("Antiaddiciton");
         aas.AddComponent<AntiaddicitonController>();
         AntiaddicitonUiController aasUi = aas.AddComponent<AntiaddicitonUiController>();
-        aasUi.mYszcView = Child(canvas, "YszcView", false).AddComponent<UiYszcView>();
+        // the view: its title, the OK button, the policy's scroll bar (a scroll view starts at the top, 1)
+        GameObject yszc = Child(canvas, "YszcView", false);
+        Label(yszc, "title").text = "隐私政策";
+        Add<Button>(yszc, "Button").gameObject.AddComponent<Image>();
+        Add<Scrollbar>(Child(yszc, "Image"), "Scrollbar Vertical").value = 1f;
+        aasUi.mYszcView = yszc.AddComponent<UiYszcView>();
         aasUi.mTipText = Label(canvas, "aasTip", false);
     }
 
@@ -162,7 +208,9 @@ public static class Scenes
         fw.chagua = new[] { fw.player0fuwenMemu, fw.player1fuwenMemu, fw.player2fuwenMemu }
             .SelectMany(slots => slots.transform.Cast<Transform>().Select(slot => slot.GetChild(3).gameObject)).ToArray();
         fw.manfuwenMemu = Child(ui.makeFuwenMemu, "manfuwenMemu", false);
-        fw.hunhuobuzuMemu = Child(ui.makeFuwenMemu, "hunhuobuzuMemu", false);
+        // the too-little-hunhuo pop-up, shown over any page (runes and weapons)
+        fw.hunhuobuzuMemu = Child(ui.makeFuwenMemu.transform.parent.gameObject, "hunhuobuzuMemu", false);
+        Labels(fw.hunhuobuzuMemu, "魂火不足");
         fw.fuwenshowmemu = Child(ui.makeFuwenMemu, "fuwenshowmemu", false);
         fw.destoryFuWenMemu = Child(ui.fuwenMemu, "destoryFuWenMemu", false);
         // the names of the rune effects (life, life recovery, scrolls, invincibility, the three skills, skill recovery);
@@ -204,16 +252,29 @@ public static class Scenes
         gm.weaponItems = new System.Collections.Generic.List<weaponItem>();
         wu.ZYHandeChild = new System.Collections.Generic.List<GameObject>();
 
-        // the weapon menu's pages: the weapon list with the model on show, the role lists, the summon page with its
-        // models (weapon k has id k and type k - 1, 0-8; model 0 is the hand's own and is never drawn), the drawn cards
+        // the weapon menu's pages: the role lists, the summon page with its models (weapon k has id k and type k - 1,
+        // 0-8; model 0 is the hand's own and is never drawn) and the chosen weapon's model on show, the drawn cards
         wu.weaponsPage = Child(ui.WeaponMenu, "weaponsPage");
-        wu.showWeaponModelPage = Child(wu.weaponsPage, "showWeaponModelPage");
         wu.changeRolePage = Child(ui.WeaponMenu, "changeRolePage");
         wu.ZhaoYuPage = Child(ui.WeaponMenu, "ZhaoYuPage", false);
+        wu.showWeaponModelPage = Child(wu.ZhaoYuPage, "showWeaponModelPage", false);
+        wu.hunHuoNum = Label(wu.ZhaoYuPage, "hunHuoNum");
         wu.SelectWeaponPage = Child(ui.WeaponMenu, "SelectWeaponPage", false);
         Child(wu.SelectWeaponPage, "Panel");
+        wu.WeaponPlayerDes = Label(wu.SelectWeaponPage, "WeaponPlayerDes", false);
+        wu.getNewWeaponPage = Child(wu.SelectWeaponPage, "getNewWeaponPage", false);
+        Text[] des = Labels(Child(ui.WeaponMenu, "des", false), "白刃的武器", "刀狂的武器", "血姬的武器");
+        (wu.weaponBaiRenDes, wu.weaponDaoKuangDes, wu.weaponXueJiDes) = (des[0], des[1], des[2]);
+        // the property page: the weapon's stats; the candidate's (…Instead) on selectWeaponMenu
         wu.propertyMenu = Popup<UiMenu>(ui.WeaponMenu, "propertyMenu");
+        wu.selectWeaponMenu = Child(wu.propertyMenu, "selectWeaponMenu", false);
+        GameObject p = wu.propertyMenu, s = wu.selectWeaponMenu;
+        (wu.Atk, wu.Crit, wu.CritAtk, wu.ComboAtk) = (Stat(p, "Atk"), Stat(p, "Crit"), Stat(p, "CritAtk"), Stat(p, "ComboAtk"));
+        (wu.m100Atk, wu.m1000Atk, wu.score) = (Stat(p, "m100Atk"), Stat(p, "m1000Atk"), Stat(p, "score"));
+        (wu.AtkInstead, wu.CritInstead, wu.CritAtkInstead, wu.ComboAtkInstead) = (Stat(s, "Atk"), Stat(s, "Crit"), Stat(s, "CritAtk"), Stat(s, "ComboAtk"));
+        (wu.m100AtkInstead, wu.m1000AtkInstead, wu.scoreInstead) = (Stat(s, "m100Atk"), Stat(s, "m1000Atk"), Stat(s, "score"));
         wu.DestoryTipPage = Popup<UiMenu>(ui.WeaponMenu, "DestoryTipPage");
+        Labels(wu.DestoryTipPage, "拆解武器");
         gm.weaponsModel = Enumerable.Range(0, 10).Select(k => WeaponModel(Child(wu.ZhaoYuPage, "weapon" + k + "_1", false), k)).ToList();
         weaponMove[] models = Enumerable.Range(0, 10).Select(k => WeaponModel(Prefab("weapon" + k + "_1"), k).GetComponent<weaponMove>()).ToArray();
         wu.SelectWeaponPrefab = WeaponCard(Prefab("SelectWeapon"), models);
@@ -222,11 +283,22 @@ public static class Scenes
         GameObject item = Prefab("weaponItem");
         item.AddComponent<LoopListViewItem2>();
         item.AddComponent<Image>();
-        item.AddComponent<weaponItem>();
-        wu.LeftToRightDemoScript = Add<LeftToRightDemoScript>(wu.weaponsPage, "weaponList");
+        Text equipped = Label(item, "yizhuangbei", false);
+        equipped.text = "已装备";
+        item.AddComponent<weaponItem>().yizhuangbei = equipped.gameObject;
+        // the player's weapons, on the summon page and the wear page alike
+        wu.LeftToRightDemoScript = Add<LeftToRightDemoScript>(ui.WeaponMenu, "weaponList");
         wu.LeftToRightDemoScript.mLoopListView.mItemPrefabDataList.Add(new ItemPrefabConfData { mItemPrefab = item });
         wu.horizontalGalleryDemoScript = Add<HorizontalGalleryDemoScript>(wu.changeRolePage, "roleList");
         wu.horizontalGalleryDemoScript.myTopToBottomDemoScript = Add<TopToBottomDemoScript>(wu.changeRolePage, "roleWeaponList");
+    }
+
+    // a stat row: its text, then the arrow JudgeProperty colours (the text's parent's child 1)
+    static Text Stat(GameObject page, string name)
+    {
+        Text text = Label(Child(page, name), "text");
+        Child(text.transform.parent.gameObject, "arrow").AddComponent<Image>();
+        return text;
     }
 
     static GameObject WeaponModel(GameObject model, int k)
@@ -345,6 +417,9 @@ public static class Scenes
         player.AddComponent<AudioSource>();
         player.AddComponent<Animator>();
         playercontrol pc = player.AddComponent<playercontrol>();
+        BoxCollider body = player.AddComponent<BoxCollider>();   // the trigger that picks up the hunhuo coins in flight
+        body.center = new Vector3(0f, 1f, 0f);
+        body.size = new Vector3(1f, 2f, 1f);
         pc.myplayer = gm.myplayer = new[] { "bairen", "daokuang", "xueji" }.Select(n => Child(player, n, false)).ToArray();
         gm.animatorRole = pc.myplayer.Select(m => m.AddComponent<Animator>()).ToArray();
         cc.target = player;
@@ -364,7 +439,8 @@ public static class Scenes
         // enemies, pick-ups, reward and the levels' floors
         gm.enemy = run.enemy;
         gm.enemyNianShou = Enemy("enemyNianShou");
-        gm.rewardCoin = Prefab("rewardCoin", "reward");
+        gm.rewardCoin = Prefab("rewardCoin", "reward");           // a hunhuo coin on the flight curve
+        gm.rewardCoin.AddComponent<BoxCollider>();
         gm.achievements = Prefab("achievement");
         gm.achievements.AddComponent<showachievement>();
         gm.cloudlist.Clear();
@@ -556,6 +632,15 @@ public static class Scenes
 
     // a component on a new child
     static T Add<T>(GameObject parent, string name) where T : Component => Child(parent, name).AddComponent<T>();
+
+    // a toggle of the scene: off, and touching it calls the handler
+    static Toggle Switch(GameObject parent, string name, UnityEngine.Events.UnityAction handler)
+    {
+        Toggle toggle = Add<Toggle>(parent, name);
+        toggle.isOn = false;
+        toggle.onValueChanged.AddListener(on => handler());
+        return toggle;
+    }
 
     static Text Label(GameObject parent, string name, bool active = true) => Child(parent, name, active).AddComponent<Text>();
 

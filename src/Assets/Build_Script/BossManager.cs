@@ -95,7 +95,7 @@ public class BossManager : MonoBehaviour
     }
 
     /// <summary>
-    /// 打击时间结束：boss往远离玩家的方向再跑一段
+    /// 打击时间结束：boss沿着自己的跑道（朝向）再跑一段
     /// </summary>
     public void BossMovePlay()
     {
@@ -105,12 +105,7 @@ public class BossManager : MonoBehaviour
         {
             return;
         }
-        mMoveDir = targetPos.transform.position - playercontrol._instance.transform.position;
-        if (mMoveDir.sqrMagnitude < 0.01f)
-        {
-            mMoveDir = transform.forward;
-        }
-        mMoveDir = mMoveDir.normalized;
+        mMoveDir = transform.forward;
         transform.position += mMoveDir * escapeDistance;
         mMoveLeft = moveDistance;
     }

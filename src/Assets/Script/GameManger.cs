@@ -1609,7 +1609,7 @@ public class GameManger : MonoBehaviour {
                 floorcreat.num_creatfloor2chushi = floorcreat.num_creatfloor2add;
                 floorcreat.a = 0;
                 GameSetting.chooeslevel_num = 0;
-                asyncMenu.allowSceneActivation = true;
+                if (asyncMenu != null) asyncMenu.allowSceneActivation = true; // loadSceneMenu loads by time: no asyncMenu then
             }
         }
     }

@@ -859,10 +859,10 @@ public class GameSetting : MonoBehaviour
     {
         int roleSkinMinNum = 0;
         int roleSkinMaxNum = role.Count - 1;
+        currentSkinDebris = 30;
         for (int i = roleSkinMinNum; i <= roleSkinMaxNum; i++)
         {
             Debug.Log(CurrentSkin[role[i]] + " CurrentSkin[i] " + i);
-            currentSkinDebris = 30;
             if (CurrentSkin[role[i]])
             {
                 MyWeaponGM._instance.roleNum = role[i];

@@ -40,11 +40,11 @@ public class weaponSelectUi : MonoBehaviour
         weapontType = type;
         weaponPrefab.GetComponent<weaponMove>().weaponType = type;
 
-        if(type >= 0 && type <= 3)
+        if(type >= 0 && type <= 2)
         {
             currentEffect = GameObject.Instantiate(weaponEffects[0]);
         }
-        else if(type >= 4 && type <=  5)
+        else if(type >= 3 && type <=  5)
         {
             currentEffect = GameObject.Instantiate(weaponEffects[1]);
         }

@@ -587,6 +587,7 @@ namespace UnityEngine
 
         internal static void Frame()
         {
+            DestroyDue(); // destroyed between frames (a typed line): gone at the end of that moment, as at a frame's end
             Time.Advance();
             UnityHost.RaiseFrameStarted();
             Input.BeginFrame();
@@ -594,12 +595,18 @@ namespace UnityEngine
             RunStarts();
             var list = behaviours.ToArray();
             if (Time.timeScale > 0f) Broadcast(list, "FixedUpdate");
+            if (Time.timeScale > 0f) BoxCollider.Step(); // the physics step: trigger messages
             RunStarts();
             Broadcast(behaviours.ToArray(), "Update");
             RunInvokes();
             RunCoroutines(false);
             Broadcast(behaviours.ToArray(), "LateUpdate");
             RunCoroutines(true);
+            DestroyDue();
+        }
+
+        static void DestroyDue()
+        {
             foreach (var pair in destroyQueue.ToArray())
                 if (pair.Value <= Time.time)
                 {

@@ -578,7 +578,7 @@ public class Uimanager : MonoBehaviour {
         {
             if (qiehuanchangjin.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("qiehuanchangjin"))
             {
-                async.allowSceneActivation = true;
+                if (async != null) async.allowSceneActivation = true; // the start button loads by time (loadScene(3)): no async then
             }
         }
     }
@@ -993,6 +993,7 @@ public class Uimanager : MonoBehaviour {
     public void JudgeUserAndOpenRankXueLian(string type)
     {
         xueLianType = type;
+        ClearRank();
         if (userName == string.Empty)
         {
             OpenCreatUserMenuXueLian();
@@ -1096,11 +1097,13 @@ public class Uimanager : MonoBehaviour {
         userName = input_username.text;
         Debug.Log(input_username.text);
         StartCoroutine(ScoreUpdate());
+        RankMenu.SetActive(true);
     }
     public void OnCreatUserXueLian()
     {
         userName = xuelianinput_username.text;
         Debug.Log(xuelianinput_username.text);
+        RankMenuXueLian.SetActive(true);
         if (xueLianType == "断崖")
         {
             StartCoroutine(ScoreUpdateXueLian("白刃", "2", (int)GameSetting.xueLianBaiRenScore, "断崖排行"));
@@ -2163,6 +2166,8 @@ public class Uimanager : MonoBehaviour {
                 PlayerPrefs.SetInt("bossModeIndex", GameSetting.bossModeIndex);
                 GameSetting.isBossShoulie = false;
                 PlayerPrefs.SetInt("isBossShoulie", 0);
+                GameSetting.isBossStart = false;//狩猎完成时isBossStart也被置上，这里一起清掉，否则下面又换一次boss
+                PlayerPrefs.SetInt("isBossStart", 0);
                 if (GameSetting.bossModeIndex > 4)
                 {
                     GameSetting.bossModeIndex = 0;
@@ -2585,35 +2590,35 @@ public class Uimanager : MonoBehaviour {
         {
             GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 5000;
         }
-        if ((int)loadscence.myuser.userleijiScore > 15000)
+        if ((int)loadscence.myuser.userleijiScore >= 20000)
         {
             GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 20000;
         }
-        if ((int)loadscence.myuser.userleijiScore > 30000)
+        if ((int)loadscence.myuser.userleijiScore >= 50000)
         {
             GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 50000;
         }
-        if ((int)loadscence.myuser.userleijiScore > 50000)
+        if ((int)loadscence.myuser.userleijiScore >= 100000)
         {
             GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 100000;
         }
-        if ((int)loadscence.myuser.userleijiScore > 100000)
+        if ((int)loadscence.myuser.userleijiScore >= 200000)
         {
             GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 200000;
         }
-        if ((int)loadscence.myuser.userleijiScore > 200000)
+        if ((int)loadscence.myuser.userleijiScore >= 400000)
         {
             GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 400000;
         }
-        if ((int)loadscence.myuser.userleijiScore > 400000)
+        if ((int)loadscence.myuser.userleijiScore >= 800000)
         {
             GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 800000;
         }
-        if ((int)loadscence.myuser.userleijiScore > 1200000)
+        if ((int)loadscence.myuser.userleijiScore >= 2000000)
         {
             GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 2000000;
         }
-        if ((int)loadscence.myuser.userleijiScore > 2000000)
+        if ((int)loadscence.myuser.userleijiScore >= 4000000)
         {
             GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 4000000;
         }

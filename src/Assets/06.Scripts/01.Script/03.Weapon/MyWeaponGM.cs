@@ -1012,7 +1012,7 @@ public class MyWeaponGM : MonoBehaviour {
     }
     public void ClearWeapons()
     {
-        ObscuredPrefs.SetString("myWeapos1", string.Empty);
+        ObscuredPrefs.SetString("myWeapos6", string.Empty);
     }
     /// <summary>
     /// 点击删除武器

@@ -31,7 +31,16 @@ public class weaponItem : MonoBehaviour
         }
     }
 
-    //列表收起这一项（隐藏）时从 MyWeaponGM.weaponItems 去掉，再用时 SetItemData 加回
+    //武器界面再打开时（这一项又显示）加回 MyWeaponGM.weaponItems
+    void OnEnable()
+    {
+        if (MyWeapon != null && !MyWeaponGM._instance.weaponItems.Contains(this))
+        {
+            MyWeaponGM._instance.weaponItems.Add(this);
+        }
+    }
+
+    //列表收起这一项或关掉武器界面（隐藏）时从 MyWeaponGM.weaponItems 去掉
     void OnDisable()
     {
         if (MyWeaponGM._instance != null)
