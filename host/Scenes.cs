@@ -72,6 +72,11 @@ public static class Scenes
         ui.mBindTip = Label(bindForm, "tip");
         ui.NewYearPanel = Popup<UiMenu>(canvas, "NewYearPanel");
         ui.TipMenu = Popup<UiMenu>(canvas, "TipMenu");
+        // the shop: two pages of hunhuo packs and the player's hunhuo
+        ui.shopMemu = Child(canvas, "shopMemu", false);
+        ui.iap_page01 = Child(ui.shopMemu, "iap_page01");
+        ui.iap_page02 = Child(ui.shopMemu, "iap_page02", false);
+        ui.iaphunhuonum = Label(ui.shopMemu, "iaphunhuonum");
         ui.tipPanel = Popup<TipPanel>(canvas, "tipPanel");
         ui.bossTip = Popup<TipPanel>(canvas, "bossTip");
         // the boss mode's words (hidden labels the code copies): cool-down time, the quick refresh, too little hunhuo
@@ -151,7 +156,13 @@ public static class Scenes
 
         FuWen(ui);
         Weapons(ui);
-        Root("taskManager").AddComponent<taskManager>();
+        // the achievement menu: achievements done, honour, a row per task (taskPanel); the completion tip
+        ui.achievementmemu = Child(canvas, "achievementmemu", false).AddComponent<Animator>();
+        ui.textcompletetask = Label(ui.achievementmemu.gameObject, "completetask");
+        ui.honortext = Label(ui.achievementmemu.gameObject, "honor");
+        taskManager tasks = Root("taskManager").AddComponent<taskManager>();
+        tasks.taskPanel = Child(ui.achievementmemu.gameObject, "taskPanel").transform;
+        tasks.achTipText = Label(canvas, "achTip", false);
 
         // the privacy view, shown by its controller while the player is not verified
         GameObject aas = Root("Antiaddiciton");
@@ -207,12 +218,13 @@ public static class Scenes
         fw.player2fuwenNum = new int[3];
         fw.chagua = new[] { fw.player0fuwenMemu, fw.player1fuwenMemu, fw.player2fuwenMemu }
             .SelectMany(slots => slots.transform.Cast<Transform>().Select(slot => slot.GetChild(3).gameObject)).ToArray();
-        fw.manfuwenMemu = Child(ui.makeFuwenMemu, "manfuwenMemu", false);
+        Labels(fw.manfuwenMemu = Child(ui.makeFuwenMemu, "manfuwenMemu", false), "符文已满");
         // the too-little-hunhuo pop-up, shown over any page (runes and weapons)
         fw.hunhuobuzuMemu = Child(ui.makeFuwenMemu.transform.parent.gameObject, "hunhuobuzuMemu", false);
         Labels(fw.hunhuobuzuMemu, "魂火不足");
         fw.fuwenshowmemu = Child(ui.makeFuwenMemu, "fuwenshowmemu", false);
         fw.destoryFuWenMemu = Child(ui.fuwenMemu, "destoryFuWenMemu", false);
+        Labels(ui.fuwenDefeatMemu = Child(ui.makeFuwenMemu, "fuwenDefeatMemu", false), "符文制作失败");
         // the names of the rune effects (life, life recovery, scrolls, invincibility, the three skills, skill recovery);
         // a rune reads "name" + "+" + value and the code finds its effect by name
         fw.FWdes = Labels(ui.makeFuwenMemu, "生命上限", "生命恢复", "穿梭数量", "无敌时间", "白刃技能", "刀狂技能", "血姬技能", "技能恢复");

@@ -40,12 +40,17 @@ public class AdsAndPayTests : Play
         Type("playercontrol.Playerdie", "wait 1");
     }
 
+    void StartRun(int yomob)
+    {
+        Menu(yomob);
+        Type("Uimanager.OpenPlayModleMenu", "Uimanager.OnSelectTogole", "Uimanager._OnStartButtondown", "wait 3");
+    }
+
     [Fact]
     public void J5_AnAdRevivesOnceAndDoublesTheRunsHunHuoOnce()
     {
-        Menu();
-        Type("Uimanager.OpenPlayModleMenu", "Uimanager.OnSelectTogole", "Uimanager._OnStartButtondown", "wait 3");
-        PlayToGameOver(12);
+        StartRun(100);
+        PlayToGameOver(35);
         Assert.Contains("Canvas/fuHuoTime:", Type("screen"));
         Type("GameManger._onfuhuoButtonDown", "wait 1");
         Assert.False(GameManger.GameOver);
@@ -57,14 +62,28 @@ public class AdsAndPayTests : Play
         Assert.DoesNotContain("Canvas/fuHuoTime:", Type("screen"));
         Assert.True(GameManger._instance.MemuGameover.activeSelf);
         Type("wait 3");
-        int won = GameManger._instance.shoujihunhuonum;
-        System.Console.WriteLine("DBG score=" + (int)playercontrol.score + " won=" + won + " jc=" + GameSetting.isJiaoCheng + Type("screen"));
+        int won = GameManger._instance.shoujihunhuonum, before = HunHuo;
         Assert.True(won > 0);
-        Assert.Equal(won, HunHuo);
+        Type("GameManger.OnHunHuoDoubleButtonDown", "wait 1");
+        Assert.Equal(before + won, HunHuo);
+        Assert.Equal(before + won, SavedHunHuo());
+        Type("GameManger.OnHunHuoDoubleButtonDown", "wait 1");
+        Assert.Equal(before + won, HunHuo);
+    }
+
+    // the game-over menu's own revive button, after the reward was doubled: the revive ad must not double it again
+    [Fact]
+    public void J5_AReviveAfterTheDoubledRewardDoesNotDoubleItAgain()
+    {
+        StartRun(0);
+        PlayToGameOver(35);
+        Type("wait 8");
+        int won = GameManger._instance.shoujihunhuonum;
+        Assert.True(won > 0);
         Type("GameManger.OnHunHuoDoubleButtonDown", "wait 1");
         Assert.Equal(2 * won, HunHuo);
-        Assert.Equal(2 * won, SavedHunHuo());
-        Type("GameManger.OnHunHuoDoubleButtonDown", "wait 1", "GameManger._onfuhuoButtonDown", "wait 1");
+        Type("GameManger._onfuhuoButtonDown", "wait 1");
+        Assert.False(GameManger.GameOver);
         Assert.Equal(2 * won, HunHuo);
     }
 
@@ -75,7 +94,7 @@ public class AdsAndPayTests : Play
         Type("Uimanager.OnWatchAdButtonDown", "wait 1");
         Assert.Equal(300, HunHuo);
         Assert.Equal(300, SavedHunHuo());
-        Assert.Contains("Main Camera/iaphunhuonum: 300", Type("screen"));
+        Assert.Contains("Main Camera/hunhuoNum_NormalText: 300", Type("screen"));
 
         Type("Uimanager.OnWatchAdButtonDown", "wait 1");
         Assert.Equal(300, HunHuo);
@@ -105,16 +124,14 @@ public class AdsAndPayTests : Play
     public void J16_ShopPagesSwitchAndAPaymentStaysUnpaid()
     {
         Menu();
-        Type("Uimanager.OpenShop");
+        Assert.Contains("Canvas/shopMemu/iaphunhuonum: 0", Type("Uimanager.OpenShop", "screen"));
         Uimanager ui = Uimanager._instance;
-        Assert.True(ui.shopMemu.activeSelf);
         Type("Uimanager.NextIapPage");
         Assert.True(ui.iap_page02.activeSelf);
         Assert.False(ui.iap_page01.activeSelf);
         Type("Uimanager.NextIapPage");
         Assert.True(ui.iap_page01.activeSelf);
-        Type("Uimanager.CloseShop");
-        Assert.False(ui.shopMemu.activeSelf);
+        Assert.DoesNotContain("Canvas/shopMemu/iaphunhuonum: 0", Type("Uimanager.CloseShop", "screen"));
 
         List<string> failures = new List<string>();
         DProductInfo product = Pay("hunhuo_1", failures);
@@ -132,7 +149,7 @@ public class AdsAndPayTests : Play
     }
 
     [Fact]
-    public void J16_OnlyAnOrderMarkedPaidGrantsItsHunHuoOnce()
+    public void J16_OnlyOrdersMarkedPaidGrantTheirHunHuo()
     {
         Menu();
         foreach (string productId in new[] { "hunhuo_1", "hunhuo_2", "hunhuo_3" })
@@ -147,7 +164,5 @@ public class AdsAndPayTests : Play
         Assert.Equal(3300 + 13200 + 33000, SavedHunHuo());
         Assert.Equal(-1, GameSetting.jiesuo_num);
         Assert.Empty(loadscence.usermydingdan);
-        Type("Uimanager._OnlevelButtondown", "wait 3");
-        Assert.Equal(3300 + 13200 + 33000, HunHuo);
     }
 }

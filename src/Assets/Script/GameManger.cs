@@ -873,6 +873,7 @@ public class GameManger : MonoBehaviour {
         if (isHunHuoDouble)
         {
             HunHuoDoubleAd();
+            isHunHuoDouble = false;
         }
     }
     public void ReciveAd()

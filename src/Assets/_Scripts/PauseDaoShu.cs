@@ -19,7 +19,7 @@ public class PauseDaoShu : MonoBehaviour {
     public void OnTheEnd()
     {
         Time.timeScale = GameManger.gmeTimeScale;
-        if (playercontrol._instance.crosstweener!=null&&playercontrol._instance.crosstweener.IsPlaying())
+        if (playercontrol._instance.crosstweener!=null&&!playercontrol._instance.crosstweener.IsPlaying()) // paused by OnPauseButtonDown
         {
             playercontrol._instance.crosstweener.Play();
         }

@@ -258,6 +258,7 @@ public class myfuwen : MonoBehaviour
 			LoadPlayerFuWen();
             yield return null;
         }
+        isload = true;
     }
 
 	public void OnDestoryFuWenMemuOpen()
@@ -812,7 +813,7 @@ public class myfuwen : MonoBehaviour
 		}
 		else
 		{
-			isfuwendefeat = true;
+			isfuwendefeat = MyPaint.strokes.Count > 0;
 			isFuWenLevelInit();
 		}
 	}
@@ -1186,6 +1187,7 @@ public class myfuwen : MonoBehaviour
         LoadPlayer1Fuwen();
         LoadPlayer2Fuwen();
         isload = true;
+        GameSetting.StartPlayerValue();
     }
 
     public void SetFuWenAddValue(string des, bool isputon, int player)

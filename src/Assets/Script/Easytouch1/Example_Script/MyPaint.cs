@@ -102,6 +102,7 @@ public class MyPaint : MonoBehaviour {
 					myfuwen._instance.manfuwenMemu.SetActive (true);
 					isclick = true;
 				}
+				if (!paintenable) { ispaint = false; return; }
 				if(GameSetting.hunhuonum <= 0){
 					myfuwen._instance.hunhuobuzuMemu.SetActive (true);
 					return;
@@ -131,6 +132,7 @@ public class MyPaint : MonoBehaviour {
 
 				if(GameSetting.hunhuonum <= 0){
 					myfuwen._instance.hunhuobuzuMemu.SetActive (true);
+					subhunhuonum -= GameSetting.hunhuonum;
 					GameSetting.hunhuonum = 0;
 					myfuwen._instance.hunhuoui_text.text = GameSetting.hunhuonum + "";
 					Uimanager._instance.iaphunhuonum.text = GameSetting.hunhuonum + "";
