@@ -56,6 +56,10 @@ public static class Game
                 case "click":
                     Find(arg).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
                     break;
+                case "type":
+                    int end = arg.IndexOf(' ');
+                    Find(arg.Substring(0, end)).GetComponent<UnityEngine.UI.InputField>().text = arg.Substring(end + 1);
+                    break;
                 case "scroll":
                     int cut = arg.LastIndexOf(' ');
                     Find(arg.Substring(0, cut)).GetComponent<UnityEngine.UI.Scrollbar>().value = float.Parse(arg.Substring(cut + 1), CultureInfo.InvariantCulture);

@@ -9,9 +9,17 @@ public class MenuServicesTests : Play
 {
     const string RankUrl = "http://rank.example:82/renxin/index.php/ajaxgateway/index/user_c/getRankList";
 
+    // a new player (or, with the same folder, the next start) at the menu; statics as a fresh process has them
     void Menu()
     {
         StandIn.RealNameService.IsVerified = false;
+        GameSetting.hunhuonum = 0;
+        taskManager.mytaskList = taskManager.NewTaskList();
+        loadscence.usermydingdan = new List<string>();
+        floorcreat.floorlist.Clear();
+        floorcreat.enmylist.Clear();
+        floorcreat.movelist.Clear();
+        floorcreat.num_floor = 0;
         StartGame();
         Type("logo_script._logocomplte", "wait 5");
     }
@@ -39,6 +47,34 @@ public class MenuServicesTests : Play
             };
             StandIn.Servers.Request(RankUrl, fields, out _);
         }
+    }
+
+    [Fact]
+    public void J13_ARevivalCompletesATaskCountedShownAndSaved()
+    {
+        Menu();
+        Type("Uimanager.OpenPlayModleMenu", "Uimanager.OnSelectTogole", "Uimanager._OnStartButtondown", "wait 3",
+            "wait 90", "playercontrol.Playerdie", "wait 3",                 // the tutorial's life drains: the die animation ends
+            "GameManger._onfuhuoButtonDown", "wait 95", "playercontrol.Playerdie", "wait 10");   // revived by an ad, then over
+        Assert.Contains("Canvas/MemuGameover/achievementpanel/achievement(Clone)/des: 累计复活1", Type("screen"));
+
+        Type("GameManger._OnmemuButtonDown", "wait 5", "Uimanager.OpenAchievementMemu", "taskManager.OnOpenTaskMemu");
+        Assert.Equal("累计复活10  1/3", Text("achievementmemu/taskPanel/child19"));   // the next goal, 1 of 3 done
+        Assert.Equal(1, taskManager._instacnce.numtotalcompletetask);
+        Assert.Equal(10, taskManager._instacnce.numhonor);
+
+        // a paid order for hunhuo_1 unlocks 刀狂: task 18's first level and its tip
+        DNetController.Instance.GetBillNo(new DProductInfo { productId = "hunhuo_1", productName = "hunhuo_1", productDes = "", productPrice = "6" },
+            (isErr, res) => loadscence.usermydingdan.Add(res.billNoChange.orderNumber));
+        Type("wait 1");
+        loadscence.usermydingdan.ForEach(StandIn.Servers.MarkPaid);
+        Type("Uimanager._OnlevelButtondown", "wait 3");
+        Assert.Equal("解锁角色：刀狂", Text("Canvas/achTip"));
+        Assert.Equal(2, taskManager._instacnce.numtotalcompletetask);
+
+        Menu();
+        Assert.Equal(2, taskManager._instacnce.numtotalcompletetask);   // read back from the saved user
+        Assert.Equal(20, taskManager._instacnce.numhonor);
     }
 
     [Fact]

@@ -2092,7 +2092,7 @@ public class GameManger : MonoBehaviour {
                 yield return new WaitForSeconds(0.22f);
             }
         }
-        tongjifenshu = true;
+        tongjifenshu = !MemuGameover.activeSelf;
     }
 
     public IEnumerator JumpNumber(int result, int start, int end, int jumpTimes, Text label)
