@@ -1,10 +1,12 @@
 // Drives the game as Unity would: the scene table, the start at scene 0 and the typed lines.
 // The tests use the same class, so they drive the game exactly as the host does.
 using System;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using UnityEngine;
 
 public static class Game
@@ -19,6 +21,11 @@ public static class Game
         UnityHost.Frame();
     }
 
+    // A player's touches come at least a tenth of a second apart in real time; the game's save throttle
+    // (loadscence.mSaveUser) counts real time while its delayed save counts game time.
+    const int MinimumLineMilliseconds = 100;
+    static readonly Stopwatch sinceLastLine = Stopwatch.StartNew();
+
     /// <summary>Carries out one typed line; false on `quit`.</summary>
     public static bool Do(string line, TextWriter output)
     {
@@ -28,6 +35,12 @@ public static class Game
             return true;
         }
         string arg = words.Length > 1 ? words[1].Trim() : null;
+        int rest = MinimumLineMilliseconds - (int)sinceLastLine.ElapsedMilliseconds;
+        if (rest > 0)
+        {
+            Thread.Sleep(rest);
+        }
+        sinceLastLine.Restart();
         try
         {
             switch (words[0])
