@@ -37,7 +37,7 @@ public class BossTests : Play
         Type("Uimanager.OnBossModeButtonDown", "wait 2");
         Assert.Equal(scene, Scene);
         int windows = 0;
-        bool inWindow = false, barsSeen = false;
+        bool inWindow = false;
         for (int i = 0; i < 400 && Boss.bossLifeValue > 0; i++)
         {
             playercontrol player = playercontrol._instance;
@@ -59,13 +59,9 @@ public class BossTests : Play
                 Assert.False(Boss.isBossMove);
             }
             inWindow = player.isboss;
-            if (!barsSeen && Boss.bossLifeValue < 3000)
-            {
-                barsSeen = true;                         // the first blows take the yellow bar only
-                Assert.True(Boss.bossLifeSliderYellow.value < 1000);
-                Assert.Equal(1000f, Boss.bossLifeSliderViolet.value);
-                Assert.Equal(1000f, Boss.bossLifeSliderRed.value);
-            }
+            // the blows take the yellow bar, then the violet, then the red
+            Assert.True(Boss.bossLifeSliderViolet.value == 1000 || Boss.bossLifeSliderYellow.value == 0);
+            Assert.True(Boss.bossLifeSliderRed.value == 1000 || Boss.bossLifeSliderViolet.value == 0);
         }
         Assert.True(Boss.bossLifeValue <= 0);
         Assert.True(boss == 4 ? windows == 0 : windows >= 3);   // each window ends, the boss moves on, is reached again
