@@ -16,34 +16,12 @@ public class fuwenbtn : MonoBehaviour
         Uimanager.selectfuwen = gameObject;
         Uimanager._instance.fuwentext.text = des;
         Uimanager._instance.fuwentext2.text = des;
-        myfuwen._instance.ShowFuWenColor(colorstr);
         mSetBackgroundColor(colorstr);
     }
 
     //按品质颜色给符文底图上色
     public void mSetBackgroundColor(string color)
     {
-        Color mycolor = Color.white;
-        if (color == "green")
-        {
-            mycolor = Color.green;
-        }
-        else if (color == "blue")
-        {
-            mycolor = Color.blue;
-        }
-        else if (color == "magenta")
-        {
-            mycolor = Color.magenta;
-        }
-        else if (color == "yellow")
-        {
-            mycolor = Color.yellow;
-        }
-        else if (color == "red")
-        {
-            mycolor = Color.red;
-        }
-        GetComponent<Image>().color = mycolor;
+        GetComponent<Image>().color = myfuwen._instance.ShowFuWenColor(color);
     }
 }
