@@ -26,9 +26,11 @@ public class BossTests : Play
     }
 
     [Theory]
+    [InlineData(0, 4)]   // ZhiNian: climbs
     [InlineData(1, 5)]   // WangNian: runs along its trail, its skill after a window
     [InlineData(2, 6)]   // TanNian
     [InlineData(3, 7)]   // HenNian: carries the player on its back
+    [InlineData(4, 8)]   // ChenNian: stays far off, floors fly at the player (no window)
     public void J8_EachBossIsFoughtToAWinAndThenCoolsDown(int boss, int scene)
     {
         ToMenu(boss);

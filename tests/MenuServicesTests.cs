@@ -16,10 +16,6 @@ public class MenuServicesTests : Play
         GameSetting.hunhuonum = 0;
         taskManager.mytaskList = taskManager.NewTaskList();
         loadscence.usermydingdan = new List<string>();
-        floorcreat.floorlist.Clear();
-        floorcreat.enmylist.Clear();
-        floorcreat.movelist.Clear();
-        floorcreat.num_floor = 0;
         StartGame();
         Type("logo_script._logocomplte", "wait 5");
     }

@@ -11,7 +11,15 @@ public abstract class Play : IDisposable
     protected readonly string Data = Path.Combine(Path.GetTempPath(), "hmninja-" + Guid.NewGuid().ToString("N"));
     protected readonly StringWriter Output = new StringWriter();
 
-    protected void StartGame() => Game.Start(Data);
+    // a start of the program; the run's floor lists are empty in a fresh process, whatever an earlier test left there
+    protected void StartGame()
+    {
+        floorcreat.floorlist.Clear();
+        floorcreat.enmylist.Clear();
+        floorcreat.movelist.Clear();
+        floorcreat.num_floor = 0;
+        Game.Start(Data);
+    }
 
     /// <summary>Types the lines, as at the host's prompt; returns what they printed.</summary>
     protected string Type(params string[] lines)

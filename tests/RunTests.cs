@@ -17,18 +17,7 @@ public class RunTests : Play
         loadscence.isLogin = false;
         GameSetting.hunhuonum = 0;
         taskManager.mytaskList = saved ? new List<task>() : taskManager.NewTaskList();
-        floorcreat.floorlist.Clear();
-        floorcreat.enmylist.Clear();
-        floorcreat.movelist.Clear();
-        floorcreat.num_floor = 0;
-        if (!saved)
-        {
-            StartGame();
-        }
-        else
-        {
-            Game.Start(Data);
-        }
+        StartGame();
         Type("logo_script._logocomplte", "wait 5");
     }
 
