@@ -1,12 +1,10 @@
 // J8: the five bosses fought from the menu (time window, life bars, win, cool-down) and the paid boss refresh.
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class BossTests : Play
 {
-    static int Scene => SceneManager.GetActiveScene().buildIndex;
     static BossManager Boss => BossManager._instance;
 
     // a player in the menu whose soul level (20000 accumulated score: level 3) uncovers boss mode; the save holds the

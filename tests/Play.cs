@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -10,6 +11,8 @@ public abstract class Play : IDisposable
 {
     protected readonly string Data = Path.Combine(Path.GetTempPath(), "hmninja-" + Guid.NewGuid().ToString("N"));
     protected readonly StringWriter Output = new StringWriter();
+
+    protected static int Scene => SceneManager.GetActiveScene().buildIndex;
 
     // a start of the program; the run's floor lists are empty in a fresh process, whatever an earlier test left there
     protected void StartGame()

@@ -2,12 +2,10 @@
 using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class RunTests : Play
 {
-    static int Scene => SceneManager.GetActiveScene().buildIndex;
     static playercontrol Pc => playercontrol._instance;
     static GameManger Gm => GameManger._instance;
 

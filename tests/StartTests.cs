@@ -4,12 +4,10 @@ using System.IO;
 using CodeStage.AntiCheat.ObscuredTypes;
 using LitJson;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class StartTests : Play
 {
-    static int Scene => SceneManager.GetActiveScene().buildIndex;
 
     // a start from scene 0 as a new process; once a save exists the task list is left empty: only the save fills it
     void Start(bool saved = false)

@@ -72,7 +72,7 @@ public class WeaponTests : Play
 
         // the run wears it
         Type("weaponUiManager.ClosedZhaoYuPage", "Uimanager.OpenPlayModleMenu", "wait 1", "Uimanager._OnStartButtondown", "wait 5");
-        Assert.Equal(3, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(3, Scene);
         Assert.Equal(weapon.WeaponScore, GameSetting.currentWeapon.WeaponScore);
         Assert.Contains(playercontrol._instance.bairenWeaponPos.bairen_bairenSkin.transform.Cast<Transform>(), t => t.name == "bairenWeapon(Clone)");
 
