@@ -70,11 +70,6 @@ public class BossManager : MonoBehaviour
             }
             return;
         }
-        if (HenNianBossStartBool)
-        {
-            HenNianBossStartBool = false;
-            playerTW = playercontrol._instance.transform.DOLocalMove(Vector3.zero, 0.3f);
-        }
         //恨年靠动画带着玩家走，辰年是地板飞向玩家，它们自己不跑
         if (isBossMove && mMoveLeft > 0)
         {
@@ -127,8 +122,7 @@ public class BossManager : MonoBehaviour
         bossTimeSlider.SetActive(false);
         bossTimeSliderTu.SetActive(false);
         GameSetting.BossShouLieComplte();
-        float killnum = float.Parse(taskManager.mytaskList[20].currentvalue) + 1;
-        GameManger._instance.CheakCurrentIntTaskValue2(20, killnum);
+        GameManger._instance.CheakCurrentIntTaskValue2(20, GameSetting.InitCurrentIntTaskValue(20) + 1);
         GameManger._instance.isSuccess = true;
         StartCoroutine(GameManger._instance.OnGameOver(2f));
     }

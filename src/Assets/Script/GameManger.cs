@@ -1610,7 +1610,7 @@ public class GameManger : MonoBehaviour {
                 floorcreat.num_creatfloor2chushi = floorcreat.num_creatfloor2add;
                 floorcreat.a = 0;
                 GameSetting.chooeslevel_num = 0;
-                if (asyncMenu != null) asyncMenu.allowSceneActivation = true; // loadSceneMenu loads by time: no asyncMenu then
+                if (asyncMenu != null) asyncMenu.allowSceneActivation = true;//loadSceneMenu按时间加载时没有asyncMenu
             }
         }
     }

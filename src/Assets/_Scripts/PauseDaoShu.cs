@@ -19,7 +19,7 @@ public class PauseDaoShu : MonoBehaviour {
     public void OnTheEnd()
     {
         Time.timeScale = GameManger.gmeTimeScale;
-        if (playercontrol._instance.crosstweener!=null&&!playercontrol._instance.crosstweener.IsPlaying()) // paused by OnPauseButtonDown
+        if (playercontrol._instance.crosstweener!=null&&!playercontrol._instance.crosstweener.IsPlaying())//被OnPauseButtonDown暂停的
         {
             playercontrol._instance.crosstweener.Play();
         }

@@ -578,7 +578,7 @@ public class Uimanager : MonoBehaviour {
         {
             if (qiehuanchangjin.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("qiehuanchangjin"))
             {
-                if (async != null) async.allowSceneActivation = true; // the start button loads by time (loadScene(3)): no async then
+                if (async != null) async.allowSceneActivation = true;//开始按钮按时间加载（loadScene(3)）时没有async
             }
         }
     }
@@ -2586,7 +2586,7 @@ public class Uimanager : MonoBehaviour {
         {
             GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore;
         }
-        if ((int)loadscence.myuser.userleijiScore > 5000)
+        if ((int)loadscence.myuser.userleijiScore >= 5000)
         {
             GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 5000;
         }

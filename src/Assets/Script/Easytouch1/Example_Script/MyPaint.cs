@@ -102,7 +102,10 @@ public class MyPaint : MonoBehaviour {
 					myfuwen._instance.manfuwenMemu.SetActive (true);
 					isclick = true;
 				}
-				if (!paintenable) { ispaint = false; return; }
+				if(!paintenable){
+					ispaint = false;
+					return;
+				}
 				if(GameSetting.hunhuonum <= 0){
 					myfuwen._instance.hunhuobuzuMemu.SetActive (true);
 					return;
