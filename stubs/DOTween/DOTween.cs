@@ -6,10 +6,10 @@ namespace DG.Tweening
 {
     public static class DOTween
     {
-        public static Tweener To(Func<float> getter, Action<float> setter, float endValue, float duration)
-        {
-            return new Tweener(null, duration, () => { float s = getter(); return t => setter(s + (endValue - s) * t); });
-        }
+        public static Tweener To(Func<float> getter, Action<float> setter, float endValue, float duration) => FloatTo(null, getter, setter, endValue, duration);
+
+        internal static Tweener FloatTo(UnityEngine.Object target, Func<float> getter, Action<float> setter, float endValue, float duration) =>
+            new Tweener(target, duration, () => { float s = getter(); return t => setter(s + (endValue - s) * t); });
 
         public static Tweener To(Func<int> getter, Action<int> setter, int endValue, float duration)
         {
@@ -45,43 +45,19 @@ namespace DG.Tweening
             return DOTween.VectorTo(tr, () => tr.localPosition, v => tr.localPosition = v, endValue, duration);
         }
 
-        public static Tweener DOLocalMoveX(this Transform tr, float endValue, float duration, bool snapping = false)
-        {
-            return new Tweener(tr, duration, () =>
-            {
-                float s = tr.localPosition.x;
-                return t =>
-                {
-                    Vector3 p = tr.localPosition;
-                    p.x = s + (endValue - s) * t;
-                    if (snapping) p.x = (float)Math.Round(p.x);
-                    tr.localPosition = p;
-                };
-            });
-        }
+        public static Tweener DOLocalMoveX(this Transform tr, float endValue, float duration, bool snapping) =>
+            DOTween.FloatTo(tr, () => tr.localPosition.x, x => { Vector3 p = tr.localPosition; p.x = x; tr.localPosition = p; }, endValue, duration);
 
-        public static Tweener DOLocalMoveY(this Transform tr, float endValue, float duration)
-        {
-            return new Tweener(tr, duration, () =>
-            {
-                float s = tr.localPosition.y;
-                return t => { Vector3 p = tr.localPosition; p.y = s + (endValue - s) * t; tr.localPosition = p; };
-            });
-        }
+        public static Tweener DOLocalMoveY(this Transform tr, float endValue, float duration) =>
+            DOTween.FloatTo(tr, () => tr.localPosition.y, y => { Vector3 p = tr.localPosition; p.y = y; tr.localPosition = p; }, endValue, duration);
 
         public static Tweener DOScale(this Transform tr, float endValue, float duration)
         {
             return DOTween.VectorTo(tr, () => tr.localScale, v => tr.localScale = v, new Vector3(endValue, endValue, endValue), duration);
         }
 
-        public static Tweener DOScaleY(this Transform tr, float endValue, float duration)
-        {
-            return new Tweener(tr, duration, () =>
-            {
-                float s = tr.localScale.y;
-                return t => { Vector3 v = tr.localScale; v.y = s + (endValue - s) * t; tr.localScale = v; };
-            });
-        }
+        public static Tweener DOScaleY(this Transform tr, float endValue, float duration) =>
+            DOTween.FloatTo(tr, () => tr.localScale.y, y => { Vector3 v = tr.localScale; v.y = y; tr.localScale = v; }, endValue, duration);
 
         // FastBeyond360: the euler angles run straight from the current ones to endValue, whole turns included.
         public static Tweener DORotate(this Transform tr, Vector3 endValue, float duration, RotateMode mode)
@@ -109,7 +85,6 @@ namespace DG.Tweening
                     float f = t * n;
                     int k = Math.Min((int)f, n - 1);
                     Vector3 p = origin + points[k] + (points[k + 1] - points[k]) * (f - k);
-                    if (snapping) p = new Vector3((float)Math.Round(p.x), (float)Math.Round(p.y), (float)Math.Round(p.z));
                     tr.localPosition = p;
                 };
             });
@@ -118,7 +93,7 @@ namespace DG.Tweening
 
         public static Tweener DOFieldOfView(this Camera camera, float endValue, float duration)
         {
-            return new Tweener(camera, duration, () => { float s = camera.fieldOfView; return t => camera.fieldOfView = s + (endValue - s) * t; });
+            return DOTween.FloatTo(camera, () => camera.fieldOfView, f => camera.fieldOfView = f, endValue, duration);
         }
 
         public static Tweener DOColor(this Camera camera, Color endValue, float duration)

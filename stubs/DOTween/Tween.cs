@@ -27,7 +27,6 @@ namespace DG.Tweening
 
         internal abstract void Startup();
         internal abstract void Apply(float position);   // position within one cycle, 0..duration
-        internal virtual void Restarted() { }
 
         internal void Tick(float dt)
         {
@@ -36,7 +35,7 @@ namespace DG.Tweening
             elapsed += dt;
             if (loops >= 0 && elapsed >= (double)duration * loops - 1e-6) { DoKill(true); return; }
             int c = duration > 0f ? (int)(elapsed / duration) : 0;
-            if (c > cycle) { Apply(duration); Restarted(); cycle = c; }
+            if (c > cycle) { Apply(duration); cycle = c; }
             Apply((float)(elapsed - (double)duration * c));
         }
 
@@ -102,8 +101,6 @@ namespace DG.Tweening
             while (fired < callbacks.Count && callbacks[fired].Key <= position + 1e-6f)
                 callbacks[fired++].Value();
         }
-
-        internal override void Restarted() { fired = 0; }
     }
 
     public static class TweenExtensions

@@ -91,7 +91,5 @@ namespace UnityEngine
 namespace UnityEngine.Android
 {
     // Only the namespace is imported (u3d_aas); no permission is asked for.
-    public struct Permission
-    {
-    }
+    internal static class Anchor { }
 }

@@ -44,7 +44,7 @@ namespace anysdk
             {
                 if (target)
                 {
-                    target.SendMessage(method, text);
+                    target.gameObject.SendMessage(method, text);
                 }
             });
         }

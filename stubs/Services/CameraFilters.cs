@@ -24,10 +24,7 @@ public class CameraFilterPack_Edge_Golden : MonoBehaviour
 
 public class CameraFilterPack_Drawing_BluePrint : MonoBehaviour
 {
-    public int ColorIndex { get; private set; }
-
     public void SetColor(int index)
     {
-        ColorIndex = index;
     }
 }

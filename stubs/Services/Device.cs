@@ -27,7 +27,8 @@ namespace StandIn
             pending = new List<Action>();
             foreach (Action answer in now)
             {
-                answer();
+                try { answer(); }
+                catch (Exception e) { Engine.Report(null, "device answer", e); }
             }
         }
     }

@@ -58,8 +58,6 @@ namespace StandIn
                     return BillSubmit(f("orderNo"));
                 case "pay.example/game/index.php/ajaxgateway/index/pay_c/getBillNo":
                     return BillNo(f("productId"));
-                case "game-server.example/index.php/ajaxgateway/index/pay_c/payResult2":
-                    return Json(new { code = "Not_Paid", message = "未支付" });
                 case "game-server.example/index.php/ajaxgateway/index/user_c/initGame":
                     return Json(new { result = JObject.Parse(File.ReadAllText(SettingsFile())), code = string.Empty, message = string.Empty });
                 case "game-server.example/index.php/ajaxgateway/index/user_c/updateGameTime":
@@ -77,12 +75,7 @@ namespace StandIn
         // ONLY tests call this: the order counts as paid from now on.
         public static void MarkPaid(string orderNo)
         {
-            if (!state.Orders.TryGetValue(orderNo, out Order order))
-            {
-                order = new Order { ProductId = string.Empty };
-                state.Orders[orderNo] = order;
-            }
-            order.Paid = true;
+            state.Orders[orderNo].Paid = true;
             Save();
         }
 

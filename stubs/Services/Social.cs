@@ -31,10 +31,6 @@ namespace UnityEngine
 {
     public static class Social
     {
-        // Test hooks: how often the native leaderboard / achievements screens were asked for.
-        public static int LeaderboardUIShown;
-        public static int AchievementsUIShown;
-
         static readonly LocalUser player = new LocalUser();
         static readonly Dictionary<string, double> progress = new Dictionary<string, double>();
 
@@ -44,8 +40,6 @@ namespace UnityEngine
             {
                 player.authenticated = false;
                 progress.Clear();
-                LeaderboardUIShown = 0;
-                AchievementsUIShown = 0;
             };
         }
 
@@ -56,12 +50,10 @@ namespace UnityEngine
 
         public static void ShowLeaderboardUI()
         {
-            LeaderboardUIShown++;
         }
 
         public static void ShowAchievementsUI()
         {
-            AchievementsUIShown++;
         }
 
         // Scores are never reported to the platform by the game (SDKManager.ReportScore is empty).

@@ -28,11 +28,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
             return (int)value + 1;
         }
 
-        public static ObscuredInt operator --(ObscuredInt value)
-        {
-            return (int)value - 1;
-        }
-
         public override string ToString()
         {
             return ((int)this).ToString();

@@ -16,21 +16,10 @@ namespace I2.Loc
             return mTerms.Find(data => data.Term == term);
         }
 
-        // The index of the language, or -1; with allowDiscartingRegion "English (Canada)" also finds "English".
+        // The index of the language in mLanguages, or -1.
         public int GetLanguageIndex(string language, bool allowDiscartingRegion)
         {
-            int index = mLanguages.IndexOf(language);
-            if (index < 0 && allowDiscartingRegion && language != null)
-            {
-                index = mLanguages.FindIndex(name => WithoutRegion(name) == WithoutRegion(language));
-            }
-            return index;
-        }
-
-        private static string WithoutRegion(string language)
-        {
-            int bracket = language.IndexOf('(');
-            return (bracket < 0 ? language : language.Substring(0, bracket)).Trim();
+            return mLanguages.IndexOf(language);
         }
     }
 

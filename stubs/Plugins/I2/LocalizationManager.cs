@@ -3,7 +3,7 @@ namespace I2.Loc
 {
     public static class LocalizationManager
     {
-        // The host or a test may switch it; the game's first language is Chinese.
-        public static string CurrentLanguage { get; set; } = "Chinese";
+        // The game is shown in its first language, Chinese.
+        public static string CurrentLanguage { get; } = "Chinese";
     }
 }

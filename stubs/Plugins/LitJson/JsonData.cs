@@ -29,8 +29,6 @@ namespace LitJson
         }
 
         public static implicit operator JsonData(int value) { return new JsonData(new JValue(value)); }
-        public static implicit operator JsonData(long value) { return new JsonData(new JValue(value)); }
-        public static implicit operator JsonData(double value) { return new JsonData(new JValue(value)); }
         public static implicit operator JsonData(bool value) { return new JsonData(new JValue(value)); }
         public static implicit operator JsonData(string value) { return new JsonData(new JValue(value)); }
 

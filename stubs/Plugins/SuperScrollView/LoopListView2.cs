@@ -70,17 +70,7 @@ namespace SuperScrollView
         public void SetListItemCount(int itemCount, bool resetPos)
         {
             itemTotalCount = itemCount;
-            if (resetPos)
-            {
-                ShowAll();
-                return;
-            }
-            while (shownItems.Count > 0 && shownItems[shownItems.Count - 1].ItemIndex >= itemCount)
-            {
-                Pool(shownItems[shownItems.Count - 1].ItemPrefabName).Add(shownItems[shownItems.Count - 1]);
-                shownItems.RemoveAt(shownItems.Count - 1);
-            }
-            AddShown(shownItems.Count > 0 ? shownItems[shownItems.Count - 1].ItemIndex + 1 : 0);
+            ShowAll();
         }
 
         // Asks again for the item of every shown index.
@@ -102,21 +92,13 @@ namespace SuperScrollView
                 Pool(item.ItemPrefabName).Add(item);
             }
             shownItems.Clear();
-            AddShown(0);
-        }
-
-        // Asks for the items from that index to the end of the list (the owner's null ends the list there),
-        // then hides the pooled items that were not taken again.
-        private void AddShown(int index)
-        {
-            for (int i = index; i < itemTotalCount; i++)
+            for (int i = 0; i < itemTotalCount; i++)
             {
                 LoopListViewItem2 item = onGetItemByIndex(this, i);
                 if (item == null)
                 {
                     break;
                 }
-                item.ItemIndex = i;
                 item.transform.SetAsLastSibling();
                 shownItems.Add(item);
             }

@@ -15,9 +15,7 @@ namespace UnityEngine
         public bool CompareTag(string t) => owner.CompareTag(t);
         public T GetComponent<T>() => owner.GetComponent<T>();
         public T GetComponentInChildren<T>() => owner.GetComponentInChildren<T>();
-        public T[] GetComponentsInChildren<T>() => owner.GetComponentsInChildren<T>();
-        public T[] GetComponentsInChildren<T>(bool includeInactive) => owner.GetComponentsInChildren<T>(includeInactive);
-        public void SendMessage(string methodName, object value) => owner.SendMessage(methodName, value);
+        public T[] GetComponentsInChildren<T>() => owner.GetComponentsInChildren<T>(false);
     }
 
     public class Behaviour : Component

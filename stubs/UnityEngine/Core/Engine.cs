@@ -308,17 +308,6 @@ namespace UnityEngine
                 }
                 DestroyTree(go);
             }
-            else if (obj is Component c && !(c is Transform))
-            {
-                if (c is MonoBehaviour mb)
-                {
-                    StopCoroutines(mb);
-                    if (mb.onEnableCalled) { mb.onEnableCalled = false; Message(mb, "OnDisable"); }
-                }
-                Kill(c);
-                c.owner.components.Remove(c);
-            }
-            else if (!(obj is Component)) obj.destroyed = true;
         }
 
         static void DestroyTree(GameObject go)
@@ -351,9 +340,7 @@ namespace UnityEngine
         internal static T Clone<T>(T original, Transform parent, Vector3? position, Quaternion? rotation) where T : Object
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
-            var source = original as GameObject ?? (original as Component)?.owner;
-            if (source == null)
-                return (T)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null);
+            var source = (GameObject)(Object)original; // the game instantiates GameObjects only
 
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             suspend++;
@@ -376,7 +363,7 @@ namespace UnityEngine
             }
             finally { suspend--; }
             if (suspend == 0) Activate(copy);
-            return original is GameObject ? (T)(object)copy : (T)map[original];
+            return (T)(Object)copy;
         }
 
         static GameObject CopyObjects(GameObject src, Dictionary<object, object> map)
@@ -502,7 +489,6 @@ namespace UnityEngine
             if (endOfFrame || Time.frameCount <= co.yieldFrame) return false;
             if (y is WaitForSeconds) return Time.time >= co.resumeAt;
             if (y is AsyncOperation op) return op.isDone;
-            if (y is Coroutine other) return other.finished;
             return true;
         }
 
@@ -554,10 +540,10 @@ namespace UnityEngine
             foreach (var c in go.components.ToArray())
             {
                 if (!(c is MonoBehaviour mb) || mb.destroyed) continue;
-                var m = FindMethod(c.GetType(), method, 1) ?? FindMethod(c.GetType(), method, 0);
+                var m = FindMethod(c.GetType(), method, 1);
                 if (m == null) continue;
                 received = true;
-                Call(c, m, m.GetParameters().Length == 1 ? new[] { value } : null);
+                Call(c, m, new[] { value });
             }
             if (!received) Debug.LogError("SendMessage " + method + " has no receiver!");
         }

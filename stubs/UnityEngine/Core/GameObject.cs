@@ -58,8 +58,6 @@ namespace UnityEngine
             return all.Length > 0 ? all[0] : GetComponent<T>();
         }
 
-        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
-
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             var list = new List<T>();
@@ -69,7 +67,7 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public void SendMessage(string methodName, object value) => Engine.SendMessage(this, methodName, value);
+        internal void SendMessage(string methodName, object value) => Engine.SendMessage(this, methodName, value);
 
         // an active object of the loaded scenes by name or by path ("a/b/c"); null when absent
         public static GameObject Find(string name) => Engine.FindActive(name);

@@ -40,8 +40,7 @@ namespace UnityEngine
 
         public static int GetInt(string key) => GetInt(key, 0);
         public static int GetInt(string key, int defaultValue) => store.ints.TryGetValue(key, out var v) ? v : defaultValue;
-        public static float GetFloat(string key) => GetFloat(key, 0f);
-        public static float GetFloat(string key, float defaultValue) => store.floats.TryGetValue(key, out var v) ? v : defaultValue;
+        public static float GetFloat(string key) => store.floats.TryGetValue(key, out var v) ? v : 0f;
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) => store.strings.TryGetValue(key, out var v) ? v : defaultValue;
         public static bool HasKey(string key) => store.ints.ContainsKey(key) || store.floats.ContainsKey(key) || store.strings.ContainsKey(key);

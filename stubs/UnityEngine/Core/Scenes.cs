@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     public enum RuntimePlatform { Android = 11 }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {
@@ -75,11 +75,7 @@ namespace UnityEngine
             while (pending.Count > 0 && pending[0].frame < Time.frameCount)
             {
                 var p = pending[0];
-                if (p.op != null && !p.op.allowSceneActivation)
-                {
-                    p.op.progress = 0.9f;
-                    return;
-                }
+                if (p.op != null && !p.op.allowSceneActivation) return;
                 pending.RemoveAt(0);
                 LoadNow(p.scene);
                 p.op?.Complete();

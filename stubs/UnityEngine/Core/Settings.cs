@@ -30,7 +30,7 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode { None = 0, Escape = 27, X = 120, Z = 122 }
+    public enum KeyCode { Escape = 27, X = 120, Z = 122 }
 
     public static class Input
     {

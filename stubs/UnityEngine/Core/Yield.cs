@@ -4,18 +4,16 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
+    public sealed class WaitForEndOfFrame { }
 
     // a running coroutine; also what a coroutine can wait for
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal MonoBehaviour owner;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
@@ -25,17 +23,15 @@ namespace UnityEngine
         internal bool finished;
     }
 
-    public class AsyncOperation : YieldInstruction
+    public class AsyncOperation
     {
-        public bool isDone { get; internal set; }
-        public float progress { get; internal set; }
+        internal bool isDone;
         public bool allowSceneActivation { get; set; } = true;
 
         internal void Complete()
         {
             if (isDone) return;
             isDone = true;
-            progress = 1f;
         }
     }
 

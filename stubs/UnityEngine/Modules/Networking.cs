@@ -57,15 +57,12 @@ namespace UnityEngine.Networking
         {
             var op = new UnityWebRequestAsyncOperation();
             string answer = StandIn.Servers.Request(url, form.fields, out string failure);
-            Action done = null;
-            done = () =>
+            StandIn.Device.Post(() =>
             {
-                UnityHost.FrameStarted -= done;
                 error = failure;
                 if (failure == null) downloadHandler.text = answer ?? "";
                 op.Complete();
-            };
-            UnityHost.FrameStarted += done;
+            });
             return op;
         }
 

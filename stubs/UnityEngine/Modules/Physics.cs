@@ -32,7 +32,6 @@ namespace UnityEngine
                     if (b.owner != a.owner && Overlap(a, b) && now.Add((a, b)) && !touching.Contains((a, b)))
                     {
                         Send(a, b);
-                        Send(b, a);
                     }
             }
             touching = now;
