@@ -30,17 +30,20 @@ public static class Game
     public static bool Do(string line, TextWriter output)
     {
         string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
-        if (words.Length == 0 || words[0].StartsWith("#"))
+        if (words.Length == 0)
         {
             return true;
         }
         string arg = words.Length > 1 ? words[1].Trim() : null;
-        int rest = MinimumLineMilliseconds - (int)sinceLastLine.ElapsedMilliseconds;
-        if (rest > 0)
+        if (words[0] != "wait" && words[0] != "screen")
         {
-            Thread.Sleep(rest);
+            int rest = MinimumLineMilliseconds - (int)sinceLastLine.ElapsedMilliseconds;
+            if (rest > 0)
+            {
+                Thread.Sleep(rest);
+            }
+            sinceLastLine.Restart();
         }
-        sinceLastLine.Restart();
         try
         {
             switch (words[0])
@@ -100,7 +103,7 @@ public static class Game
     }
 
     /// <summary>`Component.Method [argument]`: what a wired button, toggle or animation event calls.</summary>
-    public static object Call(string target, string arg)
+    static void Call(string target, string arg)
     {
         int dot = target.LastIndexOf('.');
         string typeName = target.Substring(0, dot), methodName = target.Substring(dot + 1);
@@ -114,15 +117,8 @@ public static class Game
         {
             instance = UnityHost.FindActive(type.Name) ?? throw new ArgumentException("no active " + type.Name);
         }
-        object[] args = method.GetParameters().Select((p, i) => i == 0 && arg != null
-            ? Convert(arg, p.ParameterType)
-            : (p.HasDefaultValue ? p.DefaultValue : (p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null))).ToArray();
-        object result = method.Invoke(instance, args);
-        if (result is System.Collections.IEnumerator routine && instance is MonoBehaviour behaviour)
-        {
-            behaviour.StartCoroutine(routine);
-        }
-        return result;
+        object[] args = arg == null ? null : new[] { Convert(arg, method.GetParameters()[0].ParameterType) };
+        method.Invoke(instance, args);
     }
 
     /// <summary>The active object at that path in the scene, what the player's finger can reach.</summary>
@@ -153,10 +149,6 @@ public static class Game
         if (typeof(Component).IsAssignableFrom(type))
         {
             return Find(arg).GetComponents<Component>().First(type.IsInstanceOfType);
-        }
-        if (type.IsEnum)
-        {
-            return Enum.Parse(type, arg, true);
         }
         return System.Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
     }
