@@ -27,7 +27,7 @@ public class AdsAndPayTests : Play
     {
         for (int i = 0; i < steps; i++)
         {
-            Type(floorcreat.enmylist.Count > 0 && floorcreat.enmylist[0].tag == "kongdi" ? "key X" : "key Z", "wait 0.2");
+            Type(Key(), "wait 0.2");
             while (playercontrol._instance.isfly)
             {
                 Type("wait 0.5");

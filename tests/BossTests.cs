@@ -48,13 +48,17 @@ public class BossTests : Play
                 Type("wait 0.2");                        // waits for the next floor to fly in
                 continue;
             }
-            // a gap (kongdi) is jumped, the rest attacked
-            Type(floorcreat.enmylist.Count > 0 && floorcreat.enmylist[0].tag == "kongdi" ? "key X" : "key Z", "wait 0.2");
+            Type(Key(), "wait 0.2");
             if (player.isboss && !inWindow)
             {
                 windows++;
                 Assert.True(Boss.bossTimeSlider.activeSelf);
                 Assert.False(Boss.isBossMove);
+                if (windows == 1)
+                {
+                    Type("BossShanShuo.shanshuojieshu");     // the timer's blink ends: the timer goes
+                    Assert.False(Boss.bossTimeSlider.activeSelf || Boss.bossTimeSliderTu.activeSelf);
+                }
             }
             inWindow = player.isboss;
             // the blows take the yellow bar, then the violet, then the red

@@ -10,7 +10,6 @@ using Xunit;
 public abstract class Play : IDisposable
 {
     protected readonly string Data = Path.Combine(Path.GetTempPath(), "hmninja-" + Guid.NewGuid().ToString("N"));
-    protected readonly StringWriter Output = new StringWriter();
 
     protected static int Scene => SceneManager.GetActiveScene().buildIndex;
 
@@ -24,7 +23,10 @@ public abstract class Play : IDisposable
         Game.Start(Data);
     }
 
-    /// <summary>Types the lines, as at the host's prompt; returns what they printed.</summary>
+    // the key the next floor asks for, as the player sees it: a gap (kongdi) is jumped, the rest attacked
+    protected static string Key() => floorcreat.enmylist.Count > 0 && floorcreat.enmylist[0].tag == "kongdi" ? "key X" : "key Z";
+
+    /// <summary>Types the lines, as at the host's prompt; returns what they printed (a handler that throws fails the test).</summary>
     protected string Type(params string[] lines)
     {
         var output = new StringWriter();
@@ -32,7 +34,7 @@ public abstract class Play : IDisposable
         {
             Game.Do(line, output);
         }
-        Output.Write(output);
+        Assert.DoesNotContain("error: ", output.ToString());
         return output.ToString();
     }
 

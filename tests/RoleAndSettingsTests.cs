@@ -109,7 +109,7 @@ public class RoleAndSettingsTests : Play
     public void SoulBarStartsAtTheScoreWithinItsLevel()
     {
         Start();
-        foreach ((int score, int bar) in new[] { (3000, 3000), (35000, 15000), (150000, 50000), (1000000, 200000) })
+        foreach ((int score, int bar) in new[] { (3000, 3000), (5000, 0), (35000, 15000), (150000, 50000), (1000000, 200000) })
         {
             loadscence.myuser.userleijiScore = score;
             Type("Uimanager.inithunjingnum");

@@ -31,9 +31,6 @@ public class RunTests : Play
         Type("Uimanager.OnSelectTogole", "Uimanager._OnStartButtondown", "wait 3");
     }
 
-    // the key the next floor asks for, as the player sees it: a gap (kongdi) is jumped, the rest attacked
-    static string Key() => floorcreat.enmylist[0].tag == "kongdi" ? "key X" : "key Z";
-
     void Steps(int n)
     {
         for (int i = 0; i < n; i++)

@@ -8,7 +8,6 @@ using Xunit;
 
 public class StartTests : Play
 {
-
     // a start from scene 0 as a new process; once a save exists the task list is left empty: only the save fills it
     void Start(bool saved = false)
     {
@@ -16,6 +15,8 @@ public class StartTests : Play
         GameSetting.hunhuonum = 0;
         taskManager.mytaskList = saved ? new List<task>() : taskManager.NewTaskList();
         StartGame();
+        Type("wait 1");
+        Assert.Equal(0, Scene);                                  // the logo stays until its animation ends
         Type("logo_script._logocomplte");
     }
 
@@ -25,16 +26,6 @@ public class StartTests : Play
         Type("wait 5");
         Assert.Equal(2, Scene);
         return Type("screen");
-    }
-
-    [Fact]
-    public void LogoLoadsTheLoadingSceneOnceItsAnimationEnds()
-    {
-        StartGame();
-        Type("wait 1");
-        Assert.Equal(0, Scene);
-        Type("logo_script._logocomplte");
-        Assert.Equal(1, Scene);
     }
 
     [Fact]
@@ -97,7 +88,7 @@ public class StartTests : Play
     public void J17_TheChannelSdkAnswersThroughOnDSDKMsgOnlyWhenInUse()
     {
         LockManager.UnLock("SDKLoginLock");
-        DSDKManager.isUsing = true;
+        Type("set DSDKManager.isUsing true");            // the channel build
         try
         {
             ToMenu();
