@@ -1,6 +1,7 @@
 // Drives the game as Unity would: the scene table, the start at scene 0 and the typed lines.
 // The tests use the same class, so they drive the game exactly as the host does.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
@@ -8,6 +9,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public static class Game
 {
@@ -84,7 +86,7 @@ public static class Game
                     UnityHost.Release();
                     break;
                 case "screen":
-                    foreach (string text in UnityHost.ScreenTexts())
+                    foreach (string text in UnityHost.ScreenTexts().Concat(RunView()))
                     {
                         output.WriteLine(text);
                     }
@@ -106,7 +108,14 @@ public static class Game
     static void Call(string target, string arg)
     {
         int dot = target.LastIndexOf('.');
+        // `Component[N].Method`: the N-th active one, counted from 1 in `screen` order
         string typeName = target.Substring(0, dot), methodName = target.Substring(dot + 1);
+        int open = typeName.IndexOf('['), row = 0;
+        if (open > 0)
+        {
+            row = int.Parse(typeName.Substring(open + 1, typeName.Length - open - 2)) - 1;
+            typeName = typeName.Substring(0, open);
+        }
         Type type = FindType(typeName);
         MethodInfo method = type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
             .Where(m => m.Name == methodName)
@@ -115,18 +124,38 @@ public static class Game
         object instance = null;
         if (!method.IsStatic)
         {
-            instance = UnityHost.FindActive(type.Name) ?? throw new ArgumentException("no active " + type.Name);
+            instance = UnityHost.FindActive(type.Name, row) ?? throw new ArgumentException("no active " + target.Substring(0, dot));
         }
         object[] args = arg == null ? null : new[] { Convert(arg, method.GetParameters()[0].ParameterType) };
         method.Invoke(instance, args);
     }
 
-    /// <summary>The active object at that path in the scene, what the player's finger can reach.</summary>
+    /// <summary>The active object at that path in the scene, what the player's finger can reach (`screen`'s paths).</summary>
     static GameObject Find(string path) =>
-        UnityHost.AllObjects().FirstOrDefault(o => o.activeInHierarchy && PathOf(o.transform) == path)
-        ?? throw new ArgumentException("no active object " + path);
+        UnityHost.ActivePaths().FirstOrDefault(o => o.path == path).go ?? throw new ArgumentException("no active object " + path);
 
-    static string PathOf(Transform t) => t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+    /// <summary>In a run or a boss fight (scenes 3-8), what the camera would show beside the texts: what the next
+    /// floors hold, in order, by the game's tags; an open first-time pop-up; HenNian carrying the player.</summary>
+    static IEnumerable<string> RunView()
+    {
+        GameManger run = GameManger._instance;
+        if (SceneManager.GetActiveScene().buildIndex < 3 || run == null)
+        {
+            yield break;
+        }
+        yield return "floors: " + string.Join(" ", floorcreat.enmylist.Select(o => o.tag));
+        foreach (GameObject popUp in new[] { run.frist_juanzhouMemu, run.frist_xuepingMemu, run.frist_wudiMemu, run.frist_flyMemu })
+        {
+            if (popUp.activeInHierarchy)
+            {
+                yield return "pop-up: " + popUp.name;
+            }
+        }
+        if (BossManager._instance != null && BossManager._instance.isHenNianBoss && playercontrol._instance.transform.parent == BossManager._instance.HenNianStartPos.transform)
+        {
+            yield return "ride: HenNian";
+        }
+    }
 
     static Type FindType(string name) =>
         typeof(loadscence).Assembly.GetTypes().FirstOrDefault(t => t.Name == name || t.FullName == name)

@@ -1,7 +1,6 @@
 // Stand-in for the Unity player itself (Unity engine, not rebuilt): the driver the host and the tests use to fill the scene table, run frames and feed input.
 using System;
 using System.Collections.Generic;
-using System.Text;
 
 namespace UnityEngine
 {
@@ -58,31 +57,40 @@ namespace UnityEngine
         public static List<string> ScreenTexts()
         {
             var lines = new List<string>();
-            foreach (var root in Engine.Roots())
-                foreach (var go in Engine.Walk(root, true))
-                    foreach (var c in go.components)
-                    {
-                        string text = c is UI.Text t && t.enabled ? t.text : c is UI.InputField f && f.enabled ? f.text : null;
-                        if (!string.IsNullOrEmpty(text)) lines.Add(PathOf(go) + ": " + text);
-                    }
+            foreach (var (go, path) in ActivePaths())
+                foreach (var c in go.components)
+                {
+                    string text = c is UI.Text t && t.enabled ? t.text : c is UI.InputField f && f.enabled ? f.text : null;
+                    if (!string.IsNullOrEmpty(text)) lines.Add(path + ": " + text);
+                }
             return lines;
         }
 
-        static string PathOf(GameObject go)
+        // every active object with its path, in hierarchy order; from the second active sibling of the same name
+        // on, the name carries its place among them ("Content/weaponItem[2]")
+        public static List<(GameObject go, string path)> ActivePaths()
         {
-            var sb = new StringBuilder(go.name);
-            for (var t = go.transform.parentT; t != null; t = t.parentT) sb.Insert(0, t.owner.name + "/");
-            return sb.ToString();
+            var all = new List<(GameObject, string)>();
+            var paths = new Dictionary<GameObject, string>();
+            var seen = new Dictionary<string, int>();
+            foreach (var root in Engine.Roots())
+                foreach (var go in Engine.Walk(root, true))
+                {
+                    string path = (go.transform.parentT == null ? "" : paths[go.transform.parentT.owner] + "/") + go.name;
+                    seen.TryGetValue(path, out int earlier);
+                    seen[path] = earlier + 1;
+                    paths[go] = earlier == 0 ? path : path + "[" + (earlier + 1) + "]";
+                    all.Add((go, paths[go]));
+                }
+            return all;
         }
 
-        public static Component FindActive(string typeName)
+        // the index-th (from 0) active, enabled component of that class, in hierarchy order
+        public static Component FindActive(string typeName, int index)
         {
-            foreach (var go in Engine.objects.ToArray())
-            {
-                if (go.destroyed || !go.activeInHierarchy) continue;
+            foreach (var (go, _) in ActivePaths())
                 foreach (var c in go.components)
-                    if (c.GetType().Name == typeName && !c.destroyed && (!(c is Behaviour b) || b.enabled)) return c;
-            }
+                    if (c.GetType().Name == typeName && !c.destroyed && (!(c is Behaviour b) || b.enabled) && index-- == 0) return c;
             return null;
         }
 
