@@ -651,7 +651,7 @@ public class floorcreat1 : MonoBehaviour {
             if (num_floor >= num_creatfloor2chushi)
             {
                 floor_new = GameObjectPoolMgr.GetObject(floor.name, new Vector3(-1.5f, higth, transform.parent.position.z + transform.localPosition.z + length), Quaternion.Euler(new Vector3(0f, roation_y, fangjian_roatee)));
-                floorcreat.num_creatfloor2chushi += floorcreat.num_creatfloor2add;
+                num_creatfloor2chushi += num_creatfloor2add;
             }
             else
             {
@@ -665,7 +665,7 @@ public class floorcreat1 : MonoBehaviour {
             if (num_floor >= num_creatfloor2chushi)
             {
                 floor_new = GameObjectPoolMgr.GetObject(floor.name, new Vector3(-1.5f, higth, transform.parent.position.z + transform.localPosition.z + length), Quaternion.Euler(new Vector3(0f, roation_y, fangjian_roatee)));
-                floorcreat.num_creatfloor2chushi += floorcreat.num_creatfloor2add;
+                num_creatfloor2chushi += num_creatfloor2add;
 
             }
             else
@@ -771,7 +771,7 @@ public class floorcreat1 : MonoBehaviour {
         {
             if (num_floor % 3 == 2)
             {
-                if (level > 10)
+                if (level == 10)
                 {
                     enmy = playercontrol._instance.daoju[0];
                 }
