@@ -1282,7 +1282,7 @@ public class GameSetting : MonoBehaviour
             mminute = 1;
         }
 
-        return hour + Uimanager._instance.hour.text + mminute + Uimanager._instance.minute.text;
+        return day * 24 + hour + Uimanager._instance.hour.text + mminute + Uimanager._instance.minute.text;
     }
 
     //狩猎boss经完成
@@ -1297,7 +1297,7 @@ public class GameSetting : MonoBehaviour
             isBosstime = dateDiff + 4 * 60 * 60;
             isBossStart = true;
             PlayerPrefs.SetInt("isBossStart", 1);
-            PlayerPrefs.SetFloat("isBosstime", isBosstime);
+            PlayerPrefs.SetString("isBosstime", isBosstime.ToString());
         }
     }
 
@@ -1309,7 +1309,7 @@ public class GameSetting : MonoBehaviour
         long dateDiff = Convert.ToInt64(ts.TotalSeconds);
 
         isBosstime = dateDiff + 4 * 60 * 60;
-        PlayerPrefs.SetFloat("isBosstime", isBosstime);
+        PlayerPrefs.SetString("isBosstime", isBosstime.ToString());
     }
 
     //获取当前时间
@@ -2219,14 +2219,14 @@ public class GameSetting : MonoBehaviour
     {
         OnWinBoss();
         isBossShoulie = true;
-        PlayerPrefs.SetFloat("isBosstime", isBosstime);
+        PlayerPrefs.SetString("isBosstime", isBosstime.ToString());
         PlayerPrefs.SetInt("isBossShoulie", 1);
     }
 
     //盯着boss搜迷数据
     public static void InitBossData()
     {
-        isBosstime = (long)PlayerPrefs.GetFloat("isBosstime");
+        isBosstime = Convert.ToInt64(PlayerPrefs.GetString("isBosstime", ((long)PlayerPrefs.GetFloat("isBosstime")).ToString()));//旧存档为float
         bossModeIndex = PlayerPrefs.GetInt("bossModeIndex");
         if (PlayerPrefs.GetInt("isBossShoulie") == 1)
         {
@@ -2545,7 +2545,7 @@ public class GameSetting : MonoBehaviour
             {
                 if (KindSort[i] == 1)
                 {
-                    wuqi = CreatWeaponContent(i);
+                    wuqi = CreatWeaponContent(i + 1);
                 }
             }
         }
