@@ -2709,20 +2709,19 @@ public class playercontrol : MonoBehaviour
     {
         if (myplayer[0].activeSelf)
         {
-            GameSetting.currentBairenTime += Time.fixedDeltaTime;
+            GameSetting.currentBairenTime += Time.deltaTime;
         }
         if (myplayer[1].activeSelf)
         {
-            GameSetting.currentDaokuangTime += Time.fixedDeltaTime;
+            GameSetting.currentDaokuangTime += Time.deltaTime;
         }
         if (myplayer[2].activeSelf)
         {
-            GameSetting.currentXuejiTime += Time.fixedDeltaTime;
+            GameSetting.currentXuejiTime += Time.deltaTime;
         }
     }
     public void OnBossButtonDown()
     {
-        attackNum++;
         InstanceAtkUi(AtkValue());
         crosstweener.Kill();
         Time.timeScale = 1;

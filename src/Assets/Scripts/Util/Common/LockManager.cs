@@ -329,7 +329,7 @@ public class Timer {
             if (mOnEnd != null) {
                 mOnEnd(this);
             }
-            Kill();
+            Remove();
         }
         else {
             if (looptimes > 1) {
