@@ -290,7 +290,8 @@ public static class Scenes
         gm.weaponsModel = Enumerable.Range(0, 10).Select(k => WeaponModel(Child(wu.ZhaoYuPage, "weapon" + k + "_1", false), k)).ToList();
         weaponMove[] models = Enumerable.Range(0, 10).Select(k => WeaponModel(Prefab("weapon" + k + "_1"), k).GetComponent<weaponMove>()).ToArray();
         wu.SelectWeaponPrefab = WeaponCard(Prefab("SelectWeapon"), models);
-        WeaponCard(Child(wu.showWeaponModelPage, "card"), models);
+        // the summon page's model card: its frame (child 1) holds the selection particle, each weapon it shows comes after
+        Child(Child(Child(WeaponCard(Child(wu.showWeaponModelPage, "card"), models), "frame"), "select"), "selectParticle");
 
         GameObject item = Prefab("weaponItem");
         item.AddComponent<LoopListViewItem2>();

@@ -5,6 +5,7 @@ using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using LitJson;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class WeaponTests : Play
@@ -104,6 +105,39 @@ public class WeaponTests : Play
         Assert.Empty(Cards);
         Assert.Equal(300, (int)GameSetting.hunhuonum);
         Assert.Equal(18, Saved().Count);
+    }
+
+    [Fact]
+    public void ALongHoldOffersThreeDifferentWeapons()
+    {
+        SummonPage(ad: false);
+        GameSetting.hunhuonum = loadscence.myuser.userhunhuonum = 20000;
+        for (int round = 0; round < 4; round++)
+        {
+            Type("MyWeaponGM.OnMouseButonDown", "wait 5", "MyWeaponGM.OnMouseButonUp", "wait 1");
+            Assert.Equal(3, Cards.Select(c => c.GetComponent<weaponSelectUi>().weaponId).Distinct().Count());
+            Type("weaponUiManager.OnOkButtonDown", "wait 1", "weaponUiManager.ClosedSelectWeaponPage", "wait 1");
+        }
+    }
+
+    [Fact]
+    public void TappingAnotherWeaponOnTheSummonPageShowsItWithOneEffectAndTheSelectionParticle()
+    {
+        SummonPage(ad: false);
+        Type("weaponItem.MyOnPointerDown", "wait 1", "weaponItem[5].MyOnPointerDown", "wait 1");
+        weaponSelectUi card = MyWeaponGM._instance.weaponuiManager.showWeaponModelPage.GetComponentInChildren<weaponSelectUi>();
+        Assert.True(card.selectParticl);
+        Assert.Equal(new[] { card.selectParticl.transform, card.currentEffect.transform }, card.selectGb.transform.Cast<Transform>());
+    }
+
+    [Fact]
+    public void TheGalleryMovedToAnotherRoleListsThatRolesWeapons()
+    {
+        SummonPage(ad: false);
+        Type("weaponUiManager.ClosedZhaoYuPage", "wait 1", "HorizontalGalleryDemoScript.OnChangeRole 4", "wait 1");
+        Transform list = MyWeaponGM._instance.weaponuiManager.horizontalGalleryDemoScript.myTopToBottomDemoScript.mLoopListView.transform;
+        Assert.Equal(MyWeaponGM._instance.myWeapons.Where(w => w.WeaponType == 1).Select(w => ResManagerWeapon.Get.GetSpriteByIndex(w.icon)),
+            list.Find("Viewport/Content").Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.GetComponent<Image>().sprite));
     }
 
     [Fact]

@@ -34,6 +34,7 @@ public class HorizontalGalleryDemoScript : MonoBehaviour
         }
         mLoopListView.MovePanelToItemIndex(roleNum, 0);
         mLoopListView.RefreshAllShownItem();
+        myTopToBottomDemoScript.OnChangeRoleWeaponShow(roleNum);
     }
 
     LoopListViewItem2 OnGetItemByIndex(LoopListView2 listView, int index)

@@ -23,7 +23,7 @@ public class weaponSelectUi : MonoBehaviour
         selectParticl = null;
         if(transform.childCount > 2)
         {
-            Destroy(transform.GetChild(1).GetChild(0).GetChild(0).gameObject);
+            Destroy(transform.GetChild(1).GetChild(0).GetChild(1).gameObject);
             Destroy(transform.GetChild(2).gameObject);
         }
         weaponId = id;

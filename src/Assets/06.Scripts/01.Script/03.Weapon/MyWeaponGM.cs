@@ -205,7 +205,8 @@ public class MyWeaponGM : MonoBehaviour {
                         int temp = 0;
                         for (int i = 0; i < 3; i++)
                         {
-                            int selectWeaponNum = Random.Range(temp, selectWeaponGameObjects.Count);
+                            //每次往后取，给后面要取的留出位置，三把不重复
+                            int selectWeaponNum = Random.Range(temp, selectWeaponGameObjects.Count - 2 + i);
                             if (selectWeaponNum == temp)
                             {
                                 if (temp == selectWeaponGameObjects.Count - 1)
@@ -214,7 +215,7 @@ public class MyWeaponGM : MonoBehaviour {
                                 }
                                 else
                                 {
-                                    selectWeaponNum = Random.Range(temp + 1, selectWeaponGameObjects.Count);
+                                    selectWeaponNum = Random.Range(temp + 1, selectWeaponGameObjects.Count - 2 + i);
                                 }
 
                             }
