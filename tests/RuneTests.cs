@@ -112,8 +112,11 @@ public class RuneTests : Play
         string seen = Type("myfuwen.addFuwen", "wait 1", "screen");
         Assert.Contains("Canvas/makeFuwenMemu/fuwenDefeatMemu/符文制作失败: 符文制作失败", seen);
         Assert.True(Runes == 1 && paid > 0 && GameSetting.hunhuonum == before - paid + (int)(paid * 0.8));
-        Type(Rune.Prepend("Uimanager.CloseFuWenDefeatMemu").ToArray());
+        // an even drawing made before the pop-up is closed is judged afresh: it makes its rune
+        Type(Rune);
         Assert.Equal(2, Runes);
+        Type(Rune.Prepend("Uimanager.CloseFuWenDefeatMemu").ToArray());
+        Assert.Equal(3, Runes);
     }
 
     [Fact]

@@ -318,6 +318,7 @@ public class myfuwen : MonoBehaviour
                             PlayerPrefs.DeleteKey(mytestfywen[i].number + "fw");
                         }
                        
+                        loadscence.loadMyFuWenNumberList.Remove("fw" + mytestfywen[i].number);
                         loadscence.loadMyFuWenList.RemoveAt(i);
                         mytestfywen.RemoveAt(i);
 						showfuwen.RemoveAt(i);
@@ -660,6 +661,7 @@ public class myfuwen : MonoBehaviour
 
         if (triggerTimerbili.Count >= 4 && MyPaint._instance.CheakStrokePoint())
 		{
+			isfuwendefeat = false;
 			for (int i = 0; i < triggerTimerbili.Count - 1; i++)
 			{
 				Debug.Log("比例=" + (triggerTimerbili[i] / triggerTimerbili[i + 1]));
