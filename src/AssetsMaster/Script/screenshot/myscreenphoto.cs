@@ -32,10 +32,10 @@ public class myscreenphoto : MonoBehaviour {
 
 		if (Screen.width < 1080) {
 			t = t1;
-			t.ReadPixels (new Rect ((int)(Screen.width * 0.1f), (int)(Screen.height * 0.405f), (int)(Screen.width * 0.88f), Screen.height), 0, 0, false);
+			t.ReadPixels (new Rect ((int)(Screen.width * 0.1f), (int)(Screen.height * 0.405f), t.width, t.height), 0, 0, false);
 		} else {
 			t = t2;
-			t.ReadPixels (new Rect (capx + Mathf.Abs (Screen.width - 1080) / 2, capy + Mathf.Abs (Screen.height - 1920) / 2, Screen.width, Screen.height), 0, 0, false);
+			t.ReadPixels (new Rect (capx + Mathf.Abs (Screen.width - 1080) / 2, capy + Mathf.Abs (Screen.height - 1920) / 2, t.width, t.height), 0, 0, false);
 		}
 
         t.Apply ();
