@@ -141,6 +141,7 @@ public static class Scenes
         ui.mypaihangnum = Label(ui.RankMenu, "myRank");
         rankscroll scroll = Add<rankscroll>(ui.RankMenu, "Scroll View");
         scroll.prefab_item = ui.paihangpre;
+        scroll.scroRect = scroll.gameObject.AddComponent<ScrollRect>();
         ui.paihangmemu = Child(scroll.gameObject, "Content");
         ui.RankMenuXueLian = Child(canvas, "RankMenuXueLian", false);
         ui.rankTitleXueLian_Text = Label(ui.RankMenuXueLian, "title");

@@ -1,4 +1,4 @@
-// Stand-in for the AnySDK channel framework (ads and user system; not rebuilt): a shown ad plays to its end and reports reward through the listener the game set; exit/logout are acknowledged.
+// Stand-in for the AnySDK channel framework (ads and user system; not rebuilt): a shown ad plays to its end and reports reward through the listener the game set (none can be shown without the network); exit/logout are acknowledged.
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using StandIn;
@@ -94,7 +94,7 @@ namespace anysdk
 
         public bool callBoolFuncWithParam(string function, AnySDKParam param)
         {
-            return function == "couldShowAd";
+            return function == "couldShowAd" && Application.internetReachability != NetworkReachability.NotReachable; // no ad without the network
         }
 
         public void callFuncWithParam(string function, AnySDKParam param)

@@ -1,4 +1,4 @@
-// Stand-in for the game's own web servers (rank, pay and game server; not rebuilt): answered in process from what was sent; state in memory plus servers.json in the data folder.
+// Stand-in for the game's own web servers (rank, pay and game server; not rebuilt): answered in process from what was sent; state in memory plus servers.json in the data folder; without the network (tests) every request fails.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -48,6 +48,11 @@ namespace StandIn
         public static string Request(string url, IDictionary<string, string> fields, out string error)
         {
             error = null;
+            if (UnityEngine.Application.internetReachability == UnityEngine.NetworkReachability.NotReachable)
+            {
+                error = "Cannot resolve destination host";
+                return string.Empty;
+            }
             Uri uri = new Uri(url);
             Func<string, string> f = key => fields != null && fields.TryGetValue(key, out string v) ? v : string.Empty;
             switch (uri.Host + uri.AbsolutePath)
@@ -180,10 +185,11 @@ namespace StandIn
             }
         }
 
-        // server-settings.json lies next to this source file.
+        // server-settings.json lies next to this source file; one in the data folder stands in for it.
         static string SettingsFile([CallerFilePath] string here = "")
         {
-            return Path.Combine(Path.GetDirectoryName(here), "server-settings.json");
+            string own = dataFile == null ? null : Path.Combine(Path.GetDirectoryName(dataFile), "server-settings.json");
+            return own != null && File.Exists(own) ? own : Path.Combine(Path.GetDirectoryName(here), "server-settings.json");
         }
     }
 }

@@ -29,6 +29,7 @@ namespace UnityEngine
             Screen.Reset();
             QualitySettings.Reset();
             Application.quitRequested = false;
+            Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             Application.persistentDataPath = persistentDataPath;
             PlayerPrefs.Load();
             Debug.unityLogger.logEnabled = true;

@@ -47,7 +47,9 @@ namespace UnityEngine.Networking
         UnityWebRequest() { }
 
         public string error { get; private set; }
-        public bool isNetworkError => error != null;
+        // the stand-in server fails with an HTTP status ("404"); without the network the error is words
+        public bool isNetworkError => error != null && !isHttpError;
+        public bool isHttpError => error != null && char.IsDigit(error[0]);
         public DownloadHandler downloadHandler { get; } = new DownloadHandler();
 
         public static UnityWebRequest Post(string uri, WWWForm postData) => new UnityWebRequest { url = uri, form = postData };
