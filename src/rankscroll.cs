@@ -28,6 +28,7 @@ public class rankscroll : MonoBehaviour {
 		Debug.Log ("sclopos= " + scroRect.transform.localPosition.y);
 
 		scroRect_MaxHight = scroRect.transform.position.y+ 4.5f;
+		scroRect_MinHight = scroRect.transform.position.y- 4.5f;
 		Debug.Log (scroRect_MaxHight+" scroRect.transform.position.y");
 
 
@@ -57,7 +58,7 @@ public class rankscroll : MonoBehaviour {
 
 		GameObject _obj = obj.gameObject;
 
-		if (go.y >= -scroRect_MaxHight && go.y <= scroRect_MaxHight)//如果在可视范围内，就显示
+		if (go.y >= scroRect_MinHight && go.y <= scroRect_MaxHight)//如果在可视范围内，就显示
 		{
 			ShowItem (_obj);
 		}

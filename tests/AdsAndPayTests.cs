@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 using LitJson;
+using UnityEngine;
 using Xunit;
 
 public class AdsAndPayTests : Play
@@ -85,6 +86,18 @@ public class AdsAndPayTests : Play
         Type("GameManger._onfuhuoButtonDown", "wait 1");
         Assert.False(GameManger.GameOver);
         Assert.Equal(2 * won, HunHuo);
+    }
+
+    // AnysdkAds asked for an ad while none can be shown (no network): its lock closes
+    [Fact]
+    public void J5_AnysdkAdsWithNoAdToShowClosesItsLock()
+    {
+        StartRun(100);
+        PlayToGameOver(0);
+        AnysdkAds.SetLockGo(GameManger._instance.adLoad);
+        Application.internetReachability = NetworkReachability.NotReachable;
+        Type("AnysdkAds.ShowAd", "wait 1");
+        Assert.False(GameManger._instance.adLoad.activeSelf);
     }
 
     [Fact]

@@ -115,6 +115,18 @@ public class MenuServicesTests : Play
         Assert.Equal(2, Rows("RankMenu/Scroll View/Content").Count);
     }
 
+    // the rank's scroll view lower on the screen: the rows inside it are shown
+    [Fact]
+    public void J14_RowsInAScrollViewBelowTheMiddleAreShown()
+    {
+        Menu();
+        Uimanager._instance.paihangmemu.transform.parent.position = new Vector3(0, -3, 0);
+        Type("Uimanager.OpenRank");
+        Enter("Canvas/CreatUserMenu/name", "ninja");
+        Type("Uimanager.OnCreatUser", "wait 1");
+        Assert.Contains("Canvas/RankMenu/Scroll View/Content/paihangpre(Clone)/name: ninja", Type("screen"));
+    }
+
     // a training map's rank: the name made there shows the map's rows; another map's shorter list replaces them
     [Fact]
     public void J14_TrainingMapRanksAfterTheName()
@@ -156,6 +168,21 @@ public class MenuServicesTests : Play
         Type("Uimanager.OnGetUserInfo", "wait 1");
         Assert.True(Shown("mBindPage/account"));
         Assert.False(Shown("mBindPage/bind"));
+    }
+
+    // without the network a bind and the account's state say so
+    [Fact]
+    public void J15_WithoutTheNetworkBindingAndUserInfoShowTheError()
+    {
+        Menu();
+        Type("Uimanager.OnGetUserInfo", "wait 1");
+        Application.internetReachability = NetworkReachability.NotReachable;
+        Enter("mBindPage/bind/account", "ninja@example");
+        Enter("mBindPage/bind/password", "secret");
+        Type("Uimanager.OnBindUser", "wait 1");
+        Assert.Equal("Cannot resolve destination host", Text("mBindPage/bind/tip"));
+        Type("Uimanager.OnGetUserInfo", "wait 1");
+        Assert.Contains("Canvas/tipPanel/tipText: Cannot resolve destination host", Type("screen"));
     }
 
     [Fact]

@@ -69,6 +69,19 @@ public class StartTests : Play
         Assert.Equal(taskManager.NewTaskList().Count, taskManager.mytaskList.Count);
     }
 
+    // the game server switches the gift card off: InitGame follows it and the menu hides the gift and inn buttons
+    [Fact]
+    public void J1_TheGameServerCanSwitchTheGiftCardOff()
+    {
+        Directory.CreateDirectory(Data);
+        File.WriteAllText(Path.Combine(Data, "server-settings.json"),
+            "{\"adRateInfoChange\":{\"mTouTiaoProb\":50,\"mYomobProb\":50},\"newYearActiveChange\":{\"isOpen\":1,\"leftDay\":7},\"activeSwitchChange\":0}");
+        ToMenu();
+        Assert.False(GameSetting.isLiPing);
+        Assert.False(Uimanager._instance.giftButton.activeSelf);
+        Assert.False(Uimanager._instance.kezhanButton.activeSelf);
+    }
+
     // the iOS review build's loading screen holds the next scene until its handler lets it in
     [Fact]
     public void J1_IosLoadingHoldsTheNextSceneUntilLoinding()

@@ -2724,11 +2724,12 @@ public class GameSetting : MonoBehaviour
         {
             form.AddField(item.Key, item.Value);
         }
-        WWW www = new WWW("http://game-server.example:82/index.php/ajaxgateway/index/user_c/bindUserAccount", form);
+        WWW www = new WWW("https://game-server.example:82/index.php/ajaxgateway/index/user_c/bindUserAccount", form);
         yield return www;
         if (www.error != null)
         {
-            yield return null;
+            Uimanager._instance.mBindTip.text = www.error;
+            yield break;
         }
         yield return null;
         LitJson.JsonData dats = LitJson.JsonMapper.ToObject(www.text);
@@ -2757,7 +2758,8 @@ public class GameSetting : MonoBehaviour
         yield return www;
         if (www.error != null)
         {
-            yield return null;
+            Uimanager._instance.Tip(www.error);
+            yield break;
         }
         yield return null;
         LitJson.JsonData dats = LitJson.JsonMapper.ToObject(www.text);

@@ -84,7 +84,7 @@ public class InitGame : MonoBehaviour
     /// <param name="status"></param>
     private void ActiveSwitch(int status)
     {
-        GameSetting.isLiPing = true;
+        GameSetting.isLiPing = status == 1;
 
     }
 }

@@ -112,7 +112,8 @@ public class AnysdkAds : MonoBehaviour
 		}
 		else
 		{
-			ads.callBoolFuncWithParam("couldShowAd", data);
+			CloseLockUI();
+			PreloadAd();
 		}
 	}
 

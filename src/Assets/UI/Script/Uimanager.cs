@@ -611,7 +611,7 @@ public class Uimanager : MonoBehaviour {
         if (www.error != null)
         {
             showTiptext.text = www.error;
-            yield return null;
+            yield break;
         }
         JsonData dats = JsonMapper.ToObject(www.text);
         bool isNo = ((IDictionary)dats).Contains("message");
@@ -720,7 +720,7 @@ public class Uimanager : MonoBehaviour {
         if (www.error != null)
         {
             showTiptext.text = www.error;
-            yield return null;
+            yield break;
         }
         JsonData dats = JsonMapper.ToObject(www.text);
        
@@ -754,7 +754,7 @@ public class Uimanager : MonoBehaviour {
                     go.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
 
                     paihanglist.Add(go);
-                    if (i == 0)
+                    if (y + i == 0)
                     {
                         go.transform.GetChild(0).GetComponent<Text>().color = Color.red;
                         go.transform.GetChild(1).GetComponent<Text>().color = Color.red;
@@ -762,7 +762,7 @@ public class Uimanager : MonoBehaviour {
 
                         go.transform.GetChild(3).GetComponent<Text>().color = Color.red;
                     }
-                    if (i == 1)
+                    if (y + i == 1)
                     {
                         go.transform.GetChild(0).GetComponent<Text>().color = Color.yellow;
                         go.transform.GetChild(1).GetComponent<Text>().color = Color.yellow;
@@ -770,7 +770,7 @@ public class Uimanager : MonoBehaviour {
 
                         go.transform.GetChild(3).GetComponent<Text>().color = Color.yellow;
                     }
-                    if (i == 2)
+                    if (y + i == 2)
                     {
                         go.transform.GetChild(0).GetComponent<Text>().color = Color.magenta;
                         go.transform.GetChild(1).GetComponent<Text>().color = Color.magenta;
@@ -831,7 +831,7 @@ public class Uimanager : MonoBehaviour {
         if (www.error != null)
         {
             showTiptext.text = www.error;
-            yield return null;
+            yield break;
         }
         JsonData dats = JsonMapper.ToObject(www.text);
        
@@ -911,6 +911,7 @@ public class Uimanager : MonoBehaviour {
         }
         else
         {
+            showTiptext.text = dats["message"] + "请重新输入";
             if (dats["code"].ToString() == "Shields" || dats["code"].ToString() == "User_Name_In")
             {
                 userName = string.Empty;
@@ -984,6 +985,7 @@ public class Uimanager : MonoBehaviour {
         }
         else
         {
+            ClearRank();
             StartCoroutine(ScoreUpdate());//更新玩家分數
 
             RankMenu.SetActive(true);
@@ -3803,7 +3805,7 @@ public class Uimanager : MonoBehaviour {
     //调用这个方法开启客栈和鸿礼功能
     public void LiPingSwitch(bool mSwitch)
     {
-        if (PlayerPrefs.GetInt("language") == 0 || PlayerPrefs.GetInt("language") == 6)
+        if (mSwitch && (PlayerPrefs.GetInt("language") == 0 || PlayerPrefs.GetInt("language") == 6))
         {
             _instance.giftButton.SetActive(true);
             _instance.kezhanButton.SetActive(true);

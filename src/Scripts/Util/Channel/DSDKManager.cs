@@ -10,7 +10,7 @@ public class DSDKManager : MonoSingleton<DSDKManager> {
     public static bool isUsing = false;
 
     private bool mLogined = false;
-    private DLoginRet mDLoginRet;
+    private DLoginRet mDLoginRet = new DLoginRet();
     private bool mIsInitAd = false;
     private Timer adTimer;
     private Timer adTimeoutTimer;
@@ -42,7 +42,7 @@ public class DSDKManager : MonoSingleton<DSDKManager> {
     public string Channel{get { return channel; } }
     public string ChannelId { get { return channelId; } }
 
-    AndroidJavaObject jo = new AndroidJavaClass("com.unity3d.player.UnityPlayer")
+    AndroidJavaObject jo = Application.platform != RuntimePlatform.Android ? null : new AndroidJavaClass("com.unity3d.player.UnityPlayer")
         .GetStatic<AndroidJavaObject>("currentActivity");
 
     public static string buildChannel = string.Empty;

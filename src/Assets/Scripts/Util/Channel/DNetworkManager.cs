@@ -27,7 +27,7 @@ public class DNetworkManager : MonoSingleton<DNetworkManager>
         using (UnityWebRequest www = UnityWebRequest.Post(url, form))
         {
             yield return www.SendWebRequest();
-            if (www.isNetworkError)
+            if (www.isNetworkError || www.isHttpError)
             {
                 cb(true, www.error);
             }
@@ -46,7 +46,7 @@ public class DNetworkManager : MonoSingleton<DNetworkManager>
         using (UnityWebRequest www = UnityWebRequest.Post(url, form))
         {
             yield return www.SendWebRequest();
-            if (www.isNetworkError)
+            if (www.isNetworkError || www.isHttpError)
             {
                 MonoSingleton<DSDKManager>.Instance.ShowMsg("网络出错了");
                 Debug.Log("网络出错了");
