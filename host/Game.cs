@@ -101,6 +101,7 @@ public static class Game
             output.WriteLine("error: " + (e is TargetInvocationException && e.InnerException != null ? e.InnerException : e));
         }
         UnityHost.Frame();
+        sinceLastLine.Restart(); // counted from the end of a touch, after the saves it made
         return true;
     }
 

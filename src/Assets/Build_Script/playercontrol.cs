@@ -3080,7 +3080,7 @@ public class playercontrol : MonoBehaviour
             {
                 if (GameSetting.weapon100Atk == 0)
                 {
-                    atk = (int)(GameSetting.weaponAtk * critValue);
+                    atk = (int)(GameSetting.weaponAtk * (GameSetting.weaponComboAtk == 0 ? 1 : GameSetting.weaponComboAtk) * critValue);
                 }
                 else
                 {
@@ -3094,7 +3094,7 @@ public class playercontrol : MonoBehaviour
             {
                 if (GameSetting.weapon1000Atk == 0 || GameSetting.weapon100Atk == 0)
                 {
-                    atk = (int)(GameSetting.weaponAtk * critValue);
+                    atk = (int)(GameSetting.weaponAtk * (GameSetting.weaponComboAtk == 0 ? 1 : GameSetting.weaponComboAtk) * critValue);
                 }
                 else
                 {
