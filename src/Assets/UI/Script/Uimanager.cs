@@ -1321,7 +1321,7 @@ public class Uimanager : MonoBehaviour {
         if (!GameSetting.islastleijifenshu)
         {
             Debug.Log(loadscence.myuser.userleijiScore + " loadscence.myuser.userleijiScore");
-            mSetHunJingMax(hunjingSlider, (int)(loadscence.myuser.userleijiScore));
+            mSetHunJingMax(hunjingSlider, loadscence.myuser.userleijiScore);
             inithunjingnum();
             GameSetting.islastleijifenshu = true;
         }
@@ -2584,45 +2584,45 @@ public class Uimanager : MonoBehaviour {
     }
     public void inithunjingnum()
     {
-        if ((int)loadscence.myuser.userleijiScore < 5000)
+        if (loadscence.myuser.userleijiScore < 5000)
         {
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore;
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore;
         }
-        if ((int)loadscence.myuser.userleijiScore >= 5000)
+        if (loadscence.myuser.userleijiScore >= 5000)
         {
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 5000;
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore - 5000;
         }
-        if ((int)loadscence.myuser.userleijiScore >= 20000)
+        if (loadscence.myuser.userleijiScore >= 20000)
         {
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 20000;
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore - 20000;
         }
-        if ((int)loadscence.myuser.userleijiScore >= 50000)
+        if (loadscence.myuser.userleijiScore >= 50000)
         {
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 50000;
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore - 50000;
         }
-        if ((int)loadscence.myuser.userleijiScore >= 100000)
+        if (loadscence.myuser.userleijiScore >= 100000)
         {
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 100000;
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore - 100000;
         }
-        if ((int)loadscence.myuser.userleijiScore >= 200000)
+        if (loadscence.myuser.userleijiScore >= 200000)
         {
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 200000;
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore - 200000;
         }
-        if ((int)loadscence.myuser.userleijiScore >= 400000)
+        if (loadscence.myuser.userleijiScore >= 400000)
         {
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 400000;
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore - 400000;
         }
-        if ((int)loadscence.myuser.userleijiScore >= 800000)
+        if (loadscence.myuser.userleijiScore >= 800000)
         {
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 800000;
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore - 800000;
         }
-        if ((int)loadscence.myuser.userleijiScore >= 2000000)
+        if (loadscence.myuser.userleijiScore >= 2000000)
         {
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 2000000;
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore - 2000000;
         }
-        if ((int)loadscence.myuser.userleijiScore >= 4000000)
+        if (loadscence.myuser.userleijiScore >= 4000000)
         {
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 4000000;
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore - 4000000;
         }
     }
     public void cheakleijinum()
@@ -2633,8 +2633,8 @@ public class Uimanager : MonoBehaviour {
             hunjingtw.Kill(false);
             hunjingSlider.maxValue = 15000;
             hunjingSlider.value = 0;
-            DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, (int)loadscence.myuser.userleijiScore - 5000, 2);
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 5000;
+            DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, loadscence.myuser.userleijiScore - 5000, 2);
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore - 5000;
             hunjinglevel = 1;
             hunjingleveltext.text = 2 + "";
             ishunjing01 = true;
@@ -2645,8 +2645,8 @@ public class Uimanager : MonoBehaviour {
             hunjingtw.Kill(false);
             hunjingSlider.maxValue = 30000;
             hunjingSlider.value = 0;
-            DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, (int)loadscence.myuser.userleijiScore - 20000, 2);
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 20000;
+            DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, loadscence.myuser.userleijiScore - 20000, 2);
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore - 20000;
             hunjingleveltext.text = 3 + "";
             ishunjing02 = true;
             hunjinglevel = 2;
@@ -2657,8 +2657,8 @@ public class Uimanager : MonoBehaviour {
             hunjingtw.Kill(false);
             hunjingSlider.maxValue = 50000;
             hunjingSlider.value = 0;
-            DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, (int)loadscence.myuser.userleijiScore - 50000, 2);
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 50000;
+            DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, loadscence.myuser.userleijiScore - 50000, 2);
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore - 50000;
             hunjingleveltext.text = 4 + "";
             ishunjing03 = true;
             hunjinglevel = 3;
@@ -2669,8 +2669,8 @@ public class Uimanager : MonoBehaviour {
             hunjingtw.Kill(false);
             hunjingSlider.maxValue = 100000;
             hunjingSlider.value = 0;
-            DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, (int)loadscence.myuser.userleijiScore - 100000, 2);
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 100000;
+            DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, loadscence.myuser.userleijiScore - 100000, 2);
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore - 100000;
             hunjingleveltext.text = 5 + "";
             ishunjing04 = true;
             hunjinglevel = 4;
@@ -2681,8 +2681,8 @@ public class Uimanager : MonoBehaviour {
             hunjingtw.Kill(false);
             hunjingSlider.maxValue = 200000;
             hunjingSlider.value = 0;
-            DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, (int)loadscence.myuser.userleijiScore - 200000, 2);
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 200000;
+            DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, loadscence.myuser.userleijiScore - 200000, 2);
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore - 200000;
             hunjingleveltext.text = 6 + "";
             ishunjing05 = true;
             hunjinglevel = 5;
@@ -2693,8 +2693,8 @@ public class Uimanager : MonoBehaviour {
             hunjingtw.Kill(false);
             hunjingSlider.maxValue = 400000;
             hunjingSlider.value = 0;
-            DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, (int)loadscence.myuser.userleijiScore - 400000, 2);
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 400000;
+            DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, loadscence.myuser.userleijiScore - 400000, 2);
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore - 400000;
             hunjingleveltext.text = 7 + "";
             ishunjing06 = true;
             hunjinglevel = 6;
@@ -2705,8 +2705,8 @@ public class Uimanager : MonoBehaviour {
             hunjingtw.Kill(false);
             hunjingSlider.maxValue = 1200000;
             hunjingSlider.value = 0;
-            DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, (int)loadscence.myuser.userleijiScore - 800000, 2);
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 800000;
+            DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, loadscence.myuser.userleijiScore - 800000, 2);
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore - 800000;
             hunjingleveltext.text = 8 + "";
             ishunjing07 = true;
             hunjinglevel = 7;
@@ -2717,8 +2717,8 @@ public class Uimanager : MonoBehaviour {
             hunjingtw.Kill(false);
             hunjingSlider.maxValue = 2000000;
             hunjingSlider.value = 0;
-            DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, (int)loadscence.myuser.userleijiScore - 2000000, 2);
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 2000000;
+            DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, loadscence.myuser.userleijiScore - 2000000, 2);
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore - 2000000;
             hunjingleveltext.text = 9 + "";
             ishunjing08 = true;
             hunjinglevel = 8;
@@ -2729,8 +2729,8 @@ public class Uimanager : MonoBehaviour {
             hunjingtw.Kill(false);
             hunjingSlider.maxValue = 4000000;
             hunjingSlider.value = 0;
-            DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, (int)loadscence.myuser.userleijiScore - 4000000, 2);
-            GameSetting.lastleijifenshu = (int)loadscence.myuser.userleijiScore - 4000000;
+            DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, loadscence.myuser.userleijiScore - 4000000, 2);
+            GameSetting.lastleijifenshu = loadscence.myuser.userleijiScore - 4000000;
             hunjingleveltext.text = 10 + "";
             ishunjing09 = true;
             hunjinglevel = 9;
@@ -2742,7 +2742,7 @@ public class Uimanager : MonoBehaviour {
     IEnumerator addhunjingvalue()
     {
         yield return new WaitForSeconds(1);
-        hunjingtw = DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, (int)loadscence.myuser.userleijiScore - cruuenthunjinnum, 2);
+        hunjingtw = DOTween.To(() => hunjingSlider.value, y => hunjingSlider.value = y, loadscence.myuser.userleijiScore - cruuenthunjinnum, 2);
         inithunjingnum();
     }
     #endregion
