@@ -1427,8 +1427,7 @@ public class Uimanager : MonoBehaviour {
         yield return new WaitForSeconds(0.1f);
         if (GameSetting.bairenistrue)
         {
-            string str4 = playerjianjie[0].text;
-            setPlayerjianjie(playertitleshuzu[0].text, str4, playertianfu[0].text);
+            setPlayerjianjie(playertitleshuzu[0].text, playerjianjie[0].text, playertianfu[0].text);
             bairenmemu.SetActive(true);
             bairenfuwen.SetActive(true);
             daokuangmemu.SetActive(false);
@@ -1440,8 +1439,7 @@ public class Uimanager : MonoBehaviour {
         Debug.Log(GameSetting.daokuangistrue + "   GameSetting.daokuangistrue");
         if (GameSetting.daokuangistrue)
         {
-            string str3 = playerjianjie[1].text;
-            setPlayerjianjie(playertitleshuzu[1].text, str3, playertianfu[1].text);
+            setPlayerjianjie(playertitleshuzu[1].text, playerjianjie[1].text, playertianfu[1].text);
             bairenmemu.SetActive(false);
             bairenfuwen.SetActive(false);
             daokuangmemu.SetActive(true);
@@ -1452,8 +1450,7 @@ public class Uimanager : MonoBehaviour {
         }
         if (GameSetting.xuejiistrue)
         {
-            string str = playerjianjie[2].text;
-            setPlayerjianjie(playertitleshuzu[2].text, str, playertianfu[2].text);
+            setPlayerjianjie(playertitleshuzu[2].text, playerjianjie[2].text, playertianfu[2].text);
             bairenmemu.SetActive(false);
             bairenfuwen.SetActive(false);
             daokuangmemu.SetActive(false);
@@ -1492,8 +1489,7 @@ public class Uimanager : MonoBehaviour {
         }
         if (GameSetting.bairenistrue)
         {
-            string str4 = playerjianjie[0].text;
-            setPlayerjianjie(playertitleshuzu[0].text, str4, playertianfu[0].text);
+            setPlayerjianjie(playertitleshuzu[0].text, playerjianjie[0].text, playertianfu[0].text);
             bairenmemu.SetActive(true);
             bairenfuwen.SetActive(true);
             daokuangmemu.SetActive(false);
@@ -1525,8 +1521,7 @@ public class Uimanager : MonoBehaviour {
                 daokuangjiesuo.SetActive(true);
                 xuejijiesuo.SetActive(false);
             }
-            string str3 = playerjianjie[1].text;
-            setPlayerjianjie(playertitleshuzu[1].text, str3, playertianfu[1].text);
+            setPlayerjianjie(playertitleshuzu[1].text, playerjianjie[1].text, playertianfu[1].text);
             bairenmemu.SetActive(false);
             bairenfuwen.SetActive(false);
             daokuangmemu.SetActive(true);
@@ -1557,8 +1552,7 @@ public class Uimanager : MonoBehaviour {
                 xuejijiesuo.SetActive(true);
                 daokuangjiesuo.SetActive(false);
             }
-            string str = playerjianjie[2].text;
-            setPlayerjianjie(playertitleshuzu[2].text, str, playertianfu[2].text);
+            setPlayerjianjie(playertitleshuzu[2].text, playerjianjie[2].text, playertianfu[2].text);
             bairenmemu.SetActive(false);
             bairenfuwen.SetActive(false);
             daokuangmemu.SetActive(false);
@@ -1716,8 +1710,7 @@ public class Uimanager : MonoBehaviour {
 
         if (GameSetting.bairenistrue)
         {
-            string str4 = playerjianjie[0].text;
-            setPlayerjianjie(playertitleshuzu[0].text, str4, playertianfu[0].text);
+            setPlayerjianjie(playertitleshuzu[0].text, playerjianjie[0].text, playertianfu[0].text);
             bairenmemu.SetActive(true);
             bairenfuwen.SetActive(true);
             daokuangmemu.SetActive(false);
@@ -1747,8 +1740,7 @@ public class Uimanager : MonoBehaviour {
                 daokuangjiesuo.SetActive(true);
                 xuejijiesuo.SetActive(false);
             }
-            string str3 = playerjianjie[1].text;
-            setPlayerjianjie(playertitleshuzu[1].text, str3, playertianfu[1].text);
+            setPlayerjianjie(playertitleshuzu[1].text, playerjianjie[1].text, playertianfu[1].text);
             bairenmemu.SetActive(false);
             bairenfuwen.SetActive(false);
             daokuangmemu.SetActive(true);
@@ -1777,8 +1769,7 @@ public class Uimanager : MonoBehaviour {
                 xuejijiesuo.SetActive(true);
                 daokuangjiesuo.SetActive(false);
             }
-            string str = playerjianjie[2].text;
-            setPlayerjianjie(playertitleshuzu[2].text, str, playertianfu[2].text);
+            setPlayerjianjie(playertitleshuzu[2].text, playerjianjie[2].text, playertianfu[2].text);
             bairenmemu.SetActive(false);
             bairenfuwen.SetActive(false);
             daokuangmemu.SetActive(false);
