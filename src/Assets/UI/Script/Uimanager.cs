@@ -626,7 +626,6 @@ public class Uimanager : MonoBehaviour {
             }
             PlayerPrefs.SetString("username", userName);
             CloseCreatUserMenuXueLian();
-            user user = new user();
             List<user> rankListChange = JsonMapper.ToObject<List<user>>(dats["result"]["rankListChange"]["rankList"].ToJson());
 
             int x = rankListChange.Count;
@@ -735,7 +734,6 @@ public class Uimanager : MonoBehaviour {
             }
             PlayerPrefs.SetString("username", userName);
             CloseCreatUserMenu();
-            user user = new user();
             List<user> rankListChange = JsonMapper.ToObject<List<user>>(dats["result"]["rankListChange"]["rankList"].ToJson());
 
             Debug.Log(rankListChange.Count + "paihang " + paihangmemu.transform.childCount + "paihangmemu.transform.childCount");
@@ -847,7 +845,6 @@ public class Uimanager : MonoBehaviour {
             PlayerPrefs.SetString("username", userName);
            
             CloseCreatUserMenu();
-            user user = new user();
          
             List<user> rankListChange = JsonMapper.ToObject<List<user>>(dats["result"]["rankListChange"]["rankList"].ToJson());
 
