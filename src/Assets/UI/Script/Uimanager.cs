@@ -166,7 +166,7 @@ public class Uimanager : MonoBehaviour {
     public GameObject bossDangBan;
 
 
-    private bool issuipianbuzu;
+    private bool ishunhuobuzu;
     public Text meiYouZuGouPiFuSuiPian_text;
     public GameObject[] nanDuZheDang_button;
     public Text[] hunjingbuzufangyi;
@@ -2811,9 +2811,9 @@ public class Uimanager : MonoBehaviour {
 
     public void OnBossHunHuoButtonDown()
     {
-        if (issuipianbuzu)
+        if (ishunhuobuzu)
         {
-            issuipianbuzu = false;
+            ishunhuobuzu = false;
             bossTip.GetComponent<TipPanel>().HidePanel();
             return;
         }
@@ -2845,7 +2845,7 @@ public class Uimanager : MonoBehaviour {
             bossTip.transform.GetChild(1).GetChild(2).GetComponent<Text>().text = mFyHunHuoBuZu.text;
             //抖动效果。
             bossTip.transform.GetChild(1).GetChild(2).DOShakePosition(0.5f);
-            issuipianbuzu = true;
+            ishunhuobuzu = true;
         }
     }
 
