@@ -2917,46 +2917,46 @@ public class Uimanager : MonoBehaviour {
 
     public void HelpZhuangBeiFuWen()
     {
-        helpMenuText.text = helpText[0].text;
+        helpMenuText.text = helpText[(int)help.装备符文].text;
         OpenHelpMenu();
     }
 
     public void HelpHuiZhiFuWen()
     {
-        helpMenuText.text = helpText[1].text;
+        helpMenuText.text = helpText[(int)help.绘制符文].text;
         OpenHelpMenu();
     }
 
     public void HelpPaiHangBang()
     {
-        helpMenuText.text = helpText[2].text;
+        helpMenuText.text = helpText[(int)help.排行榜奖励].text;
         OpenHelpMenu();
     }
 
     public void HelpJieFengSkin()
     {
-        helpMenuText.text = helpText[3].text;
+        helpMenuText.text = helpText[(int)help.解封皮肤].text;
         OpenHelpMenu();
     }
 
     public void HelpShouLieMode()
     {
-        helpMenuText.text = helpText[4].text;
+        helpMenuText.text = helpText[(int)help.狩猎模式].text;
         OpenHelpMenu();
     }
     public void HelpGuanQiaMode()
     {
-        helpMenuText.text = helpText[5].text;
+        helpMenuText.text = helpText[(int)help.关卡模式].text;
         OpenHelpMenu();
     }
     public void HelpLiLianMode()
     {
-        helpMenuText.text = helpText[6].text;
+        helpMenuText.text = helpText[(int)help.历练模式].text;
         OpenHelpMenu();
     }
     public void HelpZYWeaponMode()
     {
-        helpMenuText.text = helpText[7].text;
+        helpMenuText.text = helpText[(int)help.召御兵器].text;
         OpenHelpMenu();
     }
     #endregion
