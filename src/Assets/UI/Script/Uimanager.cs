@@ -628,13 +628,13 @@ public class Uimanager : MonoBehaviour {
             CloseCreatUserMenuXueLian();
             List<user> rankListChange = JsonMapper.ToObject<List<user>>(dats["result"]["rankListChange"]["rankList"].ToJson());
 
-            int x = rankListChange.Count;
+            int rankCount = rankListChange.Count;
 
-            int y = paihangmemuXueLian.transform.childCount;
+            int rowCount = paihangmemuXueLian.transform.childCount;
 
             if (rankListChange.Count > paihangmemuXueLian.transform.childCount)
             {
-                for (int i = 0; i < x - y; i++)
+                for (int i = 0; i < rankCount - rowCount; i++)
                 {
                     GameObject go = Instantiate(paihangpre, paihangmemuXueLian.transform);
                     go.GetComponent<RectTransform>().localPosition = new Vector3(0, 0, 0);
@@ -738,13 +738,13 @@ public class Uimanager : MonoBehaviour {
 
             Debug.Log(rankListChange.Count + "paihang " + paihangmemu.transform.childCount + "paihangmemu.transform.childCount");
 
-            int x = rankListChange.Count;
+            int rankCount = rankListChange.Count;
 
-            int y = paihangmemu.transform.childCount;
+            int rowCount = paihangmemu.transform.childCount;
 
             if (rankListChange.Count > paihangmemu.transform.childCount)
             {
-                for (int i = 0; i < x - y; i++)
+                for (int i = 0; i < rankCount - rowCount; i++)
                 {
                     GameObject go = Instantiate(paihangpre, paihangmemu.transform);
                     go.GetComponent<RectTransform>().localPosition = new Vector3(0, 0, 0);
@@ -752,7 +752,7 @@ public class Uimanager : MonoBehaviour {
                     go.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
 
                     paihanglist.Add(go);
-                    if (y + i == 0)
+                    if (rowCount + i == 0)
                     {
                         go.transform.GetChild(0).GetComponent<Text>().color = Color.red;
                         go.transform.GetChild(1).GetComponent<Text>().color = Color.red;
@@ -760,7 +760,7 @@ public class Uimanager : MonoBehaviour {
 
                         go.transform.GetChild(3).GetComponent<Text>().color = Color.red;
                     }
-                    if (y + i == 1)
+                    if (rowCount + i == 1)
                     {
                         go.transform.GetChild(0).GetComponent<Text>().color = Color.yellow;
                         go.transform.GetChild(1).GetComponent<Text>().color = Color.yellow;
@@ -768,7 +768,7 @@ public class Uimanager : MonoBehaviour {
 
                         go.transform.GetChild(3).GetComponent<Text>().color = Color.yellow;
                     }
-                    if (y + i == 2)
+                    if (rowCount + i == 2)
                     {
                         go.transform.GetChild(0).GetComponent<Text>().color = Color.magenta;
                         go.transform.GetChild(1).GetComponent<Text>().color = Color.magenta;
@@ -850,13 +850,13 @@ public class Uimanager : MonoBehaviour {
 
             Debug.Log(rankListChange.Count + "paihang " + paihangmemu.transform.childCount + "paihangmemu.transform.childCount");
 
-            int x = rankListChange.Count;
+            int rankCount = rankListChange.Count;
 
-            int y = paihangmemu.transform.childCount;
+            int rowCount = paihangmemu.transform.childCount;
 
             if (rankListChange.Count > paihangmemu.transform.childCount)
             {
-                for (int i = 0; i < x - y; i++)
+                for (int i = 0; i < rankCount - rowCount; i++)
                 {
                     GameObject go = Instantiate(paihangpre, paihangmemu.transform);
                     go.GetComponent<RectTransform>().localPosition = new Vector3(0, 0, 0);
