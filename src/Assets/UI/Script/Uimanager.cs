@@ -1242,15 +1242,15 @@ public class Uimanager : MonoBehaviour {
         bool isOn = SDKManager.IsCanShowSyronix();
         if (!isOn)
         {
-            Transform mt = gamememu.transform.Find("share (1)");
+            Transform shareGo = gamememu.transform.Find("share (1)");
 
-            if (mt)
+            if (shareGo)
             {
-                mt.GetComponent<Graphic>().color = new Color(0, 0, 0, 0);
-                Graphic[] graphics = mt.GetComponentsInChildren<Graphic>();
-                for (int vv = 0; vv < graphics.Length; vv++)
+                shareGo.GetComponent<Graphic>().color = new Color(0, 0, 0, 0);
+                Graphic[] graphics = shareGo.GetComponentsInChildren<Graphic>();
+                for (int i = 0; i < graphics.Length; i++)
                 {
-                    graphics[vv].color = new Color(0, 0, 0, 0);
+                    graphics[i].color = new Color(0, 0, 0, 0);
                 }
             }
 
