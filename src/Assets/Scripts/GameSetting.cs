@@ -690,7 +690,7 @@ public class GameSetting : MonoBehaviour
         OnChangeLastSkin(2, RoleDict.xueji);
     }
 
-    public static void OnChangeNextSkin(int roleName,List<int> role) {
+    public static void OnChangeNextSkin(int roleIndex,List<int> role) {
         Uimanager._instance.au_anniu.Play();
         Uimanager._instance.skinJieSuoDangBan.SetActive(true);
 
@@ -706,7 +706,7 @@ public class GameSetting : MonoBehaviour
                 if (i == roleSkinMaxNum)
                 {
                     Uimanager._instance.button_UpgradeSkin.transform.GetChild(0).GetComponent<Text>().text = Uimanager._instance.jiefeng.text;
-                    Uimanager._instance.animatorRole[roleName].avatar = Uimanager._instance.avatarRole[role[roleSkinMinNum]];
+                    Uimanager._instance.animatorRole[roleIndex].avatar = Uimanager._instance.avatarRole[role[roleSkinMinNum]];
                     Uimanager._instance.skinRole[role[i]].SetActive(false);
                     Uimanager._instance.skinRole[role[roleSkinMinNum]].SetActive(true);
                     if (role[roleSkinMinNum] == 12 || role[roleSkinMinNum] == 13 || role[roleSkinMinNum] == 14)
@@ -785,7 +785,7 @@ public class GameSetting : MonoBehaviour
                 }
                 {
                     Uimanager._instance.button_UpgradeSkin.transform.GetChild(0).GetComponent<Text>().text = Uimanager._instance.jiefeng.text;
-                    Uimanager._instance.animatorRole[roleName].avatar = Uimanager._instance.avatarRole[role[i + 1]];
+                    Uimanager._instance.animatorRole[roleIndex].avatar = Uimanager._instance.avatarRole[role[i + 1]];
                     Uimanager._instance.skinRole[role[i]].SetActive(false);
                     Uimanager._instance.skinRole[role[i + 1]].SetActive(true);
                     if (role[i + 1] == 12 || role[i + 1] == 13 || role[i + 1] == 14)
@@ -855,7 +855,7 @@ public class GameSetting : MonoBehaviour
     }
 
     //检查是否拥有皮肤
-    public static void OnCheakSkin(int roleName,List<int> role)
+    public static void OnCheakSkin(int roleIndex,List<int> role)
     {
         int roleSkinMinNum = 0;
         int roleSkinMaxNum = role.Count - 1;
@@ -867,7 +867,7 @@ public class GameSetting : MonoBehaviour
             {
                 MyWeaponGM._instance.roleNum = role[i];
                 MyWeaponGM._instance.OnClickEquipWeapon(MyWeaponGM._instance.roleWeapon[role[i]], false);
-                Uimanager._instance.animatorRole[roleName].avatar = Uimanager._instance.avatarRole[role[i]];
+                Uimanager._instance.animatorRole[roleIndex].avatar = Uimanager._instance.avatarRole[role[i]];
                 Uimanager._instance.skinRole[role[i]].SetActive(true);
                 Uimanager._instance.setPlayerjianjie(Uimanager._instance.playerSkinTitle[role[i]].text, string.Empty, string.Empty);
                 Uimanager._instance.button_UpgradeSkin.gameObject.SetActive(true);
@@ -925,7 +925,7 @@ public class GameSetting : MonoBehaviour
         }
     }
 
-    public static void OnChangeLastSkin(int roleName, List<int> role)
+    public static void OnChangeLastSkin(int roleIndex, List<int> role)
     {
         Uimanager._instance.au_anniu.Play();
         Uimanager._instance.skinJieSuoDangBan.SetActive(true);
@@ -940,7 +940,7 @@ public class GameSetting : MonoBehaviour
                 {
                     Debug.Log(i + "Last");
                     Uimanager._instance.button_UpgradeSkin.transform.GetChild(0).GetComponent<Text>().text = Uimanager._instance.jiefeng.text;
-                    Uimanager._instance.animatorRole[roleName].avatar = Uimanager._instance.avatarRole[role[roleSkinMaxNum]];
+                    Uimanager._instance.animatorRole[roleIndex].avatar = Uimanager._instance.avatarRole[role[roleSkinMaxNum]];
                     Uimanager._instance.skinRole[role[roleSkinMinNum]].SetActive(false);
                     Uimanager._instance.skinRole[role[roleSkinMaxNum]].SetActive(true);
                     if (role[roleSkinMaxNum] == 12 || role[roleSkinMaxNum] == 13 || role[roleSkinMaxNum] == 14)
@@ -1005,7 +1005,7 @@ public class GameSetting : MonoBehaviour
                 {
                     Debug.Log(i + "Last2");
                     Uimanager._instance.button_UpgradeSkin.transform.GetChild(0).GetComponent<Text>().text = Uimanager._instance.jiefeng.text;
-                    Uimanager._instance.animatorRole[roleName].avatar =Uimanager._instance.avatarRole[role[i - 1]];
+                    Uimanager._instance.animatorRole[roleIndex].avatar =Uimanager._instance.avatarRole[role[i - 1]];
                     Uimanager._instance.skinRole[role[i]].SetActive(false);
                     Uimanager._instance.skinRole[role[i - 1]].SetActive(true);
                     if (role[i - 1] == 12 || role[i - 1] == 13 || role[i - 1] == 14)
