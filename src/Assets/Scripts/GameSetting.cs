@@ -1288,9 +1288,9 @@ public class GameSetting : MonoBehaviour
     //狩猎boss经完成
     public static void OnWinBoss()
     {
-        DateTime _2 = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-        DateTime _1 = DateTime.Now;
-        TimeSpan ts = _1 - _2;
+        DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
+        DateTime now = DateTime.Now;
+        TimeSpan ts = now - epoch;
         long dateDiff = Convert.ToInt64(ts.TotalSeconds);
         if (isBossStart == false)
         {
@@ -1303,9 +1303,9 @@ public class GameSetting : MonoBehaviour
 
     public static void SetIsBossTime()
     {
-        DateTime _2 = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-        DateTime _1 = DateTime.Now;
-        TimeSpan ts = _1 - _2;
+        DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
+        DateTime now = DateTime.Now;
+        TimeSpan ts = now - epoch;
         long dateDiff = Convert.ToInt64(ts.TotalSeconds);
 
         isBosstime = dateDiff + 4 * 60 * 60;
@@ -1315,9 +1315,9 @@ public class GameSetting : MonoBehaviour
     //获取当前时间
     public static long getCurrentTime()
     {
-        DateTime _2 = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-        DateTime _1 = DateTime.Now;
-        TimeSpan ts = _1 - _2;
+        DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
+        DateTime now = DateTime.Now;
+        TimeSpan ts = now - epoch;
         long dateDiff = Convert.ToInt64(ts.TotalSeconds);
 
         return dateDiff;
