@@ -1759,34 +1759,34 @@ public class GameSetting : MonoBehaviour
         }
         else
         {
-            int currentskinstr = UnityEngine.Random.Range(0, 4);
+            int index = UnityEngine.Random.Range(0, 4);
             if (Uimanager._instance.baoliu1Toggle.isOn == false && Uimanager._instance.baoliu2Toggle.isOn == false)
             {
-                string[] currentstrin = Uimanager._instance.skinValue.transform.GetChild(currentskinstr).GetComponent<Text>().text.Split(new char[] { 'x' });
-                float currentskinstrin1 = 0.2f;
-                Debug.Log(currentstrin[1]);
-                if (float.Parse(currentstrin[1]) < 2)
+                string[] parts = Uimanager._instance.skinValue.transform.GetChild(index).GetComponent<Text>().text.Split(new char[] { 'x' });
+                float newValue = 0.2f;
+                Debug.Log(parts[1]);
+                if (float.Parse(parts[1]) < 2)
                 {
-                    currentskinstrin1 = float.Parse(currentstrin[1]) + 0.1f;
+                    newValue = float.Parse(parts[1]) + 0.1f;
                 }
-                if (float.Parse(currentstrin[1]) >= 2 && float.Parse(currentstrin[1]) < 3)
+                if (float.Parse(parts[1]) >= 2 && float.Parse(parts[1]) < 3)
                 {
-                    currentskinstrin1 = float.Parse(currentstrin[1]) + 0.05f;
+                    newValue = float.Parse(parts[1]) + 0.05f;
                 }
-                if (float.Parse(currentstrin[1]) >= 2.5 && float.Parse(currentstrin[1]) < 3)
+                if (float.Parse(parts[1]) >= 2.5 && float.Parse(parts[1]) < 3)
                 {
-                    currentskinstrin1 = float.Parse(currentstrin[1]) + 0.02f;
+                    newValue = float.Parse(parts[1]) + 0.02f;
                 }
-                else if (float.Parse(currentstrin[1]) >= 3 && float.Parse(currentstrin[1]) < 3.5f)
+                else if (float.Parse(parts[1]) >= 3 && float.Parse(parts[1]) < 3.5f)
                 {
-                    currentskinstrin1 = float.Parse(currentstrin[1]) + 0.005f;
+                    newValue = float.Parse(parts[1]) + 0.005f;
                 }
-                else if (float.Parse(currentstrin[1]) >= 3.5f)
+                else if (float.Parse(parts[1]) >= 3.5f)
                 {
-                    currentskinstrin1 = float.Parse(currentstrin[1]) + 0.001f;
+                    newValue = float.Parse(parts[1]) + 0.001f;
                 }
-                skinStr[currentskinstr] = currentstrin[0] + "x" + currentskinstrin1;
-                Uimanager._instance.skinValue.transform.GetChild(currentskinstr).GetComponent<Text>().text = skinStr[currentskinstr];
+                skinStr[index] = parts[0] + "x" + newValue;
+                Uimanager._instance.skinValue.transform.GetChild(index).GetComponent<Text>().text = skinStr[index];
             }
             else if (Uimanager._instance.baoliu1Toggle.isOn == false && Uimanager._instance.baoliu2Toggle.isOn == true)
             {
@@ -1818,18 +1818,18 @@ public class GameSetting : MonoBehaviour
             }
             else if (Uimanager._instance.baoliu2Toggle.isOn == true && Uimanager._instance.baoliu1Toggle.isOn == true)
             {
-                currentskinstr = UnityEngine.Random.Range(0, 2);//随机幻化数组
-                Debug.Log(currentskinstr + "numrand");
-                if (Uimanager._instance.skinValue.transform.GetChild(currentskinstr).GetComponent<Text>().text == currentstr)
+                index = UnityEngine.Random.Range(0, 2);//随机幻化数组
+                Debug.Log(index + "numrand");
+                if (Uimanager._instance.skinValue.transform.GetChild(index).GetComponent<Text>().text == currentstr)
                 {
                     currentstr = RandHuanHua();
-                    Uimanager._instance.skinValue.transform.GetChild(currentskinstr).GetComponent<Text>().text = currentstr;
-                    skinStr[currentskinstr] = currentstr;
+                    Uimanager._instance.skinValue.transform.GetChild(index).GetComponent<Text>().text = currentstr;
+                    skinStr[index] = currentstr;
                 }
                 else
                 {
-                    Uimanager._instance.skinValue.transform.GetChild(currentskinstr).GetComponent<Text>().text = currentstr;
-                    skinStr[currentskinstr] = currentstr;
+                    Uimanager._instance.skinValue.transform.GetChild(index).GetComponent<Text>().text = currentstr;
+                    skinStr[index] = currentstr;
                     Debug.Log("已保存");
                 }
             }
