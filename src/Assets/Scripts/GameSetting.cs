@@ -1647,9 +1647,9 @@ public class GameSetting : MonoBehaviour
     public static void OnHuanHuaButtonDown()
     {
         string currentskins = string.Empty;
-        int randSkinStr = UnityEngine.Random.Range(0, Uimanager._instance.text_SkinNrmal.Length + 1);
+        int randIndex = UnityEngine.Random.Range(0, Uimanager._instance.text_SkinNrmal.Length + 1);
         float currentSkinValue = 1.2f;//当前玩家幻化的参数值
-        if (randSkinStr == Uimanager._instance.text_SkinNrmal.Length)
+        if (randIndex == Uimanager._instance.text_SkinNrmal.Length)
         {
             if (bairenistrue)
             {
@@ -1666,7 +1666,7 @@ public class GameSetting : MonoBehaviour
         }
         else
         {
-            currentskins = Uimanager._instance.text_SkinNrmal[randSkinStr].text;
+            currentskins = Uimanager._instance.text_SkinNrmal[randIndex].text;
         }
         string currentstr = currentskins + "x" + currentSkinValue;//当前玩家幻化的属性
         if (bairenistrue)
@@ -2469,9 +2469,9 @@ public class GameSetting : MonoBehaviour
     public static string RandHuanHua()
     {
         string currentskins = string.Empty;
-        int randSkinStr = UnityEngine.Random.Range(0, Uimanager._instance.text_SkinNrmal.Length + 1);
+        int randIndex = UnityEngine.Random.Range(0, Uimanager._instance.text_SkinNrmal.Length + 1);
         float currentSkinValue = 1.2f;//当前玩家幻化的参数值
-        if (randSkinStr == Uimanager._instance.text_SkinNrmal.Length)
+        if (randIndex == Uimanager._instance.text_SkinNrmal.Length)
         {
             if (bairenistrue)
             {
@@ -2488,7 +2488,7 @@ public class GameSetting : MonoBehaviour
         }
         else
         {
-            currentskins = Uimanager._instance.text_SkinNrmal[randSkinStr].text;
+            currentskins = Uimanager._instance.text_SkinNrmal[randIndex].text;
         }
         string currentstr = currentskins + "x" + currentSkinValue;//当前玩家幻化的属性
         return currentstr;
