@@ -1844,35 +1844,35 @@ public class GameSetting : MonoBehaviour
         Uimanager._instance.baoliu2Toggle.isOn = false;
         if (bairenistrue)
         {
-            if (Uimanager._instance.skinRole[1].activeSelf)
+            if (Uimanager._instance.skinRole[(int)RoleSkin.baiRen_WuMian1].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_baiRen_WuMian1[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_baiRen_WuMian1[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_baiRen_WuMian1[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_baiRen_WuMian1[3];
             }
-            else if (Uimanager._instance.skinRole[2].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.baiRen_BaiQi2].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_baiRen_BaiQi2[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_baiRen_BaiQi2[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_baiRen_BaiQi2[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_baiRen_BaiQi2[3];
             }
-            else if (Uimanager._instance.skinRole[3].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.baiRen_ZiLong].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_baiRen_ZiLong[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_baiRen_ZiLong[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_baiRen_ZiLong[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_baiRen_ZiLong[3];
             }
-            else if (Uimanager._instance.skinRole[12].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.baiRen_GuiRen].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_baiRen_GuiRen[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_baiRen_GuiRen[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_baiRen_GuiRen[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_baiRen_GuiRen[3];
             }
-            else if (Uimanager._instance.skinRole[15].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.baiRen_ShenCha].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_baiRen_ShenCha[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_baiRen_ShenCha[1];
@@ -1882,35 +1882,35 @@ public class GameSetting : MonoBehaviour
         }
         if (daokuangistrue)
         {
-            if (Uimanager._instance.skinRole[5].activeSelf)
+            if (Uimanager._instance.skinRole[(int)RoleSkin.daoKuang_TuFu1].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_daoKuang_TuFu1[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_daoKuang_TuFu1[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_daoKuang_TuFu1[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_daoKuang_TuFu1[3];
             }
-            else if (Uimanager._instance.skinRole[6].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.daoKuang_SiShen2].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_daoKuang_SiShen2[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_daoKuang_SiShen2[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_daoKuang_SiShen2[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_daoKuang_SiShen2[3];
             }
-            else if (Uimanager._instance.skinRole[7].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.daokuang_XuChu].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_daoKuang_XuChu[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_daoKuang_XuChu[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_daoKuang_XuChu[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_daoKuang_XuChu[3];
             }
-            else if (Uimanager._instance.skinRole[13].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.daokuang_GuiWu].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_daoKuang_GuiWu[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_daoKuang_GuiWu[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_daoKuang_GuiWu[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_daoKuang_GuiWu[3];
             }
-            else if (Uimanager._instance.skinRole[16].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.daokuang_YuLei].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_daoKuang_YuLei[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_daoKuang_YuLei[1];
@@ -1920,35 +1920,35 @@ public class GameSetting : MonoBehaviour
         }
         if (xuejiistrue)
         {
-            if (Uimanager._instance.skinRole[9].activeSelf)
+            if (Uimanager._instance.skinRole[(int)RoleSkin.xueJi_BaiLing1].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_xueJi_BaiLing1[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_xueJi_BaiLing1[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_xueJi_BaiLing1[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_xueJi_BaiLing1[3];
             }
-            else if (Uimanager._instance.skinRole[10].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.xueJi_HeiGuaFu2].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_xueJi_HeiGuaFu2[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_xueJi_HeiGuaFu2[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_xueJi_HeiGuaFu2[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_xueJi_HeiGuaFu2[3];
             }
-            else if (Uimanager._instance.skinRole[11].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.xueji_WeiZhi].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_xueJi_WeiZhi[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_xueJi_WeiZhi[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_xueJi_WeiZhi[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_xueJi_WeiZhi[3];
             }
-            else if (Uimanager._instance.skinRole[14].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.xueji_GuiJi].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_xueji_GuiJi[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_xueji_GuiJi[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_xueji_GuiJi[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_xueji_GuiJi[3];
             }
-            else if (Uimanager._instance.skinRole[17].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.xueji_ChuXi].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_xueji_ChuXi[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_xueji_ChuXi[1];
