@@ -2740,7 +2740,7 @@ public class GameSetting : MonoBehaviour
         }
         else
         {
-            Uimanager._instance.mBindTip.text = ((JsonData)dats["message"]).ToString() + "请重新输入";
+            Uimanager._instance.mBindTip.text = dats["message"].ToString() + "请重新输入";
         }
     }
     #endregion
@@ -2771,7 +2771,7 @@ public class GameSetting : MonoBehaviour
             Uimanager._instance.mBindPage.transform.GetChild(1).gameObject.SetActive(false);
             Uimanager._instance.mBindPage.GetComponent<UiMenu>().enabled = true;
             Uimanager._instance.KeZhanPage.SetActive(false);
-            Debug.Log("进入星河客栈！！name =" + ((JsonData)dats["result"]["hmyxUserInfoChange"]["result"]["userInfoChange"]["userName"]).ToString());
+            Debug.Log("进入星河客栈！！name =" + dats["result"]["hmyxUserInfoChange"]["result"]["userInfoChange"]["userName"].ToString());
         }
         else
         {
@@ -2779,7 +2779,7 @@ public class GameSetting : MonoBehaviour
             Uimanager._instance.mBindPage.transform.GetChild(0).gameObject.SetActive(false);
             Uimanager._instance.mBindPage.transform.GetChild(1).gameObject.SetActive(true);
             Uimanager._instance.mBindPage.GetComponent<UiMenu>().enabled = true;
-            Uimanager._instance.mBindTip.text = ((JsonData)dats["message"]).ToString() + "请重新输入";
+            Uimanager._instance.mBindTip.text = dats["message"].ToString() + "请重新输入";
             Debug.Log("未完成注册");
         }
     }
