@@ -547,8 +547,7 @@ public class GameSetting : MonoBehaviour
         daokuangistrue = false;
         xuejiistrue = false;
         SavePlayerSelect(1,0,0);
-        string str = Uimanager._instance.playerjianjie[0].text;
-        Uimanager._instance.setPlayerjianjie(Uimanager._instance.playertitleshuzu[0].text, str, Uimanager._instance.playertianfu[0].text);
+        Uimanager._instance.setPlayerjianjie(Uimanager._instance.playertitleshuzu[0].text, Uimanager._instance.playerjianjie[0].text, Uimanager._instance.playertianfu[0].text);
         Uimanager._instance.bairenmemu.SetActive(true);     //百人界面打开
         Uimanager._instance.daokuangmemu.SetActive(false);
         Uimanager._instance.xuejimemu.SetActive(false);
@@ -599,8 +598,7 @@ public class GameSetting : MonoBehaviour
         Uimanager._instance.button_nextSkin.onClick.AddListener(OnDaoKuangChangeNextSkin);
         Uimanager._instance.button_lastSkin.onClick.AddListener(OnDaoKuangChangeLastSkin);
         Uimanager._instance.playermemuanimator.Play("playerMemuAnim", 0, -1);
-        string str2 = Uimanager._instance.playerjianjie[1].text;
-        Uimanager._instance.setPlayerjianjie(Uimanager._instance.playertitleshuzu[1].text, str2, Uimanager._instance.playertianfu[1].text);
+        Uimanager._instance.setPlayerjianjie(Uimanager._instance.playertitleshuzu[1].text, Uimanager._instance.playerjianjie[1].text, Uimanager._instance.playertianfu[1].text);
         Uimanager._instance.bairenmemu.SetActive(false);
         Uimanager._instance.daokuangmemu.SetActive(true);
         Uimanager._instance.xuejimemu.SetActive(false);
@@ -646,8 +644,7 @@ public class GameSetting : MonoBehaviour
             Uimanager._instance.player3choseAnim.SetBool("xuejibtn", true);
         }
         Uimanager._instance.playermemuanimator.Play("playerMemuAnim", 0, -1);
-        string str3 = Uimanager._instance.playerjianjie[2].text;
-        Uimanager._instance.setPlayerjianjie(Uimanager._instance.playertitleshuzu[2].text, str3, Uimanager._instance.playertianfu[2].text);
+        Uimanager._instance.setPlayerjianjie(Uimanager._instance.playertitleshuzu[2].text, Uimanager._instance.playerjianjie[2].text, Uimanager._instance.playertianfu[2].text);
         Uimanager._instance.bairenmemu.SetActive(false);
         Uimanager._instance.daokuangmemu.SetActive(false);
         Uimanager._instance.xuejimemu.SetActive(true);
@@ -1318,9 +1315,8 @@ public class GameSetting : MonoBehaviour
         DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
         DateTime now = DateTime.Now;
         TimeSpan ts = now - epoch;
-        long dateDiff = Convert.ToInt64(ts.TotalSeconds);
 
-        return dateDiff;
+        return Convert.ToInt64(ts.TotalSeconds);
     }
 
     //初始化X任务的当前值
@@ -2490,8 +2486,7 @@ public class GameSetting : MonoBehaviour
         {
             currentskins = Uimanager._instance.text_SkinNrmal[randIndex].text;
         }
-        string currentstr = currentskins + "x" + currentSkinValue;//当前玩家幻化的属性
-        return currentstr;
+        return currentskins + "x" + currentSkinValue;//当前玩家幻化的属性
     }
 
     public static void ClearCurrentSkin()
