@@ -38,11 +38,11 @@ public class InitGame : MonoBehaviour
         paramDic.TryAdd("version", DSDKManager.Version);
         mNetWork.Request(this, paramDic, CallBack);
     }
-    public void CallBack(bool e, object result)
+    public void CallBack(bool isErr, object result)
     {
-        if (e)
+        if (isErr)
         {
-            Debug.Log("error:" + e + "  result:" + result);
+            Debug.Log("error:" + isErr + "  result:" + result);
         }
         else
         {
