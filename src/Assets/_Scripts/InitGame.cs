@@ -47,7 +47,7 @@ public class InitGame : MonoBehaviour
         else
         {
             //接受数据
-            ResultClass data = (ResultClass)System.Convert.ChangeType(result, typeof(ResultClass));
+            ResultClass data = (ResultClass)result;
             GameSetting.mTouTiaoProb = data.adRateInfoChange.mTouTiaoProb;
             GameSetting.mYomobProb = data.adRateInfoChange.mYomobProb;
             if (GameSetting.mTouTiaoProb + GameSetting.mYomobProb != 100)
