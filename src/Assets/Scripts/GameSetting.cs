@@ -2728,8 +2728,8 @@ public class GameSetting : MonoBehaviour
         }
         yield return null;
         LitJson.JsonData dats = LitJson.JsonMapper.ToObject(www.text);
-        bool isNo = ((IDictionary)dats).Contains("message");
-        if (!isNo)
+        bool hasMessage = ((IDictionary)dats).Contains("message");
+        if (!hasMessage)
         {
             Uimanager._instance.mBindTip.text = "绑定成功！！";
         }
@@ -2758,8 +2758,8 @@ public class GameSetting : MonoBehaviour
         }
         yield return null;
         LitJson.JsonData dats = LitJson.JsonMapper.ToObject(www.text);
-        bool isNo = ((IDictionary)dats).Contains("message");
-        if (!isNo)
+        bool hasMessage = ((IDictionary)dats).Contains("message");
+        if (!hasMessage)
         {
             Uimanager._instance.mBindPage.SetActive(true);
             Uimanager._instance.mBindPage.transform.GetChild(0).gameObject.SetActive(true);
