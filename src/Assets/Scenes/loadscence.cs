@@ -29,10 +29,10 @@ public class loadscence : MonoBehaviour
         StartCoroutine(CompletLoadScene());
         myuser = new myUser();
         SDKManager.Login();
-        string userdatespn = ObscuredPrefs.GetString("myuser", null);
-        if (userdatespn != null)
+        string savedUserJson = ObscuredPrefs.GetString("myuser", null);
+        if (savedUserJson != null)
         {
-            myuser = JsonMapper.ToObject<myUser>(userdatespn);
+            myuser = JsonMapper.ToObject<myUser>(savedUserJson);
             taskManager.mytaskList = JsonMapper.ToObject<List<task>>(myuser.userTaskList);
             if (myuser.usermydingdan != null)
             {
@@ -41,7 +41,7 @@ public class loadscence : MonoBehaviour
 
             if (isLogin)
             {
-                SDKManager.SaveGameData(userdatespn);
+                SDKManager.SaveGameData(savedUserJson);
             }
         }
         else
