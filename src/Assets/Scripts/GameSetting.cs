@@ -378,14 +378,14 @@ public class GameSetting : MonoBehaviour
     public static void InitRoles() {
         if (!isInitRoles) {
 
-            if (GameSetting.isNewYear || GameSetting.jiesuoSkin[15]) {
-                RoleDict.bairen.Add(15);
+            if (GameSetting.isNewYear || GameSetting.jiesuoSkin[(int)RoleSkin.baiRen_ShenCha]) {
+                RoleDict.bairen.Add((int)RoleSkin.baiRen_ShenCha);
             }
-            if (GameSetting.isNewYear || GameSetting.jiesuoSkin[16]) {
-                RoleDict.daokuang.Add(16);
+            if (GameSetting.isNewYear || GameSetting.jiesuoSkin[(int)RoleSkin.daokuang_YuLei]) {
+                RoleDict.daokuang.Add((int)RoleSkin.daokuang_YuLei);
             }
-            if (GameSetting.isNewYear || GameSetting.jiesuoSkin[17]) {
-                RoleDict.xueji.Add(17);
+            if (GameSetting.isNewYear || GameSetting.jiesuoSkin[(int)RoleSkin.xueji_ChuXi]) {
+                RoleDict.xueji.Add((int)RoleSkin.xueji_ChuXi);
             }
             isInitRoles = true;
         }
