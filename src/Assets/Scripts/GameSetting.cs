@@ -255,41 +255,41 @@ public class GameSetting : MonoBehaviour
 
         if (PlayerPrefs.GetString("jiesuoSkin") != string.Empty)
         {
-            bool[] homeArrary=JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
+            bool[] savedSkins=JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
             jiesuoSkin = JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
-            if (homeArrary.Length<12)
+            if (savedSkins.Length<12)
             {
                 jiesuoSkin=new bool[12];
-                jiesuoSkin[0]=homeArrary[0];
-                jiesuoSkin[1]=homeArrary[1];
-                jiesuoSkin[2]=homeArrary[2];
+                jiesuoSkin[0]=savedSkins[0];
+                jiesuoSkin[1]=savedSkins[1];
+                jiesuoSkin[2]=savedSkins[2];
                 jiesuoSkin[3]=false;
-                jiesuoSkin[4]=homeArrary[4];
-                jiesuoSkin[5]=homeArrary[5];
-                jiesuoSkin[6]=homeArrary[6];
+                jiesuoSkin[4]=savedSkins[4];
+                jiesuoSkin[5]=savedSkins[5];
+                jiesuoSkin[6]=savedSkins[6];
                 jiesuoSkin[7]=false;
-                jiesuoSkin[8]=homeArrary[8];
-                jiesuoSkin[9]=homeArrary[9];
-                jiesuoSkin[10]=homeArrary[10];
+                jiesuoSkin[8]=savedSkins[8];
+                jiesuoSkin[9]=savedSkins[9];
+                jiesuoSkin[10]=savedSkins[10];
                 jiesuoSkin[11]=false;
                 PlayerPrefs.SetString("jiesuoSkin", JsonMapper.ToJson(jiesuoSkin));
-                homeArrary= JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
+                savedSkins= JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
             }
-            if (homeArrary.Length<18)
+            if (savedSkins.Length<18)
             {
 				jiesuoSkin=new bool[18];
-                jiesuoSkin[0]=homeArrary[0];
-                jiesuoSkin[1]=homeArrary[1];
-                jiesuoSkin[2]=homeArrary[2];
-                jiesuoSkin[3]=homeArrary[3];
-                jiesuoSkin[4]=homeArrary[4];
-                jiesuoSkin[5]=homeArrary[5];
-                jiesuoSkin[6]=homeArrary[6];
-                jiesuoSkin[7]=homeArrary[7];
-                jiesuoSkin[8]=homeArrary[8];
-                jiesuoSkin[9]=homeArrary[9];
-                jiesuoSkin[10]=homeArrary[10];
-                jiesuoSkin[11]=homeArrary[11];
+                jiesuoSkin[0]=savedSkins[0];
+                jiesuoSkin[1]=savedSkins[1];
+                jiesuoSkin[2]=savedSkins[2];
+                jiesuoSkin[3]=savedSkins[3];
+                jiesuoSkin[4]=savedSkins[4];
+                jiesuoSkin[5]=savedSkins[5];
+                jiesuoSkin[6]=savedSkins[6];
+                jiesuoSkin[7]=savedSkins[7];
+                jiesuoSkin[8]=savedSkins[8];
+                jiesuoSkin[9]=savedSkins[9];
+                jiesuoSkin[10]=savedSkins[10];
+                jiesuoSkin[11]=savedSkins[11];
                 jiesuoSkin[12]=false;
                 jiesuoSkin[13]=false;
                 jiesuoSkin[14]=false;
@@ -400,39 +400,39 @@ public class GameSetting : MonoBehaviour
         PlayerPrefs.SetInt("kaiyouxicishu", kaiyouxi_num);
 
         if (PlayerPrefs.GetString("jiesuoSkin") != string.Empty) {
-            bool[] homeArrary = JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
+            bool[] savedSkins = JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
             jiesuoSkin = JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
-            if (homeArrary.Length < 12) {
+            if (savedSkins.Length < 12) {
                 jiesuoSkin = new bool[12];
-                jiesuoSkin[0] = homeArrary[0];
-                jiesuoSkin[1] = homeArrary[1];
-                jiesuoSkin[2] = homeArrary[2];
+                jiesuoSkin[0] = savedSkins[0];
+                jiesuoSkin[1] = savedSkins[1];
+                jiesuoSkin[2] = savedSkins[2];
                 jiesuoSkin[3] = false;
-                jiesuoSkin[4] = homeArrary[4];
-                jiesuoSkin[5] = homeArrary[5];
-                jiesuoSkin[6] = homeArrary[6];
+                jiesuoSkin[4] = savedSkins[4];
+                jiesuoSkin[5] = savedSkins[5];
+                jiesuoSkin[6] = savedSkins[6];
                 jiesuoSkin[7] = false;
-                jiesuoSkin[8] = homeArrary[8];
-                jiesuoSkin[9] = homeArrary[9];
-                jiesuoSkin[10] = homeArrary[10];
+                jiesuoSkin[8] = savedSkins[8];
+                jiesuoSkin[9] = savedSkins[9];
+                jiesuoSkin[10] = savedSkins[10];
                 jiesuoSkin[11] = false;
                 PlayerPrefs.SetString("jiesuoSkin", JsonMapper.ToJson(jiesuoSkin));
-                homeArrary = JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
+                savedSkins = JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
             }
-            if (homeArrary.Length < 18) {
+            if (savedSkins.Length < 18) {
                 jiesuoSkin = new bool[18];
-                jiesuoSkin[0] = homeArrary[0];
-                jiesuoSkin[1] = homeArrary[1];
-                jiesuoSkin[2] = homeArrary[2];
-                jiesuoSkin[3] = homeArrary[3];
-                jiesuoSkin[4] = homeArrary[4];
-                jiesuoSkin[5] = homeArrary[5];
-                jiesuoSkin[6] = homeArrary[6];
-                jiesuoSkin[7] = homeArrary[7];
-                jiesuoSkin[8] = homeArrary[8];
-                jiesuoSkin[9] = homeArrary[9];
-                jiesuoSkin[10] = homeArrary[10];
-                jiesuoSkin[11] = homeArrary[11];
+                jiesuoSkin[0] = savedSkins[0];
+                jiesuoSkin[1] = savedSkins[1];
+                jiesuoSkin[2] = savedSkins[2];
+                jiesuoSkin[3] = savedSkins[3];
+                jiesuoSkin[4] = savedSkins[4];
+                jiesuoSkin[5] = savedSkins[5];
+                jiesuoSkin[6] = savedSkins[6];
+                jiesuoSkin[7] = savedSkins[7];
+                jiesuoSkin[8] = savedSkins[8];
+                jiesuoSkin[9] = savedSkins[9];
+                jiesuoSkin[10] = savedSkins[10];
+                jiesuoSkin[11] = savedSkins[11];
                 jiesuoSkin[12] = false;
                 jiesuoSkin[13] = false;
                 jiesuoSkin[14] = false;
@@ -1424,41 +1424,41 @@ public class GameSetting : MonoBehaviour
         else
         {
             CurrentSkin = JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("currentSkin", string.Empty));
-            bool[] homeArrary= JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("currentSkin", string.Empty));
+            bool[] savedSkins= JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("currentSkin", string.Empty));
             InitRoles();
-            if (homeArrary.Length<12)
+            if (savedSkins.Length<12)
             {
                 CurrentSkin=new bool[12];
-                CurrentSkin[0]=homeArrary[0];
-                CurrentSkin[1]=homeArrary[1];
-                CurrentSkin[2]=homeArrary[2];
+                CurrentSkin[0]=savedSkins[0];
+                CurrentSkin[1]=savedSkins[1];
+                CurrentSkin[2]=savedSkins[2];
                 CurrentSkin[3]=false;
-                CurrentSkin[4]=homeArrary[4];
-                CurrentSkin[5]=homeArrary[5];
-                CurrentSkin[6]=homeArrary[6];
+                CurrentSkin[4]=savedSkins[4];
+                CurrentSkin[5]=savedSkins[5];
+                CurrentSkin[6]=savedSkins[6];
                 CurrentSkin[7]=false;
-                CurrentSkin[8]=homeArrary[8];
-                CurrentSkin[9]=homeArrary[9];
-                CurrentSkin[10]=homeArrary[10];
+                CurrentSkin[8]=savedSkins[8];
+                CurrentSkin[9]=savedSkins[9];
+                CurrentSkin[10]=savedSkins[10];
                 CurrentSkin[11]=false;
                 PlayerPrefs.SetString("currentSkin",JsonMapper.ToJson(CurrentSkin));
-                homeArrary=JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("currentSkin", string.Empty));
+                savedSkins=JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("currentSkin", string.Empty));
             }
-			if (homeArrary.Length<18)
+			if (savedSkins.Length<18)
 			{
 				CurrentSkin=new bool[18];
-				CurrentSkin[0]=homeArrary[0];
-				CurrentSkin[1]=homeArrary[1];
-				CurrentSkin[2]=homeArrary[2];
-				CurrentSkin[3]=homeArrary[3];
-				CurrentSkin[4]=homeArrary[4];
-				CurrentSkin[5]=homeArrary[5];
-				CurrentSkin[6]=homeArrary[6];
-				CurrentSkin[7]=homeArrary[7];
-				CurrentSkin[8]=homeArrary[8];
-				CurrentSkin[9]=homeArrary[9];
-				CurrentSkin[10]=homeArrary[10];
-				CurrentSkin[11]=homeArrary[11];
+				CurrentSkin[0]=savedSkins[0];
+				CurrentSkin[1]=savedSkins[1];
+				CurrentSkin[2]=savedSkins[2];
+				CurrentSkin[3]=savedSkins[3];
+				CurrentSkin[4]=savedSkins[4];
+				CurrentSkin[5]=savedSkins[5];
+				CurrentSkin[6]=savedSkins[6];
+				CurrentSkin[7]=savedSkins[7];
+				CurrentSkin[8]=savedSkins[8];
+				CurrentSkin[9]=savedSkins[9];
+				CurrentSkin[10]=savedSkins[10];
+				CurrentSkin[11]=savedSkins[11];
 				CurrentSkin[12]=false;
 				CurrentSkin[13]=false;
 				CurrentSkin[14]=false;
