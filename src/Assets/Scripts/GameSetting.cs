@@ -255,41 +255,41 @@ public class GameSetting : MonoBehaviour
 
         if (PlayerPrefs.GetString("jiesuoSkin") != string.Empty)
         {
-            bool[] homeArrary=JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
+            bool[] savedSkins=JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
             jiesuoSkin = JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
-            if (homeArrary.Length<12)
+            if (savedSkins.Length<12)
             {
                 jiesuoSkin=new bool[12];
-                jiesuoSkin[0]=homeArrary[0];
-                jiesuoSkin[1]=homeArrary[1];
-                jiesuoSkin[2]=homeArrary[2];
+                jiesuoSkin[0]=savedSkins[0];
+                jiesuoSkin[1]=savedSkins[1];
+                jiesuoSkin[2]=savedSkins[2];
                 jiesuoSkin[3]=false;
-                jiesuoSkin[4]=homeArrary[4];
-                jiesuoSkin[5]=homeArrary[5];
-                jiesuoSkin[6]=homeArrary[6];
+                jiesuoSkin[4]=savedSkins[4];
+                jiesuoSkin[5]=savedSkins[5];
+                jiesuoSkin[6]=savedSkins[6];
                 jiesuoSkin[7]=false;
-                jiesuoSkin[8]=homeArrary[8];
-                jiesuoSkin[9]=homeArrary[9];
-                jiesuoSkin[10]=homeArrary[10];
+                jiesuoSkin[8]=savedSkins[8];
+                jiesuoSkin[9]=savedSkins[9];
+                jiesuoSkin[10]=savedSkins[10];
                 jiesuoSkin[11]=false;
                 PlayerPrefs.SetString("jiesuoSkin", JsonMapper.ToJson(jiesuoSkin));
-                homeArrary= JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
+                savedSkins= JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
             }
-            if (homeArrary.Length<18)
+            if (savedSkins.Length<18)
             {
 				jiesuoSkin=new bool[18];
-                jiesuoSkin[0]=homeArrary[0];
-                jiesuoSkin[1]=homeArrary[1];
-                jiesuoSkin[2]=homeArrary[2];
-                jiesuoSkin[3]=homeArrary[3];
-                jiesuoSkin[4]=homeArrary[4];
-                jiesuoSkin[5]=homeArrary[5];
-                jiesuoSkin[6]=homeArrary[6];
-                jiesuoSkin[7]=homeArrary[7];
-                jiesuoSkin[8]=homeArrary[8];
-                jiesuoSkin[9]=homeArrary[9];
-                jiesuoSkin[10]=homeArrary[10];
-                jiesuoSkin[11]=homeArrary[11];
+                jiesuoSkin[0]=savedSkins[0];
+                jiesuoSkin[1]=savedSkins[1];
+                jiesuoSkin[2]=savedSkins[2];
+                jiesuoSkin[3]=savedSkins[3];
+                jiesuoSkin[4]=savedSkins[4];
+                jiesuoSkin[5]=savedSkins[5];
+                jiesuoSkin[6]=savedSkins[6];
+                jiesuoSkin[7]=savedSkins[7];
+                jiesuoSkin[8]=savedSkins[8];
+                jiesuoSkin[9]=savedSkins[9];
+                jiesuoSkin[10]=savedSkins[10];
+                jiesuoSkin[11]=savedSkins[11];
                 jiesuoSkin[12]=false;
                 jiesuoSkin[13]=false;
                 jiesuoSkin[14]=false;
@@ -378,14 +378,14 @@ public class GameSetting : MonoBehaviour
     public static void InitRoles() {
         if (!isInitRoles) {
 
-            if (GameSetting.isNewYear || GameSetting.jiesuoSkin[15]) {
-                RoleDict.bairen.Add(15);
+            if (GameSetting.isNewYear || GameSetting.jiesuoSkin[(int)RoleSkin.baiRen_ShenCha]) {
+                RoleDict.bairen.Add((int)RoleSkin.baiRen_ShenCha);
             }
-            if (GameSetting.isNewYear || GameSetting.jiesuoSkin[16]) {
-                RoleDict.daokuang.Add(16);
+            if (GameSetting.isNewYear || GameSetting.jiesuoSkin[(int)RoleSkin.daokuang_YuLei]) {
+                RoleDict.daokuang.Add((int)RoleSkin.daokuang_YuLei);
             }
-            if (GameSetting.isNewYear || GameSetting.jiesuoSkin[17]) {
-                RoleDict.xueji.Add(17);
+            if (GameSetting.isNewYear || GameSetting.jiesuoSkin[(int)RoleSkin.xueji_ChuXi]) {
+                RoleDict.xueji.Add((int)RoleSkin.xueji_ChuXi);
             }
             isInitRoles = true;
         }
@@ -400,39 +400,39 @@ public class GameSetting : MonoBehaviour
         PlayerPrefs.SetInt("kaiyouxicishu", kaiyouxi_num);
 
         if (PlayerPrefs.GetString("jiesuoSkin") != string.Empty) {
-            bool[] homeArrary = JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
+            bool[] savedSkins = JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
             jiesuoSkin = JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
-            if (homeArrary.Length < 12) {
+            if (savedSkins.Length < 12) {
                 jiesuoSkin = new bool[12];
-                jiesuoSkin[0] = homeArrary[0];
-                jiesuoSkin[1] = homeArrary[1];
-                jiesuoSkin[2] = homeArrary[2];
+                jiesuoSkin[0] = savedSkins[0];
+                jiesuoSkin[1] = savedSkins[1];
+                jiesuoSkin[2] = savedSkins[2];
                 jiesuoSkin[3] = false;
-                jiesuoSkin[4] = homeArrary[4];
-                jiesuoSkin[5] = homeArrary[5];
-                jiesuoSkin[6] = homeArrary[6];
+                jiesuoSkin[4] = savedSkins[4];
+                jiesuoSkin[5] = savedSkins[5];
+                jiesuoSkin[6] = savedSkins[6];
                 jiesuoSkin[7] = false;
-                jiesuoSkin[8] = homeArrary[8];
-                jiesuoSkin[9] = homeArrary[9];
-                jiesuoSkin[10] = homeArrary[10];
+                jiesuoSkin[8] = savedSkins[8];
+                jiesuoSkin[9] = savedSkins[9];
+                jiesuoSkin[10] = savedSkins[10];
                 jiesuoSkin[11] = false;
                 PlayerPrefs.SetString("jiesuoSkin", JsonMapper.ToJson(jiesuoSkin));
-                homeArrary = JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
+                savedSkins = JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("jiesuoSkin"));
             }
-            if (homeArrary.Length < 18) {
+            if (savedSkins.Length < 18) {
                 jiesuoSkin = new bool[18];
-                jiesuoSkin[0] = homeArrary[0];
-                jiesuoSkin[1] = homeArrary[1];
-                jiesuoSkin[2] = homeArrary[2];
-                jiesuoSkin[3] = homeArrary[3];
-                jiesuoSkin[4] = homeArrary[4];
-                jiesuoSkin[5] = homeArrary[5];
-                jiesuoSkin[6] = homeArrary[6];
-                jiesuoSkin[7] = homeArrary[7];
-                jiesuoSkin[8] = homeArrary[8];
-                jiesuoSkin[9] = homeArrary[9];
-                jiesuoSkin[10] = homeArrary[10];
-                jiesuoSkin[11] = homeArrary[11];
+                jiesuoSkin[0] = savedSkins[0];
+                jiesuoSkin[1] = savedSkins[1];
+                jiesuoSkin[2] = savedSkins[2];
+                jiesuoSkin[3] = savedSkins[3];
+                jiesuoSkin[4] = savedSkins[4];
+                jiesuoSkin[5] = savedSkins[5];
+                jiesuoSkin[6] = savedSkins[6];
+                jiesuoSkin[7] = savedSkins[7];
+                jiesuoSkin[8] = savedSkins[8];
+                jiesuoSkin[9] = savedSkins[9];
+                jiesuoSkin[10] = savedSkins[10];
+                jiesuoSkin[11] = savedSkins[11];
                 jiesuoSkin[12] = false;
                 jiesuoSkin[13] = false;
                 jiesuoSkin[14] = false;
@@ -547,8 +547,7 @@ public class GameSetting : MonoBehaviour
         daokuangistrue = false;
         xuejiistrue = false;
         SavePlayerSelect(1,0,0);
-        string str = Uimanager._instance.playerjianjie[0].text;
-        Uimanager._instance.setPlayerjianjie(Uimanager._instance.playertitleshuzu[0].text, str, Uimanager._instance.playertianfu[0].text);
+        Uimanager._instance.setPlayerjianjie(Uimanager._instance.playertitleshuzu[0].text, Uimanager._instance.playerjianjie[0].text, Uimanager._instance.playertianfu[0].text);
         Uimanager._instance.bairenmemu.SetActive(true);     //百人界面打开
         Uimanager._instance.daokuangmemu.SetActive(false);
         Uimanager._instance.xuejimemu.SetActive(false);
@@ -599,8 +598,7 @@ public class GameSetting : MonoBehaviour
         Uimanager._instance.button_nextSkin.onClick.AddListener(OnDaoKuangChangeNextSkin);
         Uimanager._instance.button_lastSkin.onClick.AddListener(OnDaoKuangChangeLastSkin);
         Uimanager._instance.playermemuanimator.Play("playerMemuAnim", 0, -1);
-        string str2 = Uimanager._instance.playerjianjie[1].text;
-        Uimanager._instance.setPlayerjianjie(Uimanager._instance.playertitleshuzu[1].text, str2, Uimanager._instance.playertianfu[1].text);
+        Uimanager._instance.setPlayerjianjie(Uimanager._instance.playertitleshuzu[1].text, Uimanager._instance.playerjianjie[1].text, Uimanager._instance.playertianfu[1].text);
         Uimanager._instance.bairenmemu.SetActive(false);
         Uimanager._instance.daokuangmemu.SetActive(true);
         Uimanager._instance.xuejimemu.SetActive(false);
@@ -646,8 +644,7 @@ public class GameSetting : MonoBehaviour
             Uimanager._instance.player3choseAnim.SetBool("xuejibtn", true);
         }
         Uimanager._instance.playermemuanimator.Play("playerMemuAnim", 0, -1);
-        string str3 = Uimanager._instance.playerjianjie[2].text;
-        Uimanager._instance.setPlayerjianjie(Uimanager._instance.playertitleshuzu[2].text, str3, Uimanager._instance.playertianfu[2].text);
+        Uimanager._instance.setPlayerjianjie(Uimanager._instance.playertitleshuzu[2].text, Uimanager._instance.playerjianjie[2].text, Uimanager._instance.playertianfu[2].text);
         Uimanager._instance.bairenmemu.SetActive(false);
         Uimanager._instance.daokuangmemu.SetActive(false);
         Uimanager._instance.xuejimemu.SetActive(true);
@@ -690,7 +687,7 @@ public class GameSetting : MonoBehaviour
         OnChangeLastSkin(2, RoleDict.xueji);
     }
 
-    public static void OnChangeNextSkin(int roleName,List<int> role) {
+    public static void OnChangeNextSkin(int roleIndex,List<int> role) {
         Uimanager._instance.au_anniu.Play();
         Uimanager._instance.skinJieSuoDangBan.SetActive(true);
 
@@ -706,7 +703,7 @@ public class GameSetting : MonoBehaviour
                 if (i == roleSkinMaxNum)
                 {
                     Uimanager._instance.button_UpgradeSkin.transform.GetChild(0).GetComponent<Text>().text = Uimanager._instance.jiefeng.text;
-                    Uimanager._instance.animatorRole[roleName].avatar = Uimanager._instance.avatarRole[role[roleSkinMinNum]];
+                    Uimanager._instance.animatorRole[roleIndex].avatar = Uimanager._instance.avatarRole[role[roleSkinMinNum]];
                     Uimanager._instance.skinRole[role[i]].SetActive(false);
                     Uimanager._instance.skinRole[role[roleSkinMinNum]].SetActive(true);
                     if (role[roleSkinMinNum] == 12 || role[roleSkinMinNum] == 13 || role[roleSkinMinNum] == 14)
@@ -785,7 +782,7 @@ public class GameSetting : MonoBehaviour
                 }
                 {
                     Uimanager._instance.button_UpgradeSkin.transform.GetChild(0).GetComponent<Text>().text = Uimanager._instance.jiefeng.text;
-                    Uimanager._instance.animatorRole[roleName].avatar = Uimanager._instance.avatarRole[role[i + 1]];
+                    Uimanager._instance.animatorRole[roleIndex].avatar = Uimanager._instance.avatarRole[role[i + 1]];
                     Uimanager._instance.skinRole[role[i]].SetActive(false);
                     Uimanager._instance.skinRole[role[i + 1]].SetActive(true);
                     if (role[i + 1] == 12 || role[i + 1] == 13 || role[i + 1] == 14)
@@ -855,7 +852,7 @@ public class GameSetting : MonoBehaviour
     }
 
     //检查是否拥有皮肤
-    public static void OnCheakSkin(int roleName,List<int> role)
+    public static void OnCheakSkin(int roleIndex,List<int> role)
     {
         int roleSkinMinNum = 0;
         int roleSkinMaxNum = role.Count - 1;
@@ -867,7 +864,7 @@ public class GameSetting : MonoBehaviour
             {
                 MyWeaponGM._instance.roleNum = role[i];
                 MyWeaponGM._instance.OnClickEquipWeapon(MyWeaponGM._instance.roleWeapon[role[i]], false);
-                Uimanager._instance.animatorRole[roleName].avatar = Uimanager._instance.avatarRole[role[i]];
+                Uimanager._instance.animatorRole[roleIndex].avatar = Uimanager._instance.avatarRole[role[i]];
                 Uimanager._instance.skinRole[role[i]].SetActive(true);
                 Uimanager._instance.setPlayerjianjie(Uimanager._instance.playerSkinTitle[role[i]].text, string.Empty, string.Empty);
                 Uimanager._instance.button_UpgradeSkin.gameObject.SetActive(true);
@@ -925,7 +922,7 @@ public class GameSetting : MonoBehaviour
         }
     }
 
-    public static void OnChangeLastSkin(int roleName, List<int> role)
+    public static void OnChangeLastSkin(int roleIndex, List<int> role)
     {
         Uimanager._instance.au_anniu.Play();
         Uimanager._instance.skinJieSuoDangBan.SetActive(true);
@@ -940,7 +937,7 @@ public class GameSetting : MonoBehaviour
                 {
                     Debug.Log(i + "Last");
                     Uimanager._instance.button_UpgradeSkin.transform.GetChild(0).GetComponent<Text>().text = Uimanager._instance.jiefeng.text;
-                    Uimanager._instance.animatorRole[roleName].avatar = Uimanager._instance.avatarRole[role[roleSkinMaxNum]];
+                    Uimanager._instance.animatorRole[roleIndex].avatar = Uimanager._instance.avatarRole[role[roleSkinMaxNum]];
                     Uimanager._instance.skinRole[role[roleSkinMinNum]].SetActive(false);
                     Uimanager._instance.skinRole[role[roleSkinMaxNum]].SetActive(true);
                     if (role[roleSkinMaxNum] == 12 || role[roleSkinMaxNum] == 13 || role[roleSkinMaxNum] == 14)
@@ -1005,7 +1002,7 @@ public class GameSetting : MonoBehaviour
                 {
                     Debug.Log(i + "Last2");
                     Uimanager._instance.button_UpgradeSkin.transform.GetChild(0).GetComponent<Text>().text = Uimanager._instance.jiefeng.text;
-                    Uimanager._instance.animatorRole[roleName].avatar =Uimanager._instance.avatarRole[role[i - 1]];
+                    Uimanager._instance.animatorRole[roleIndex].avatar =Uimanager._instance.avatarRole[role[i - 1]];
                     Uimanager._instance.skinRole[role[i]].SetActive(false);
                     Uimanager._instance.skinRole[role[i - 1]].SetActive(true);
                     if (role[i - 1] == 12 || role[i - 1] == 13 || role[i - 1] == 14)
@@ -1288,9 +1285,9 @@ public class GameSetting : MonoBehaviour
     //狩猎boss经完成
     public static void OnWinBoss()
     {
-        DateTime _2 = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-        DateTime _1 = DateTime.Now;
-        TimeSpan ts = _1 - _2;
+        DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
+        DateTime now = DateTime.Now;
+        TimeSpan ts = now - epoch;
         long dateDiff = Convert.ToInt64(ts.TotalSeconds);
         if (isBossStart == false)
         {
@@ -1303,9 +1300,9 @@ public class GameSetting : MonoBehaviour
 
     public static void SetIsBossTime()
     {
-        DateTime _2 = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-        DateTime _1 = DateTime.Now;
-        TimeSpan ts = _1 - _2;
+        DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
+        DateTime now = DateTime.Now;
+        TimeSpan ts = now - epoch;
         long dateDiff = Convert.ToInt64(ts.TotalSeconds);
 
         isBosstime = dateDiff + 4 * 60 * 60;
@@ -1315,12 +1312,11 @@ public class GameSetting : MonoBehaviour
     //获取当前时间
     public static long getCurrentTime()
     {
-        DateTime _2 = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-        DateTime _1 = DateTime.Now;
-        TimeSpan ts = _1 - _2;
-        long dateDiff = Convert.ToInt64(ts.TotalSeconds);
+        DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, 0);
+        DateTime now = DateTime.Now;
+        TimeSpan ts = now - epoch;
 
-        return dateDiff;
+        return Convert.ToInt64(ts.TotalSeconds);
     }
 
     //初始化X任务的当前值
@@ -1428,41 +1424,41 @@ public class GameSetting : MonoBehaviour
         else
         {
             CurrentSkin = JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("currentSkin", string.Empty));
-            bool[] homeArrary= JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("currentSkin", string.Empty));
+            bool[] savedSkins= JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("currentSkin", string.Empty));
             InitRoles();
-            if (homeArrary.Length<12)
+            if (savedSkins.Length<12)
             {
                 CurrentSkin=new bool[12];
-                CurrentSkin[0]=homeArrary[0];
-                CurrentSkin[1]=homeArrary[1];
-                CurrentSkin[2]=homeArrary[2];
+                CurrentSkin[0]=savedSkins[0];
+                CurrentSkin[1]=savedSkins[1];
+                CurrentSkin[2]=savedSkins[2];
                 CurrentSkin[3]=false;
-                CurrentSkin[4]=homeArrary[4];
-                CurrentSkin[5]=homeArrary[5];
-                CurrentSkin[6]=homeArrary[6];
+                CurrentSkin[4]=savedSkins[4];
+                CurrentSkin[5]=savedSkins[5];
+                CurrentSkin[6]=savedSkins[6];
                 CurrentSkin[7]=false;
-                CurrentSkin[8]=homeArrary[8];
-                CurrentSkin[9]=homeArrary[9];
-                CurrentSkin[10]=homeArrary[10];
+                CurrentSkin[8]=savedSkins[8];
+                CurrentSkin[9]=savedSkins[9];
+                CurrentSkin[10]=savedSkins[10];
                 CurrentSkin[11]=false;
                 PlayerPrefs.SetString("currentSkin",JsonMapper.ToJson(CurrentSkin));
-                homeArrary=JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("currentSkin", string.Empty));
+                savedSkins=JsonMapper.ToObject<bool[]>(PlayerPrefs.GetString("currentSkin", string.Empty));
             }
-			if (homeArrary.Length<18)
+			if (savedSkins.Length<18)
 			{
 				CurrentSkin=new bool[18];
-				CurrentSkin[0]=homeArrary[0];
-				CurrentSkin[1]=homeArrary[1];
-				CurrentSkin[2]=homeArrary[2];
-				CurrentSkin[3]=homeArrary[3];
-				CurrentSkin[4]=homeArrary[4];
-				CurrentSkin[5]=homeArrary[5];
-				CurrentSkin[6]=homeArrary[6];
-				CurrentSkin[7]=homeArrary[7];
-				CurrentSkin[8]=homeArrary[8];
-				CurrentSkin[9]=homeArrary[9];
-				CurrentSkin[10]=homeArrary[10];
-				CurrentSkin[11]=homeArrary[11];
+				CurrentSkin[0]=savedSkins[0];
+				CurrentSkin[1]=savedSkins[1];
+				CurrentSkin[2]=savedSkins[2];
+				CurrentSkin[3]=savedSkins[3];
+				CurrentSkin[4]=savedSkins[4];
+				CurrentSkin[5]=savedSkins[5];
+				CurrentSkin[6]=savedSkins[6];
+				CurrentSkin[7]=savedSkins[7];
+				CurrentSkin[8]=savedSkins[8];
+				CurrentSkin[9]=savedSkins[9];
+				CurrentSkin[10]=savedSkins[10];
+				CurrentSkin[11]=savedSkins[11];
 				CurrentSkin[12]=false;
 				CurrentSkin[13]=false;
 				CurrentSkin[14]=false;
@@ -1647,9 +1643,9 @@ public class GameSetting : MonoBehaviour
     public static void OnHuanHuaButtonDown()
     {
         string currentskins = string.Empty;
-        int randSkinStr = UnityEngine.Random.Range(0, Uimanager._instance.text_SkinNrmal.Length + 1);
+        int randIndex = UnityEngine.Random.Range(0, Uimanager._instance.text_SkinNrmal.Length + 1);
         float currentSkinValue = 1.2f;//当前玩家幻化的参数值
-        if (randSkinStr == Uimanager._instance.text_SkinNrmal.Length)
+        if (randIndex == Uimanager._instance.text_SkinNrmal.Length)
         {
             if (bairenistrue)
             {
@@ -1666,7 +1662,7 @@ public class GameSetting : MonoBehaviour
         }
         else
         {
-            currentskins = Uimanager._instance.text_SkinNrmal[randSkinStr].text;
+            currentskins = Uimanager._instance.text_SkinNrmal[randIndex].text;
         }
         string currentstr = currentskins + "x" + currentSkinValue;//当前玩家幻化的属性
         if (bairenistrue)
@@ -1759,34 +1755,34 @@ public class GameSetting : MonoBehaviour
         }
         else
         {
-            int currentskinstr = UnityEngine.Random.Range(0, 4);
+            int index = UnityEngine.Random.Range(0, 4);
             if (Uimanager._instance.baoliu1Toggle.isOn == false && Uimanager._instance.baoliu2Toggle.isOn == false)
             {
-                string[] currentstrin = Uimanager._instance.skinValue.transform.GetChild(currentskinstr).GetComponent<Text>().text.Split(new char[] { 'x' });
-                float currentskinstrin1 = 0.2f;
-                Debug.Log(currentstrin[1]);
-                if (float.Parse(currentstrin[1]) < 2)
+                string[] parts = Uimanager._instance.skinValue.transform.GetChild(index).GetComponent<Text>().text.Split(new char[] { 'x' });
+                float newValue = 0.2f;
+                Debug.Log(parts[1]);
+                if (float.Parse(parts[1]) < 2)
                 {
-                    currentskinstrin1 = float.Parse(currentstrin[1]) + 0.1f;
+                    newValue = float.Parse(parts[1]) + 0.1f;
                 }
-                if (float.Parse(currentstrin[1]) >= 2 && float.Parse(currentstrin[1]) < 3)
+                if (float.Parse(parts[1]) >= 2 && float.Parse(parts[1]) < 3)
                 {
-                    currentskinstrin1 = float.Parse(currentstrin[1]) + 0.05f;
+                    newValue = float.Parse(parts[1]) + 0.05f;
                 }
-                if (float.Parse(currentstrin[1]) >= 2.5 && float.Parse(currentstrin[1]) < 3)
+                if (float.Parse(parts[1]) >= 2.5 && float.Parse(parts[1]) < 3)
                 {
-                    currentskinstrin1 = float.Parse(currentstrin[1]) + 0.02f;
+                    newValue = float.Parse(parts[1]) + 0.02f;
                 }
-                else if (float.Parse(currentstrin[1]) >= 3 && float.Parse(currentstrin[1]) < 3.5f)
+                else if (float.Parse(parts[1]) >= 3 && float.Parse(parts[1]) < 3.5f)
                 {
-                    currentskinstrin1 = float.Parse(currentstrin[1]) + 0.005f;
+                    newValue = float.Parse(parts[1]) + 0.005f;
                 }
-                else if (float.Parse(currentstrin[1]) >= 3.5f)
+                else if (float.Parse(parts[1]) >= 3.5f)
                 {
-                    currentskinstrin1 = float.Parse(currentstrin[1]) + 0.001f;
+                    newValue = float.Parse(parts[1]) + 0.001f;
                 }
-                skinStr[currentskinstr] = currentstrin[0] + "x" + currentskinstrin1;
-                Uimanager._instance.skinValue.transform.GetChild(currentskinstr).GetComponent<Text>().text = skinStr[currentskinstr];
+                skinStr[index] = parts[0] + "x" + newValue;
+                Uimanager._instance.skinValue.transform.GetChild(index).GetComponent<Text>().text = skinStr[index];
             }
             else if (Uimanager._instance.baoliu1Toggle.isOn == false && Uimanager._instance.baoliu2Toggle.isOn == true)
             {
@@ -1818,18 +1814,18 @@ public class GameSetting : MonoBehaviour
             }
             else if (Uimanager._instance.baoliu2Toggle.isOn == true && Uimanager._instance.baoliu1Toggle.isOn == true)
             {
-                currentskinstr = UnityEngine.Random.Range(0, 2);//随机幻化数组
-                Debug.Log(currentskinstr + "numrand");
-                if (Uimanager._instance.skinValue.transform.GetChild(currentskinstr).GetComponent<Text>().text == currentstr)
+                index = UnityEngine.Random.Range(0, 2);//随机幻化数组
+                Debug.Log(index + "numrand");
+                if (Uimanager._instance.skinValue.transform.GetChild(index).GetComponent<Text>().text == currentstr)
                 {
                     currentstr = RandHuanHua();
-                    Uimanager._instance.skinValue.transform.GetChild(currentskinstr).GetComponent<Text>().text = currentstr;
-                    skinStr[currentskinstr] = currentstr;
+                    Uimanager._instance.skinValue.transform.GetChild(index).GetComponent<Text>().text = currentstr;
+                    skinStr[index] = currentstr;
                 }
                 else
                 {
-                    Uimanager._instance.skinValue.transform.GetChild(currentskinstr).GetComponent<Text>().text = currentstr;
-                    skinStr[currentskinstr] = currentstr;
+                    Uimanager._instance.skinValue.transform.GetChild(index).GetComponent<Text>().text = currentstr;
+                    skinStr[index] = currentstr;
                     Debug.Log("已保存");
                 }
             }
@@ -1844,35 +1840,35 @@ public class GameSetting : MonoBehaviour
         Uimanager._instance.baoliu2Toggle.isOn = false;
         if (bairenistrue)
         {
-            if (Uimanager._instance.skinRole[1].activeSelf)
+            if (Uimanager._instance.skinRole[(int)RoleSkin.baiRen_WuMian1].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_baiRen_WuMian1[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_baiRen_WuMian1[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_baiRen_WuMian1[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_baiRen_WuMian1[3];
             }
-            else if (Uimanager._instance.skinRole[2].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.baiRen_BaiQi2].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_baiRen_BaiQi2[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_baiRen_BaiQi2[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_baiRen_BaiQi2[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_baiRen_BaiQi2[3];
             }
-            else if (Uimanager._instance.skinRole[3].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.baiRen_ZiLong].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_baiRen_ZiLong[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_baiRen_ZiLong[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_baiRen_ZiLong[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_baiRen_ZiLong[3];
             }
-            else if (Uimanager._instance.skinRole[12].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.baiRen_GuiRen].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_baiRen_GuiRen[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_baiRen_GuiRen[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_baiRen_GuiRen[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_baiRen_GuiRen[3];
             }
-            else if (Uimanager._instance.skinRole[15].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.baiRen_ShenCha].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_baiRen_ShenCha[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_baiRen_ShenCha[1];
@@ -1882,35 +1878,35 @@ public class GameSetting : MonoBehaviour
         }
         if (daokuangistrue)
         {
-            if (Uimanager._instance.skinRole[5].activeSelf)
+            if (Uimanager._instance.skinRole[(int)RoleSkin.daoKuang_TuFu1].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_daoKuang_TuFu1[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_daoKuang_TuFu1[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_daoKuang_TuFu1[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_daoKuang_TuFu1[3];
             }
-            else if (Uimanager._instance.skinRole[6].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.daoKuang_SiShen2].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_daoKuang_SiShen2[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_daoKuang_SiShen2[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_daoKuang_SiShen2[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_daoKuang_SiShen2[3];
             }
-            else if (Uimanager._instance.skinRole[7].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.daokuang_XuChu].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_daoKuang_XuChu[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_daoKuang_XuChu[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_daoKuang_XuChu[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_daoKuang_XuChu[3];
             }
-            else if (Uimanager._instance.skinRole[13].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.daokuang_GuiWu].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_daoKuang_GuiWu[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_daoKuang_GuiWu[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_daoKuang_GuiWu[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_daoKuang_GuiWu[3];
             }
-            else if (Uimanager._instance.skinRole[16].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.daokuang_YuLei].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_daoKuang_YuLei[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_daoKuang_YuLei[1];
@@ -1920,35 +1916,35 @@ public class GameSetting : MonoBehaviour
         }
         if (xuejiistrue)
         {
-            if (Uimanager._instance.skinRole[9].activeSelf)
+            if (Uimanager._instance.skinRole[(int)RoleSkin.xueJi_BaiLing1].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_xueJi_BaiLing1[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_xueJi_BaiLing1[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_xueJi_BaiLing1[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_xueJi_BaiLing1[3];
             }
-            else if (Uimanager._instance.skinRole[10].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.xueJi_HeiGuaFu2].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_xueJi_HeiGuaFu2[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_xueJi_HeiGuaFu2[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_xueJi_HeiGuaFu2[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_xueJi_HeiGuaFu2[3];
             }
-            else if (Uimanager._instance.skinRole[11].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.xueji_WeiZhi].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_xueJi_WeiZhi[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_xueJi_WeiZhi[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_xueJi_WeiZhi[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_xueJi_WeiZhi[3];
             }
-            else if (Uimanager._instance.skinRole[14].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.xueji_GuiJi].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_xueji_GuiJi[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_xueji_GuiJi[1];
                 Uimanager._instance.skinZhuShuXing01.text = list_xueji_GuiJi[2];
                 Uimanager._instance.skinZhuShuXing02.text = list_xueji_GuiJi[3];
             }
-            else if (Uimanager._instance.skinRole[17].activeSelf)
+            else if (Uimanager._instance.skinRole[(int)RoleSkin.xueji_ChuXi].activeSelf)
             {
                 Uimanager._instance.skinValue.transform.GetChild(0).GetComponent<Text>().text = list_xueji_ChuXi[0];
                 Uimanager._instance.skinValue.transform.GetChild(1).GetComponent<Text>().text = list_xueji_ChuXi[1];
@@ -2469,9 +2465,9 @@ public class GameSetting : MonoBehaviour
     public static string RandHuanHua()
     {
         string currentskins = string.Empty;
-        int randSkinStr = UnityEngine.Random.Range(0, Uimanager._instance.text_SkinNrmal.Length + 1);
+        int randIndex = UnityEngine.Random.Range(0, Uimanager._instance.text_SkinNrmal.Length + 1);
         float currentSkinValue = 1.2f;//当前玩家幻化的参数值
-        if (randSkinStr == Uimanager._instance.text_SkinNrmal.Length)
+        if (randIndex == Uimanager._instance.text_SkinNrmal.Length)
         {
             if (bairenistrue)
             {
@@ -2488,10 +2484,9 @@ public class GameSetting : MonoBehaviour
         }
         else
         {
-            currentskins = Uimanager._instance.text_SkinNrmal[randSkinStr].text;
+            currentskins = Uimanager._instance.text_SkinNrmal[randIndex].text;
         }
-        string currentstr = currentskins + "x" + currentSkinValue;//当前玩家幻化的属性
-        return currentstr;
+        return currentskins + "x" + currentSkinValue;//当前玩家幻化的属性
     }
 
     public static void ClearCurrentSkin()
@@ -2733,14 +2728,14 @@ public class GameSetting : MonoBehaviour
         }
         yield return null;
         LitJson.JsonData dats = LitJson.JsonMapper.ToObject(www.text);
-        bool isNo = ((IDictionary)dats).Contains("message");
-        if (!isNo)
+        bool hasMessage = ((IDictionary)dats).Contains("message");
+        if (!hasMessage)
         {
             Uimanager._instance.mBindTip.text = "绑定成功！！";
         }
         else
         {
-            Uimanager._instance.mBindTip.text = ((JsonData)dats["message"]).ToString() + "请重新输入";
+            Uimanager._instance.mBindTip.text = dats["message"].ToString() + "请重新输入";
         }
     }
     #endregion
@@ -2763,15 +2758,15 @@ public class GameSetting : MonoBehaviour
         }
         yield return null;
         LitJson.JsonData dats = LitJson.JsonMapper.ToObject(www.text);
-        bool isNo = ((IDictionary)dats).Contains("message");
-        if (!isNo)
+        bool hasMessage = ((IDictionary)dats).Contains("message");
+        if (!hasMessage)
         {
             Uimanager._instance.mBindPage.SetActive(true);
             Uimanager._instance.mBindPage.transform.GetChild(0).gameObject.SetActive(true);
             Uimanager._instance.mBindPage.transform.GetChild(1).gameObject.SetActive(false);
             Uimanager._instance.mBindPage.GetComponent<UiMenu>().enabled = true;
             Uimanager._instance.KeZhanPage.SetActive(false);
-            Debug.Log("进入星河客栈！！name =" + ((JsonData)dats["result"]["hmyxUserInfoChange"]["result"]["userInfoChange"]["userName"]).ToString());
+            Debug.Log("进入星河客栈！！name =" + dats["result"]["hmyxUserInfoChange"]["result"]["userInfoChange"]["userName"].ToString());
         }
         else
         {
@@ -2779,7 +2774,7 @@ public class GameSetting : MonoBehaviour
             Uimanager._instance.mBindPage.transform.GetChild(0).gameObject.SetActive(false);
             Uimanager._instance.mBindPage.transform.GetChild(1).gameObject.SetActive(true);
             Uimanager._instance.mBindPage.GetComponent<UiMenu>().enabled = true;
-            Uimanager._instance.mBindTip.text = ((JsonData)dats["message"]).ToString() + "请重新输入";
+            Uimanager._instance.mBindTip.text = dats["message"].ToString() + "请重新输入";
             Debug.Log("未完成注册");
         }
     }

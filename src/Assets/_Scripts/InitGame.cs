@@ -38,16 +38,16 @@ public class InitGame : MonoBehaviour
         paramDic.TryAdd("version", DSDKManager.Version);
         mNetWork.Request(this, paramDic, CallBack);
     }
-    public void CallBack(bool e, object result)
+    public void CallBack(bool isErr, object result)
     {
-        if (e)
+        if (isErr)
         {
-            Debug.Log("error:" + e + "  result:" + result);
+            Debug.Log("error:" + isErr + "  result:" + result);
         }
         else
         {
             //接受数据
-            ResultClass data = (ResultClass)System.Convert.ChangeType(result, typeof(ResultClass));
+            ResultClass data = (ResultClass)result;
             GameSetting.mTouTiaoProb = data.adRateInfoChange.mTouTiaoProb;
             GameSetting.mYomobProb = data.adRateInfoChange.mYomobProb;
             if (GameSetting.mTouTiaoProb + GameSetting.mYomobProb != 100)
