@@ -1,4 +1,4 @@
-// Stand-in for the ByteDance (Pangle) Union ad objects (ad SDK, not rebuilt): only the types the listener interfaces in ByteDanceAdControllerBase.cs name; no ad is loaded through them.
+// Stand-in for the ByteDance (Pangle) Union ad objects (ad SDK, not rebuilt): only the types the listener interfaces in ByteDanceUnion.cs name; no ad is loaded through them.
 namespace ByteDance.Union
 {
     public sealed class InteractionAd
