@@ -78,7 +78,7 @@ public class TGSDKHandle
 	public static void ShowAd()
 	{
 		bool isTouTiao = false;
-		bool isTaobao = false;
+		bool isYomob = false;
 
 
 		int num =UnityEngine.Random.Range (0, 101);
@@ -89,7 +89,7 @@ public class TGSDKHandle
 		}
 
 		if (num >= 0 && num < GameSetting.mYomobProb) {
-			isTaobao = true;
+			isYomob = true;
 		} else if (num >= 100 - GameSetting.mTouTiaoProb	) {
 			isTouTiao = true;
 		}
@@ -109,8 +109,8 @@ public class TGSDKHandle
 
 		}
 		else {
-			bool isShow =Together.TGSDK.CouldShowAd(sceneId);
-			if (isShow) {
+			bool couldShow =Together.TGSDK.CouldShowAd(sceneId);
+			if (couldShow) {
 				Show ();
 			} else {
 				PreloadAd ();
@@ -205,19 +205,19 @@ public class TGSDKHandle
 
 	public static string GetTGScenceId()
 	{
-		string tgsdkId = "YOUR_TGSDK_SCENE_ID";
+		string sceneId = "YOUR_TGSDK_SCENE_ID";
 		if (SDKManager.curChannelId == "anysdk") {
 			if (SDKManager.subChannelId == "ysdk") {
-				tgsdkId = "YOUR_TGSDK_SCENE_ID_YSDK";
+				sceneId = "YOUR_TGSDK_SCENE_ID_YSDK";
 			} else if (SDKManager.subChannelId == "yyh") {
-				tgsdkId = "YOUR_TGSDK_SCENE_ID_YYH";
+				sceneId = "YOUR_TGSDK_SCENE_ID_YYH";
 			}
 		} else if (SDKManager.curChannelId == "ios") {
-			tgsdkId = "YOUR_TGSDK_SCENE_ID_IOS";
+			sceneId = "YOUR_TGSDK_SCENE_ID_IOS";
 		} else if (SDKManager.curChannelId == "google") {
-			tgsdkId = "YOUR_TGSDK_SCENE_ID_GOOGLE";
+			sceneId = "YOUR_TGSDK_SCENE_ID_GOOGLE";
 		}
-		return tgsdkId;
+		return sceneId;
 	}
 
 	public static void OpenTipMenu()
