@@ -54,11 +54,11 @@ public class rankscroll : MonoBehaviour {
 	/// <param name="obj"></param>
 	private void CheckPos(Transform obj)
 	{
-		var go = obj.position;
+		var pos = obj.position;
 
 		GameObject _obj = obj.gameObject;
 
-		if (go.y >= scroRect_MinHight && go.y <= scroRect_MaxHight)//如果在可视范围内，就显示
+		if (pos.y >= scroRect_MinHight && pos.y <= scroRect_MaxHight)//如果在可视范围内，就显示
 		{
 			ShowItem (_obj);
 		}
