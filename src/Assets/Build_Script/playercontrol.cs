@@ -198,7 +198,7 @@ public class playercontrol : MonoBehaviour
     public DG.Tweening.Tweener wudiTw;
 
     private List<Vector3> vector = new List<Vector3>();
-    private List<GameObject> vector1 = new List<GameObject>();
+    private List<GameObject> targetfloors = new List<GameObject>();
     private Color AtkUiColor = Color.white;
 
     void Awake()
@@ -691,7 +691,7 @@ public class playercontrol : MonoBehaviour
             time = 0;
             if (floorcreat.movelist.Count > 0)
             {
-                vector1.Add(floorcreat.movelist[0]);
+                targetfloors.Add(floorcreat.movelist[0]);
                 floorcreat.movelist.RemoveAt(0);
                 test();
 
@@ -1316,7 +1316,7 @@ public class playercontrol : MonoBehaviour
         if (GameManger.Gameiskanguai)
         {
             testmovernum++;
-            if (vector1[0].tag == "yufloor")
+            if (targetfloors[0].tag == "yufloor")
             {
                 if (GameManger._instance.isTimeMode)
                 {
@@ -1443,12 +1443,12 @@ public class playercontrol : MonoBehaviour
                     BossManager._instance.playerTW.Kill();
                 }
                 movetime = 0.15f;
-                tweener = transform.DOMove(vector1[0].transform.position, movetime);
+                tweener = transform.DOMove(targetfloors[0].transform.position, movetime);
                 if (!GameManger._instance.isBossScence)
                 {
-                    if (vector1[0].transform.parent.transform.eulerAngles.y == 180 && vector1[0].transform.parent.tag == "guzhen")
+                    if (targetfloors[0].transform.parent.transform.eulerAngles.y == 180 && targetfloors[0].transform.parent.tag == "guzhen")
                     {
-                        transform.eulerAngles = new Vector3(vector1[0].transform.localEulerAngles.x, vector1[0].transform.localEulerAngles.y, -vector1[0].transform.localEulerAngles.z);
+                        transform.eulerAngles = new Vector3(targetfloors[0].transform.localEulerAngles.x, targetfloors[0].transform.localEulerAngles.y, -targetfloors[0].transform.localEulerAngles.z);
                     }
                     else
                     {
@@ -1461,11 +1461,11 @@ public class playercontrol : MonoBehaviour
                 }
                 if (GameManger._instance.isBossScence && BossManager._instance.isHenNianBoss)
                 {
-                    transform.SetParent(vector1[0].transform);
+                    transform.SetParent(targetfloors[0].transform);
                     transform.localPosition = Vector3.zero;
                 }
 
-                vector1.RemoveAt(0);
+                targetfloors.RemoveAt(0);
                 if (floorcreat.enmylist.Count > 0)
                 {
                     Cheakenmy(floorcreat.enmylist[0]);
@@ -1563,15 +1563,15 @@ public class playercontrol : MonoBehaviour
                     GameSetting.frist_fly = 1;
                     PlayerPrefs.SetInt("frist_fly", GameSetting.frist_fly);
                 }
-                if (vector1.Count > 0)
+                if (targetfloors.Count > 0)
                 {
 
                     tweener.Kill();
 
                     StartCoroutine(PlayerAnimation(transform.gameObject, "fly", false));
-                    Vector3 target = new Vector3(vector1[0].transform.position.x, 0, vector1[0].transform.position.z);
+                    Vector3 target = new Vector3(targetfloors[0].transform.position.x, 0, targetfloors[0].transform.position.z);
                     flytweener = this.transform.DOMove(target, 0.2f);
-                    vector1.RemoveAt(0);
+                    targetfloors.RemoveAt(0);
                     floorcreat.floorlist.RemoveAt(0);
                     if (floorcreat.enmylist.Count > 0)
                     {
