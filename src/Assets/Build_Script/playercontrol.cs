@@ -1877,9 +1877,9 @@ public class playercontrol : MonoBehaviour
             GameManger._instance.JudgeLianjiOfTexiao();
         }
     }
-    public void mSetLianjinum(int i)
+    public void mSetLianjinum(int addnum)
     {
-        if (i == 0)
+        if (addnum == 0)
         {
             num_lianji = 0;
             num_xuejiskill = 0;
@@ -1890,16 +1890,16 @@ public class playercontrol : MonoBehaviour
             if (GameManger._instance.isBossScence && GameManger._instance.isChenNianBoss)
             {
                 GameManger._instance.chenNianBossAddSpeed = 0;
-                for (int i1 = 0; i1 < floorcreat.floorlist.Count; i1++)
+                for (int i = 0; i < floorcreat.floorlist.Count; i++)
                 {
-                    floorcreat.floorlist[i1].GetComponent<BossChenNianFloorMove>().speed = 30;
+                    floorcreat.floorlist[i].GetComponent<BossChenNianFloorMove>().speed = 30;
                 }
             }
         }
         else
         {
-            num_lianji += i;
-            numlianjifor10s += i;
+            num_lianji += addnum;
+            numlianjifor10s += addnum;
             lianji_Score += 1;
             if (gb_lianji.GetComponent<Animator>().gameObject.activeInHierarchy == true)
             {
