@@ -615,21 +615,21 @@ public class MyWeaponGM : MonoBehaviour {
         float ptCsHalfNum = 0;
         float ptCsHalfCount = 0;
 
-        int randomNum2 = 3;
+        int propertyNum = 3;
 
         if (UnityEngine.Random.Range(0, 101) <= 40 && score >= 20|| score > 30)
         {
-            randomNum2 = 4;
+            propertyNum = 4;
         }
         if (UnityEngine.Random.Range(0, 101) <= 20 && score > 40 || score > 50)
         {
-            randomNum2 = 5;
+            propertyNum = 5;
         }
         if (UnityEngine.Random.Range(0, 101) <= 10 && score > 60 || score > 70)
         {
-            randomNum2 = 6;
+            propertyNum = 6;
         }
-        Debug.Log("currentPropertyNum= "+ randomNum2);
+        Debug.Log("currentPropertyNum= "+ propertyNum);
         //确定初始属性
         if (score >= 1 && score <= 30)
         {
@@ -663,7 +663,7 @@ public class MyWeaponGM : MonoBehaviour {
 
         
 
-        if (randomNum2 == 3)
+        if (propertyNum == 3)
         {
             JCsHalfx = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
             ptCsHatfCs = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
@@ -673,7 +673,7 @@ public class MyWeaponGM : MonoBehaviour {
             ptCsHalfCount = 0;
 
         }
-        else if (randomNum2 == 4)
+        else if (propertyNum == 4)
         {
             JCsHalfx = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
             ptCsHatfCs = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
@@ -682,7 +682,7 @@ public class MyWeaponGM : MonoBehaviour {
             ptCsHalfNum = 0;
             ptCsHalfCount = 0;
         }
-        else if (randomNum2 == 5)
+        else if (propertyNum == 5)
         {
             JCsHalfx = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
             ptCsHatfCs = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
@@ -691,7 +691,7 @@ public class MyWeaponGM : MonoBehaviour {
             ptCsHalfNum = Pc10Down + (Pc100Atk - Pc10Down) * UnityEngine.Random.Range(score, 100.1f) / 100;
             ptCsHalfCount = 0;
         }
-        else if (randomNum2 == 6)
+        else if (propertyNum == 6)
         {
             JCsHalfx = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
             ptCsHatfCs = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
