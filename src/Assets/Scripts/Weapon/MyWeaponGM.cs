@@ -608,12 +608,12 @@ public class MyWeaponGM : MonoBehaviour {
         float Pc10Atk = 1.50f;
         float Pc100Atk = 20;
         float Pc100ptCs = 200;
-        int JCsHalfx = 0;
-        float ptCsHatfCs = 0;
-        float ptCsHalfDam = 0;
-        float ptCsHalfPro = 0;
-        float ptCsHalfNum = 0;
-        float ptCsHalfCount = 0;
+        int atk = 0;
+        float crit = 0;
+        float critAtk = 0;
+        float comboAtk = 0;
+        float m100Atk = 0;
+        float m1000Atk = 0;
 
         int propertyNum = 3;
 
@@ -665,47 +665,47 @@ public class MyWeaponGM : MonoBehaviour {
 
         if (propertyNum == 3)
         {
-            JCsHalfx = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
-            ptCsHatfCs = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfDam = PCritDown + (PCritAtk - PCritDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfPro = 0;
-            ptCsHalfNum = 0;
-            ptCsHalfCount = 0;
+            atk = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
+            crit = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            critAtk = PCritDown + (PCritAtk - PCritDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            comboAtk = 0;
+            m100Atk = 0;
+            m1000Atk = 0;
 
         }
         else if (propertyNum == 4)
         {
-            JCsHalfx = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
-            ptCsHatfCs = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfDam = PCritDown + (PCritAtk - PCritDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfPro = PCritUp + (Pc10Atk - PCritUp) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfNum = 0;
-            ptCsHalfCount = 0;
+            atk = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
+            crit = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            critAtk = PCritDown + (PCritAtk - PCritDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            comboAtk = PCritUp + (Pc10Atk - PCritUp) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            m100Atk = 0;
+            m1000Atk = 0;
         }
         else if (propertyNum == 5)
         {
-            JCsHalfx = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
-            ptCsHatfCs = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfDam = PCritDown + (PCritAtk - PCritDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfPro = PCritUp + (Pc10Atk - PCritUp) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfNum = Pc10Down + (Pc100Atk - Pc10Down) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfCount = 0;
+            atk = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
+            crit = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            critAtk = PCritDown + (PCritAtk - PCritDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            comboAtk = PCritUp + (Pc10Atk - PCritUp) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            m100Atk = Pc10Down + (Pc100Atk - Pc10Down) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            m1000Atk = 0;
         }
         else if (propertyNum == 6)
         {
-            JCsHalfx = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
-            ptCsHatfCs = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfDam = PCritDown + (PCritAtk - PCritDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfPro = PCritUp + (Pc10Atk - PCritUp) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfNum = Pc10Down + (Pc100Atk - Pc10Down) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfCount = Pc10Up + (Pc100ptCs - Pc10Up) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            atk = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
+            crit = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            critAtk = PCritDown + (PCritAtk - PCritDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            comboAtk = PCritUp + (Pc10Atk - PCritUp) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            m100Atk = Pc10Down + (Pc100Atk - Pc10Down) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            m1000Atk = Pc10Up + (Pc100ptCs - Pc10Up) * UnityEngine.Random.Range(score, 100.1f) / 100;
         }
 
 
 
 
         int index = UnityEngine.Random.Range(0, 3);
-        MyWeapon myWeapon = new MyWeapon("冷月", 0, index, JCsHalfx, ptCsHatfCs, ptCsHalfDam, ptCsHalfPro, ptCsHalfNum, ptCsHalfCount, score);
+        MyWeapon myWeapon = new MyWeapon("冷月", 0, index, atk, crit, critAtk, comboAtk, m100Atk, m1000Atk, score);
 
         if (index == 0)
         {
