@@ -596,18 +596,18 @@ public class MyWeaponGM : MonoBehaviour {
     /// </summary>
     public MyWeapon CreatWeapon(int score)
     {
-        int UPLift = 50;
-        int PlowDown = 0;
-        float PCritDown = 1.1f;
-        float PCritUp =  1.1f;
-        float Pc10Down = 10;
-        float Pc10Up =100;
-        int Durable =300;
-        float PCrit = 0.30f;
-        float PCritAtk = 2.0f;
-        float Pc10Atk = 1.50f;
-        float Pc100Atk = 20;
-        float Pc100ptCs = 200;
+        int atkMin = 50;
+        int critMin = 0;
+        float critAtkMin = 1.1f;
+        float comboAtkMin =  1.1f;
+        float m100AtkMin = 10;
+        float m1000AtkMin =100;
+        int atkMax =300;
+        float critMax = 0.30f;
+        float critAtkMax = 2.0f;
+        float comboAtkMax = 1.50f;
+        float m100AtkMax = 20;
+        float m1000AtkMax = 200;
         int atk = 0;
         float crit = 0;
         float critAtk = 0;
@@ -633,31 +633,31 @@ public class MyWeaponGM : MonoBehaviour {
         //确定初始属性
         if (score >= 1 && score <= 30)
         {
-            Durable = 200;
+            atkMax = 200;
         
         }
         else if (score >= 31 && score <= 60)
         {
-            UPLift = 70;
-            Durable = 220;
+            atkMin = 70;
+            atkMax = 220;
           
         }
         else if (score >= 61 && score <= 80)
         {
-            UPLift = 90;
-            Durable = 240;
+            atkMin = 90;
+            atkMax = 240;
    
         }
         else if (score >= 81 && score <= 95)
         {
-            UPLift = 110;
-            Durable = 260;
+            atkMin = 110;
+            atkMax = 260;
         
         }
         else if (score >= 96 && score <= 100)
         {
-            UPLift = 130;
-            Durable = 300;
+            atkMin = 130;
+            atkMax = 300;
       
         }
 
@@ -665,9 +665,9 @@ public class MyWeaponGM : MonoBehaviour {
 
         if (propertyNum == 3)
         {
-            atk = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
-            crit = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            critAtk = PCritDown + (PCritAtk - PCritDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            atk = atkMin + (atkMax - atkMin) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
+            crit = critMin + (critMax - critMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            critAtk = critAtkMin + (critAtkMax - critAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
             comboAtk = 0;
             m100Atk = 0;
             m1000Atk = 0;
@@ -675,30 +675,30 @@ public class MyWeaponGM : MonoBehaviour {
         }
         else if (propertyNum == 4)
         {
-            atk = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
-            crit = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            critAtk = PCritDown + (PCritAtk - PCritDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            comboAtk = PCritUp + (Pc10Atk - PCritUp) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            atk = atkMin + (atkMax - atkMin) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
+            crit = critMin + (critMax - critMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            critAtk = critAtkMin + (critAtkMax - critAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            comboAtk = comboAtkMin + (comboAtkMax - comboAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
             m100Atk = 0;
             m1000Atk = 0;
         }
         else if (propertyNum == 5)
         {
-            atk = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
-            crit = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            critAtk = PCritDown + (PCritAtk - PCritDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            comboAtk = PCritUp + (Pc10Atk - PCritUp) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            m100Atk = Pc10Down + (Pc100Atk - Pc10Down) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            atk = atkMin + (atkMax - atkMin) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
+            crit = critMin + (critMax - critMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            critAtk = critAtkMin + (critAtkMax - critAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            comboAtk = comboAtkMin + (comboAtkMax - comboAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            m100Atk = m100AtkMin + (m100AtkMax - m100AtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
             m1000Atk = 0;
         }
         else if (propertyNum == 6)
         {
-            atk = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
-            crit = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            critAtk = PCritDown + (PCritAtk - PCritDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            comboAtk = PCritUp + (Pc10Atk - PCritUp) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            m100Atk = Pc10Down + (Pc100Atk - Pc10Down) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            m1000Atk = Pc10Up + (Pc100ptCs - Pc10Up) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            atk = atkMin + (atkMax - atkMin) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
+            crit = critMin + (critMax - critMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            critAtk = critAtkMin + (critAtkMax - critAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            comboAtk = comboAtkMin + (comboAtkMax - comboAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            m100Atk = m100AtkMin + (m100AtkMax - m100AtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            m1000Atk = m1000AtkMin + (m1000AtkMax - m1000AtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
         }
 
 
