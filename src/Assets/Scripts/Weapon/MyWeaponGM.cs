@@ -665,7 +665,7 @@ public class MyWeaponGM : MonoBehaviour {
 
         if (propertyNum == 3)
         {
-            atk = atkMin + (atkMax - atkMin) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
+            atk = atkMin + (atkMax - atkMin) * (int)UnityEngine.Random.Range(score, 100.1f) / 100;
             crit = critMin + (critMax - critMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
             critAtk = critAtkMin + (critAtkMax - critAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
             comboAtk = 0;
@@ -675,7 +675,7 @@ public class MyWeaponGM : MonoBehaviour {
         }
         else if (propertyNum == 4)
         {
-            atk = atkMin + (atkMax - atkMin) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
+            atk = atkMin + (atkMax - atkMin) * (int)UnityEngine.Random.Range(score, 100.1f) / 100;
             crit = critMin + (critMax - critMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
             critAtk = critAtkMin + (critAtkMax - critAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
             comboAtk = comboAtkMin + (comboAtkMax - comboAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
@@ -684,7 +684,7 @@ public class MyWeaponGM : MonoBehaviour {
         }
         else if (propertyNum == 5)
         {
-            atk = atkMin + (atkMax - atkMin) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
+            atk = atkMin + (atkMax - atkMin) * (int)UnityEngine.Random.Range(score, 100.1f) / 100;
             crit = critMin + (critMax - critMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
             critAtk = critAtkMin + (critAtkMax - critAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
             comboAtk = comboAtkMin + (comboAtkMax - comboAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
@@ -693,7 +693,7 @@ public class MyWeaponGM : MonoBehaviour {
         }
         else if (propertyNum == 6)
         {
-            atk = atkMin + (atkMax - atkMin) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
+            atk = atkMin + (atkMax - atkMin) * (int)UnityEngine.Random.Range(score, 100.1f) / 100;
             crit = critMin + (critMax - critMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
             critAtk = critAtkMin + (critAtkMax - critAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
             comboAtk = comboAtkMin + (comboAtkMax - comboAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
