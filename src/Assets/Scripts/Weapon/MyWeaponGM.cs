@@ -528,8 +528,7 @@ public class MyWeaponGM : MonoBehaviour {
         {
             weaponScore = Random.Range(95, 101);
         }
-        MyWeapon newWeapon = new MyWeapon();
-        newWeapon = CreatWeapon(weaponScore);
+        MyWeapon newWeapon = CreatWeapon(weaponScore);
         
         newWeapon.WeaponType = WeaponType;
         newWeapon.icon = weaponType;
