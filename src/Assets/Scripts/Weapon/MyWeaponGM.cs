@@ -202,24 +202,24 @@ public class MyWeaponGM : MonoBehaviour {
                     }
                     if (selectWeaponGameObjects.Count > 3)
                     {
-                        int temp = 0;
+                        int lastSelectWeaponNum = 0;
                         for (int i = 0; i < 3; i++)
                         {
                             //每次往后取，给后面要取的留出位置，三把不重复
-                            int selectWeaponNum = Random.Range(temp, selectWeaponGameObjects.Count - 2 + i);
-                            if (selectWeaponNum == temp)
+                            int selectWeaponNum = Random.Range(lastSelectWeaponNum, selectWeaponGameObjects.Count - 2 + i);
+                            if (selectWeaponNum == lastSelectWeaponNum)
                             {
-                                if (temp == selectWeaponGameObjects.Count - 1)
+                                if (lastSelectWeaponNum == selectWeaponGameObjects.Count - 1)
                                 {
                                     selectWeaponNum = Random.Range(0, selectWeaponGameObjects.Count - 1);
                                 }
                                 else
                                 {
-                                    selectWeaponNum = Random.Range(temp + 1, selectWeaponGameObjects.Count - 2 + i);
+                                    selectWeaponNum = Random.Range(lastSelectWeaponNum + 1, selectWeaponGameObjects.Count - 2 + i);
                                 }
 
                             }
-                            temp = selectWeaponNum;
+                            lastSelectWeaponNum = selectWeaponNum;
                             weaponuiManager.UpdateSelectWeaponPage(selectWeaponGameObjects[selectWeaponNum].GetComponent<weaponMove>().weaponId,
                                 selectWeaponGameObjects[selectWeaponNum].GetComponent<weaponMove>().weaponType);
                         }
@@ -483,7 +483,7 @@ public class MyWeaponGM : MonoBehaviour {
         {
             WeaponType = 2;
         }
-        float temp = 0;
+        float chanceBoost = 0;
         int green = 80;
         int blue = 50;
         int magenta = 20;
@@ -494,23 +494,23 @@ public class MyWeaponGM : MonoBehaviour {
                 {
                     reduceHunHuoNum = 2000;
                 }
-                temp = reduceHunHuoNum / 10000f+0.1f;
-                weaponScore = JudgeWeaponScore(100, green * temp, blue * temp, magenta * temp, yellow * temp);
+                chanceBoost = reduceHunHuoNum / 10000f+0.1f;
+                weaponScore = JudgeWeaponScore(100, green * chanceBoost, blue * chanceBoost, magenta * chanceBoost, yellow * chanceBoost);
             }
             else if (reduceHunHuoNum > 10000 && reduceHunHuoNum <= 30000)
             {
-                temp = reduceHunHuoNum / 30000f * 7;
-                weaponScore = JudgeWeaponScore(100, green + temp, blue + temp, magenta + temp, yellow + temp);
+                chanceBoost = reduceHunHuoNum / 30000f * 7;
+                weaponScore = JudgeWeaponScore(100, green + chanceBoost, blue + chanceBoost, magenta + chanceBoost, yellow + chanceBoost);
             }
             else if (reduceHunHuoNum > 30000 && reduceHunHuoNum <= 50000)
             {
-                temp = reduceHunHuoNum / 50000f * 7 * 2;
-                weaponScore = JudgeWeaponScore(100, green + temp, blue + temp, magenta + temp, yellow + temp);
+                chanceBoost = reduceHunHuoNum / 50000f * 7 * 2;
+                weaponScore = JudgeWeaponScore(100, green + chanceBoost, blue + chanceBoost, magenta + chanceBoost, yellow + chanceBoost);
             }
             else if (reduceHunHuoNum > 50000)
             {
-                temp = reduceHunHuoNum / 100000f * 7 * 3;
-                weaponScore = JudgeWeaponScore(100, green + temp, blue + temp, magenta + temp, yellow + temp);
+                chanceBoost = reduceHunHuoNum / 100000f * 7 * 3;
+                weaponScore = JudgeWeaponScore(100, green + chanceBoost, blue + chanceBoost, magenta + chanceBoost, yellow + chanceBoost);
             }
         
         
@@ -945,22 +945,22 @@ public class MyWeaponGM : MonoBehaviour {
         weapon.transform.localEulerAngles = new Vector3(0, 0, 0);
         weapon.transform.localScale = new Vector3(1f, 1f, 1f);
         weapon.SetActive(true);
-        int temp = 0;
+        int modelIndex = 0;
         if (myWeapon.icon == 1 || myWeapon.icon == 3 || myWeapon.icon == 6)
         {
-            temp = 0;
+            modelIndex = 0;
         }
         if (myWeapon.icon == 0 || myWeapon.icon == 4 || myWeapon.icon == 7)
         {
-            temp = 1;
+            modelIndex = 1;
         }
         if (myWeapon.icon == 2 || myWeapon.icon == 5 || myWeapon.icon == 8)
         {
-            temp = 2;
+            modelIndex = 2;
         }
         for (int i = 0; i < weapon.transform.GetChild(0).childCount; i++)
         {
-            if (i == temp)
+            if (i == modelIndex)
             {
                 weapon.transform.GetChild(0).GetChild(i).gameObject.SetActive(true);
                 for (int j = 0; j < weapon.transform.GetChild(0).GetChild(i).childCount; j++)
@@ -1105,30 +1105,30 @@ public class MyWeaponGM : MonoBehaviour {
     public int OnTest(int hunhuoNum)
     {
         int weaponScore = 0;
-        float temp = 0;
+        float chanceBoost = 0;
         int green = 80;
         int blue = 50;
         int magenta = 20;
         int yellow = 10;
         if (hunhuoNum >= 0 && hunhuoNum <= 10000)
         {
-            temp = hunhuoNum / 10000f +0.1f;
-            weaponScore = JudgeWeaponScore(100, green * temp, blue * temp, magenta * temp, yellow * temp);
+            chanceBoost = hunhuoNum / 10000f +0.1f;
+            weaponScore = JudgeWeaponScore(100, green * chanceBoost, blue * chanceBoost, magenta * chanceBoost, yellow * chanceBoost);
         }
         else if (hunhuoNum > 10000 && hunhuoNum <= 30000)
         {
-            temp = hunhuoNum / 30000f * 7;
-            weaponScore = JudgeWeaponScore(100, green + temp, blue + temp, magenta + temp, yellow + temp);
+            chanceBoost = hunhuoNum / 30000f * 7;
+            weaponScore = JudgeWeaponScore(100, green + chanceBoost, blue + chanceBoost, magenta + chanceBoost, yellow + chanceBoost);
         }
         else if (hunhuoNum > 30000 && hunhuoNum <= 50000)
         {
-            temp = hunhuoNum / 50000f * 7 * 2;
-            weaponScore = JudgeWeaponScore(100, green + temp, blue + temp, magenta + temp, yellow + temp);
+            chanceBoost = hunhuoNum / 50000f * 7 * 2;
+            weaponScore = JudgeWeaponScore(100, green + chanceBoost, blue + chanceBoost, magenta + chanceBoost, yellow + chanceBoost);
         }
         else if (hunhuoNum > 50000)
         {
-            temp = hunhuoNum / 100000f * 7 * 3;
-            weaponScore = JudgeWeaponScore(100, green + temp, blue + temp, magenta + temp, yellow + temp);
+            chanceBoost = hunhuoNum / 100000f * 7 * 3;
+            weaponScore = JudgeWeaponScore(100, green + chanceBoost, blue + chanceBoost, magenta + chanceBoost, yellow + chanceBoost);
         }
         return weaponScore;
 
