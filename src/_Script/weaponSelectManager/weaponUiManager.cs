@@ -294,8 +294,8 @@ public class weaponUiManager : MonoBehaviour
     }
     public void OnOkButtonDown()
     {
-        int tp = 0;
-        int i = 0;
+        int weaponType = 0;
+        int weaponId = 0;
         //每次将所选中的武器放到同一个身子上 
         GameObject yiXuanZhongWepon = null;
 
@@ -308,8 +308,8 @@ public class weaponUiManager : MonoBehaviour
             else
             {
                 yiXuanZhongWepon = MyWeaponGM._instance.selectWeapons[n];
-                tp = yiXuanZhongWepon.GetComponent<weaponSelectUi>().weapontType;
-                i = yiXuanZhongWepon.GetComponent<weaponSelectUi>().weaponId;
+                weaponType = yiXuanZhongWepon.GetComponent<weaponSelectUi>().weapontType;
+                weaponId = yiXuanZhongWepon.GetComponent<weaponSelectUi>().weaponId;
             }
         }
         //假如武器都没被选中 随机一件然后进行设置
@@ -318,8 +318,8 @@ public class weaponUiManager : MonoBehaviour
             int r = UnityEngine.Random.Range(0, MyWeaponGM._instance.selectWeapons.Count);
             yiXuanZhongWepon = MyWeaponGM._instance.selectWeapons[r];
             yiXuanZhongWepon.GetComponent<weaponSelectUi>().isSelect = true;
-            tp = yiXuanZhongWepon.GetComponent<weaponSelectUi>().weapontType;
-            i = yiXuanZhongWepon.GetComponent<weaponSelectUi>().weaponId;
+            weaponType = yiXuanZhongWepon.GetComponent<weaponSelectUi>().weapontType;
+            weaponId = yiXuanZhongWepon.GetComponent<weaponSelectUi>().weaponId;
             yiXuanZhongWepon.SetActive(true);
         }
 
@@ -329,7 +329,7 @@ public class weaponUiManager : MonoBehaviour
             MyWeaponGM._instance.weaponsModel[j].GetComponent<weaponMove>().ResetPos();
         }
         StartCoroutine(InitWeaponZYModel(MyWeaponGM._instance.weaponsModel));
-        MyWeaponGM._instance.AddWeapon(tp, i);
+        MyWeaponGM._instance.AddWeapon(weaponType, weaponId);
         OpenAndSetGetNewMweaponUi(MyWeaponGM._instance.myWeapons[MyWeaponGM._instance.myWeapons.Count - 1].icon, MyWeaponGM._instance.myWeapons[MyWeaponGM._instance.myWeapons.Count - 1].WeaponScore);
         SelectWeaponPageTitle.SetActive(false);
 
