@@ -399,14 +399,14 @@ public class weaponUiManager : MonoBehaviour
     public void OpenAndSetGetNewMweaponUi(int icon, int weaponScore)
     {
         Uimanager._instance.au_GetBinQi.Play();
-        Image i = getNewWeaponPage.transform.GetChild(0).GetChild(1).GetComponent<Image>();
-        Text t = getNewWeaponPage.transform.GetChild(0).GetChild(2).GetComponent<Text>();
-        ParticleSystem.MainModule m = t.transform.GetChild(0).GetComponent<ParticleSystem>().main;
+        Image iconImage = getNewWeaponPage.transform.GetChild(0).GetChild(1).GetComponent<Image>();
+        Text scoreText = getNewWeaponPage.transform.GetChild(0).GetChild(2).GetComponent<Text>();
+        ParticleSystem.MainModule scoreParticle = scoreText.transform.GetChild(0).GetComponent<ParticleSystem>().main;
         getNewWeaponPage.SetActive(true);
-        i.sprite = ResManagerWeapon.Get.GetSpriteByIndex(icon);
-        i.color = SetImageColor(weaponScore);
-        t.text = weaponScore.ToString();
-        m.startColor = SetImageColor(weaponScore);
+        iconImage.sprite = ResManagerWeapon.Get.GetSpriteByIndex(icon);
+        iconImage.color = SetImageColor(weaponScore);
+        scoreText.text = weaponScore.ToString();
+        scoreParticle.startColor = SetImageColor(weaponScore);
         SelectDisapperPage.SetActive(true);
     }
 
