@@ -102,7 +102,7 @@ public class myfuwen : MonoBehaviour
             mytestfuwen.color = TriggerFuWenColor();
             mytestfuwen.des = TriggerFuWenDes();
 
-            Texture2D t2 = ScaleTexture(myscreenphoto.t, 128, 128);
+            Texture2D t2 = ScaleTexture(myscreenphoto.screenTexture, 128, 128);
 
             PlayerPrefs.SetString(mytestfuwen.number + "fw", JsonMapper.ToJson(t2.EncodeToPNG()));
                   

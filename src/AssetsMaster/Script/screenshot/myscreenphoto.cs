@@ -9,7 +9,7 @@ public class myscreenphoto : MonoBehaviour {
 
     public int capx;
     public int capy;
-    public static Texture2D t; //截图
+    public static Texture2D screenTexture; //截图
     public Image fuwen;
 
 	Texture2D t1;
@@ -31,14 +31,14 @@ public class myscreenphoto : MonoBehaviour {
         yield return new WaitForEndOfFrame ();
 
 		if (Screen.width < 1080) {
-			t = t1;
-			t.ReadPixels (new Rect ((int)(Screen.width * 0.1f), (int)(Screen.height * 0.405f), t.width, t.height), 0, 0, false);
+			screenTexture = t1;
+			screenTexture.ReadPixels (new Rect ((int)(Screen.width * 0.1f), (int)(Screen.height * 0.405f), screenTexture.width, screenTexture.height), 0, 0, false);
 		} else {
-			t = t2;
-			t.ReadPixels (new Rect (capx + Mathf.Abs (Screen.width - 1080) / 2, capy + Mathf.Abs (Screen.height - 1920) / 2, t.width, t.height), 0, 0, false);
+			screenTexture = t2;
+			screenTexture.ReadPixels (new Rect (capx + Mathf.Abs (Screen.width - 1080) / 2, capy + Mathf.Abs (Screen.height - 1920) / 2, screenTexture.width, screenTexture.height), 0, 0, false);
 		}
 
-        t.Apply ();
+        screenTexture.Apply ();
     }
         
 
