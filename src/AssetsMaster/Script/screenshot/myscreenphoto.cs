@@ -12,15 +12,15 @@ public class myscreenphoto : MonoBehaviour {
     public static Texture2D screenTexture; //截图
     public Image fuwen;
 
-	Texture2D t1;
-	Texture2D t2;
+	Texture2D smallScreenTexture;
+	Texture2D capTexture;
 	public static string image_num;
 
     void Awake() {
         _instance = this;
 
-		t1 = new Texture2D ((int)(Screen.width * 0.8f), (int)(Screen.height * 0.5f), TextureFormat.RGB24, true);
-		t2 = new Texture2D (capwidth, capheight, TextureFormat.RGB24, true);	
+		smallScreenTexture = new Texture2D ((int)(Screen.width * 0.8f), (int)(Screen.height * 0.5f), TextureFormat.RGB24, true);
+		capTexture = new Texture2D (capwidth, capheight, TextureFormat.RGB24, true);	
 
     }
 		
@@ -31,10 +31,10 @@ public class myscreenphoto : MonoBehaviour {
         yield return new WaitForEndOfFrame ();
 
 		if (Screen.width < 1080) {
-			screenTexture = t1;
+			screenTexture = smallScreenTexture;
 			screenTexture.ReadPixels (new Rect ((int)(Screen.width * 0.1f), (int)(Screen.height * 0.405f), screenTexture.width, screenTexture.height), 0, 0, false);
 		} else {
-			screenTexture = t2;
+			screenTexture = capTexture;
 			screenTexture.ReadPixels (new Rect (capx + Mathf.Abs (Screen.width - 1080) / 2, capy + Mathf.Abs (Screen.height - 1920) / 2, screenTexture.width, screenTexture.height), 0, 0, false);
 		}
 
