@@ -17,7 +17,7 @@ public class myfuwen : MonoBehaviour
 
 	public GameObject destoryFWimage;
 
-	private GameObject myfuwena;
+	private GameObject fuwenObject;
 	public static int num;
 	public bool isfuwendefeat;
 	private Color newfuwencolor;
@@ -114,21 +114,21 @@ public class myfuwen : MonoBehaviour
             string jsons_numberlist = JsonMapper.ToJson(loadscence.loadMyFuWenNumberList);
             loadscence.myuser.userFuWenNumberList = jsons_numberlist;
             loadscence.myuser.userFuWenList = jsons;
-            myfuwena = Instantiate(fuwenPrefab);
-			myfuwena.transform.SetParent(fuwenpanel.transform);
-			myfuwena.transform.localScale = new Vector3(-1, 1, 1);
-			myfuwena.GetComponent<RectTransform>().localPosition = new Vector3(0, 0, 0);
+            fuwenObject = Instantiate(fuwenPrefab);
+			fuwenObject.transform.SetParent(fuwenpanel.transform);
+			fuwenObject.transform.localScale = new Vector3(-1, 1, 1);
+			fuwenObject.GetComponent<RectTransform>().localPosition = new Vector3(0, 0, 0);
             Texture2D t = new Texture2D((int)(Screen.width * 0.88f), (int)(Screen.height * 0.47f));
             t.LoadImage(t2.EncodeToPNG());
-            myfuwena.GetComponent<fuwenbtn>().des = mytestfuwen.des;
+            fuwenObject.GetComponent<fuwenbtn>().des = mytestfuwen.des;
 
-			myfuwena.GetComponent<fuwenbtn>().number = mytestfuwen.number;
-			myfuwena.GetComponent<fuwenbtn>().colorstr = mytestfuwen.color;
+			fuwenObject.GetComponent<fuwenbtn>().number = mytestfuwen.number;
+			fuwenObject.GetComponent<fuwenbtn>().colorstr = mytestfuwen.color;
             Debug.Log(mytestfuwen.color);
-			myfuwena.GetComponent<Image>().sprite =
+			fuwenObject.GetComponent<Image>().sprite =
 				Sprite.Create(t, new Rect(0, 0, t.width, t.height), new Vector2(0.5f, 0.5f));
-			myfuwena.GetComponent<fuwenbtn>().onMyButtonDown();
-			showfuwen.Add(myfuwena);
+			fuwenObject.GetComponent<fuwenbtn>().onMyButtonDown();
+			showfuwen.Add(fuwenObject);
 			Uimanager._instance.fuwentext.text = mytestfuwen.des;
             ShowFuWenColor(mytestfuwen.color);
 
@@ -137,7 +137,7 @@ public class myfuwen : MonoBehaviour
 			Uimanager._instance.au_huodegaojifuwen.Play();
 
             zhifutexiao.Play();
-            fuwenshowimage.GetComponent<Image>().sprite = myfuwena.GetComponent<Image>().sprite;
+            fuwenshowimage.GetComponent<Image>().sprite = fuwenObject.GetComponent<Image>().sprite;
           
             var main = zhifulight01.main;
             main.startColor = ShowFuWenColor(mytestfuwen.color);
@@ -231,23 +231,23 @@ public class myfuwen : MonoBehaviour
 
 				}
 
-				myfuwena = Instantiate(fuwenPrefab);
+				fuwenObject = Instantiate(fuwenPrefab);
                 
-                myfuwena.transform.SetParent(fuwenpanel.transform);
-                myfuwena.transform.localScale = new Vector3(-1, 1, 1);
-				myfuwena.GetComponent<RectTransform>().localPosition = new Vector3(0, 0, 0);
+                fuwenObject.transform.SetParent(fuwenpanel.transform);
+                fuwenObject.transform.localScale = new Vector3(-1, 1, 1);
+				fuwenObject.GetComponent<RectTransform>().localPosition = new Vector3(0, 0, 0);
 
                 Texture2D t = new Texture2D((int)(Screen.width*0.88f),(int)(Screen.height*0.47f));
                 t.LoadImage(JsonMapper.ToObject<byte[]>(PlayerPrefs.GetString(loadfuwen.number + "fw")));
 
-                myfuwena.GetComponent<fuwenbtn>().des = loadfuwen.des;
-				myfuwena.GetComponent<fuwenbtn>().number = loadfuwen.number;
-				myfuwena.GetComponent<fuwenbtn>().colorstr = loadfuwen.color;
-				myfuwena.GetComponent<Image>().sprite =
+                fuwenObject.GetComponent<fuwenbtn>().des = loadfuwen.des;
+				fuwenObject.GetComponent<fuwenbtn>().number = loadfuwen.number;
+				fuwenObject.GetComponent<fuwenbtn>().colorstr = loadfuwen.color;
+				fuwenObject.GetComponent<Image>().sprite =
 					Sprite.Create(t, new Rect(0, 0, t.width, t.height), new Vector2(0.5f, 0.5f));
-				myfuwena.GetComponent<fuwenbtn>().mSetBackgroundColor(loadfuwen.color);
+				fuwenObject.GetComponent<fuwenbtn>().mSetBackgroundColor(loadfuwen.color);
 
-				showfuwen.Add(myfuwena);
+				showfuwen.Add(fuwenObject);
 				mytestfywen.Add(loadfuwen);
 			}
 
