@@ -102,9 +102,9 @@ public class myfuwen : MonoBehaviour
             mytestfuwen.color = TriggerFuWenColor();
             mytestfuwen.des = TriggerFuWenDes();
 
-            Texture2D t2 = ScaleTexture(myscreenphoto.screenTexture, 128, 128);
+            Texture2D scaledTexture = ScaleTexture(myscreenphoto.screenTexture, 128, 128);
 
-            PlayerPrefs.SetString(mytestfuwen.number + "fw", JsonMapper.ToJson(t2.EncodeToPNG()));
+            PlayerPrefs.SetString(mytestfuwen.number + "fw", JsonMapper.ToJson(scaledTexture.EncodeToPNG()));
                   
 
             mytestfywen.Add(mytestfuwen);
@@ -119,7 +119,7 @@ public class myfuwen : MonoBehaviour
 			fuwenObject.transform.localScale = new Vector3(-1, 1, 1);
 			fuwenObject.GetComponent<RectTransform>().localPosition = new Vector3(0, 0, 0);
             Texture2D t = new Texture2D((int)(Screen.width * 0.88f), (int)(Screen.height * 0.47f));
-            t.LoadImage(t2.EncodeToPNG());
+            t.LoadImage(scaledTexture.EncodeToPNG());
             fuwenObject.GetComponent<fuwenbtn>().des = mytestfuwen.des;
 
 			fuwenObject.GetComponent<fuwenbtn>().number = mytestfuwen.number;
