@@ -6,7 +6,7 @@ public class weaponSelectUi : MonoBehaviour
 {
     public GameObject selectGb;
 
-    private GameObject weaponPrefab;
+    private GameObject weaponModel;
     public weaponMove[] myWeaponModel;
 
     public bool isSelect;
@@ -31,14 +31,14 @@ public class weaponSelectUi : MonoBehaviour
         {
             if(id == myWeaponModel[i].weaponId)
             {
-                weaponPrefab = GameObject.Instantiate(myWeaponModel[i].gameObject);
+                weaponModel = GameObject.Instantiate(myWeaponModel[i].gameObject);
             }
         }
-        weaponPrefab.transform.SetParent(this.transform);
-        weaponPrefab.transform.localPosition = new Vector3(0, 0, 0);
-        weaponPrefab.transform.localScale = new Vector3(182.8029f, 182.8029f, 182.8029f);
+        weaponModel.transform.SetParent(this.transform);
+        weaponModel.transform.localPosition = new Vector3(0, 0, 0);
+        weaponModel.transform.localScale = new Vector3(182.8029f, 182.8029f, 182.8029f);
         weapontType = type;
-        weaponPrefab.GetComponent<weaponMove>().weaponType = type;
+        weaponModel.GetComponent<weaponMove>().weaponType = type;
 
         if(type >= 0 && type <= 2)
         {
@@ -78,8 +78,8 @@ public class weaponSelectUi : MonoBehaviour
             currentParticle.startColor = MyWeaponGM._instance.selectWeapon.GetComponent<weaponItem>().mIcon.color;
             int weaponScore = MyWeaponGM._instance.selectWeapon.GetComponent<weaponItem>().MyWeapon.WeaponScore;
             currentEffect.SetActive(true);
-            weaponPrefab.transform.localPosition = new Vector3(0f, 0f, -42.0f);
-            weaponPrefab.transform.DORotate(new Vector3(0f, 360f, 0f), 2f, RotateMode.FastBeyond360).SetLoops(-1).SetEase(Ease.Linear);
+            weaponModel.transform.localPosition = new Vector3(0f, 0f, -42.0f);
+            weaponModel.transform.DORotate(new Vector3(0f, 360f, 0f), 2f, RotateMode.FastBeyond360).SetLoops(-1).SetEase(Ease.Linear);
 
             if (weaponScore >= 70)
             {
@@ -99,7 +99,7 @@ public class weaponSelectUi : MonoBehaviour
     {
         selectGb.transform.DOScale(1.5f, 0.5f);
         selectGb.transform.DOLocalMoveY(-0.05f, 0.5f);
-        MyWeaponGM._instance.weaponuiManager.WeaponPlayerDes.text = SetDesStr(weaponPrefab.GetComponent<weaponMove>().weaponType);
+        MyWeaponGM._instance.weaponuiManager.WeaponPlayerDes.text = SetDesStr(weaponModel.GetComponent<weaponMove>().weaponType);
         MyWeaponGM._instance.weaponuiManager.WeaponPlayerDes.gameObject.SetActive(true);
         transform.GetChild(0).GetChild(2).gameObject.SetActive(true);
         selectParticl.SetActive(true);
