@@ -20,10 +20,10 @@ public class LockManager {
         float time = 0;
         if (lockMap.ContainsKey(lockName)) {
            
-            LockInfo tempInfo = lockMap[lockName];
-            float curTime = tempInfo.isUnScaletime ? Time.unscaledTime : Time.time;
-            if (curTime < tempInfo.endtime) {
-                time = tempInfo.endtime - curTime;
+            LockInfo info = lockMap[lockName];
+            float curTime = info.isUnScaletime ? Time.unscaledTime : Time.time;
+            if (curTime < info.endtime) {
+                time = info.endtime - curTime;
                 float pow = Mathf.Pow(10, validNum); //保留小数位数
                 time = Mathf.Ceil(time * pow)/pow;
                 //防止时间显示0，实则还没解锁
