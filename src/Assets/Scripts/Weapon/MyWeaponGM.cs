@@ -202,24 +202,24 @@ public class MyWeaponGM : MonoBehaviour {
                     }
                     if (selectWeaponGameObjects.Count > 3)
                     {
-                        int temp = 0;
+                        int lastSelectWeaponNum = 0;
                         for (int i = 0; i < 3; i++)
                         {
                             //每次往后取，给后面要取的留出位置，三把不重复
-                            int selectWeaponNum = Random.Range(temp, selectWeaponGameObjects.Count - 2 + i);
-                            if (selectWeaponNum == temp)
+                            int selectWeaponNum = Random.Range(lastSelectWeaponNum, selectWeaponGameObjects.Count - 2 + i);
+                            if (selectWeaponNum == lastSelectWeaponNum)
                             {
-                                if (temp == selectWeaponGameObjects.Count - 1)
+                                if (lastSelectWeaponNum == selectWeaponGameObjects.Count - 1)
                                 {
                                     selectWeaponNum = Random.Range(0, selectWeaponGameObjects.Count - 1);
                                 }
                                 else
                                 {
-                                    selectWeaponNum = Random.Range(temp + 1, selectWeaponGameObjects.Count - 2 + i);
+                                    selectWeaponNum = Random.Range(lastSelectWeaponNum + 1, selectWeaponGameObjects.Count - 2 + i);
                                 }
 
                             }
-                            temp = selectWeaponNum;
+                            lastSelectWeaponNum = selectWeaponNum;
                             weaponuiManager.UpdateSelectWeaponPage(selectWeaponGameObjects[selectWeaponNum].GetComponent<weaponMove>().weaponId,
                                 selectWeaponGameObjects[selectWeaponNum].GetComponent<weaponMove>().weaponType);
                         }
@@ -483,7 +483,7 @@ public class MyWeaponGM : MonoBehaviour {
         {
             WeaponType = 2;
         }
-        float temp = 0;
+        float chanceBoost = 0;
         int green = 80;
         int blue = 50;
         int magenta = 20;
@@ -494,23 +494,23 @@ public class MyWeaponGM : MonoBehaviour {
                 {
                     reduceHunHuoNum = 2000;
                 }
-                temp = reduceHunHuoNum / 10000f+0.1f;
-                weaponScore = JudgeWeaponScore(100, green * temp, blue * temp, magenta * temp, yellow * temp);
+                chanceBoost = reduceHunHuoNum / 10000f+0.1f;
+                weaponScore = JudgeWeaponScore(100, green * chanceBoost, blue * chanceBoost, magenta * chanceBoost, yellow * chanceBoost);
             }
             else if (reduceHunHuoNum > 10000 && reduceHunHuoNum <= 30000)
             {
-                temp = reduceHunHuoNum / 30000f * 7;
-                weaponScore = JudgeWeaponScore(100, green + temp, blue + temp, magenta + temp, yellow + temp);
+                chanceBoost = reduceHunHuoNum / 30000f * 7;
+                weaponScore = JudgeWeaponScore(100, green + chanceBoost, blue + chanceBoost, magenta + chanceBoost, yellow + chanceBoost);
             }
             else if (reduceHunHuoNum > 30000 && reduceHunHuoNum <= 50000)
             {
-                temp = reduceHunHuoNum / 50000f * 7 * 2;
-                weaponScore = JudgeWeaponScore(100, green + temp, blue + temp, magenta + temp, yellow + temp);
+                chanceBoost = reduceHunHuoNum / 50000f * 7 * 2;
+                weaponScore = JudgeWeaponScore(100, green + chanceBoost, blue + chanceBoost, magenta + chanceBoost, yellow + chanceBoost);
             }
             else if (reduceHunHuoNum > 50000)
             {
-                temp = reduceHunHuoNum / 100000f * 7 * 3;
-                weaponScore = JudgeWeaponScore(100, green + temp, blue + temp, magenta + temp, yellow + temp);
+                chanceBoost = reduceHunHuoNum / 100000f * 7 * 3;
+                weaponScore = JudgeWeaponScore(100, green + chanceBoost, blue + chanceBoost, magenta + chanceBoost, yellow + chanceBoost);
             }
         
         
@@ -528,8 +528,7 @@ public class MyWeaponGM : MonoBehaviour {
         {
             weaponScore = Random.Range(95, 101);
         }
-        MyWeapon newWeapon = new MyWeapon();
-        newWeapon = CreatWeapon(weaponScore);
+        MyWeapon newWeapon = CreatWeapon(weaponScore);
         
         newWeapon.WeaponType = WeaponType;
         newWeapon.icon = weaponType;
@@ -596,116 +595,116 @@ public class MyWeaponGM : MonoBehaviour {
     /// </summary>
     public MyWeapon CreatWeapon(int score)
     {
-        int UPLift = 50;
-        int PlowDown = 0;
-        float PCritDown = 1.1f;
-        float PCritUp =  1.1f;
-        float Pc10Down = 10;
-        float Pc10Up =100;
-        int Durable =300;
-        float PCrit = 0.30f;
-        float PCritAtk = 2.0f;
-        float Pc10Atk = 1.50f;
-        float Pc100Atk = 20;
-        float Pc100ptCs = 200;
-        int JCsHalfx = 0;
-        float ptCsHatfCs = 0;
-        float ptCsHalfDam = 0;
-        float ptCsHalfPro = 0;
-        float ptCsHalfNum = 0;
-        float ptCsHalfCount = 0;
+        int atkMin = 50;
+        int critMin = 0;
+        float critAtkMin = 1.1f;
+        float comboAtkMin =  1.1f;
+        float m100AtkMin = 10;
+        float m1000AtkMin =100;
+        int atkMax =300;
+        float critMax = 0.30f;
+        float critAtkMax = 2.0f;
+        float comboAtkMax = 1.50f;
+        float m100AtkMax = 20;
+        float m1000AtkMax = 200;
+        int atk = 0;
+        float crit = 0;
+        float critAtk = 0;
+        float comboAtk = 0;
+        float m100Atk = 0;
+        float m1000Atk = 0;
 
-        int randomNum2 = 3;
+        int propertyNum = 3;
 
         if (UnityEngine.Random.Range(0, 101) <= 40 && score >= 20|| score > 30)
         {
-            randomNum2 = 4;
+            propertyNum = 4;
         }
         if (UnityEngine.Random.Range(0, 101) <= 20 && score > 40 || score > 50)
         {
-            randomNum2 = 5;
+            propertyNum = 5;
         }
         if (UnityEngine.Random.Range(0, 101) <= 10 && score > 60 || score > 70)
         {
-            randomNum2 = 6;
+            propertyNum = 6;
         }
-        Debug.Log("currentPropertyNum= "+ randomNum2);
+        Debug.Log("currentPropertyNum= "+ propertyNum);
         //确定初始属性
         if (score >= 1 && score <= 30)
         {
-            Durable = 200;
+            atkMax = 200;
         
         }
         else if (score >= 31 && score <= 60)
         {
-            UPLift = 70;
-            Durable = 220;
+            atkMin = 70;
+            atkMax = 220;
           
         }
         else if (score >= 61 && score <= 80)
         {
-            UPLift = 90;
-            Durable = 240;
+            atkMin = 90;
+            atkMax = 240;
    
         }
         else if (score >= 81 && score <= 95)
         {
-            UPLift = 110;
-            Durable = 260;
+            atkMin = 110;
+            atkMax = 260;
         
         }
         else if (score >= 96 && score <= 100)
         {
-            UPLift = 130;
-            Durable = 300;
+            atkMin = 130;
+            atkMax = 300;
       
         }
 
         
 
-        if (randomNum2 == 3)
+        if (propertyNum == 3)
         {
-            JCsHalfx = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
-            ptCsHatfCs = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfDam = PCritDown + (PCritAtk - PCritDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfPro = 0;
-            ptCsHalfNum = 0;
-            ptCsHalfCount = 0;
+            atk = atkMin + (atkMax - atkMin) * (int)UnityEngine.Random.Range(score, 100.1f) / 100;
+            crit = critMin + (critMax - critMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            critAtk = critAtkMin + (critAtkMax - critAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            comboAtk = 0;
+            m100Atk = 0;
+            m1000Atk = 0;
 
         }
-        else if (randomNum2 == 4)
+        else if (propertyNum == 4)
         {
-            JCsHalfx = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
-            ptCsHatfCs = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfDam = PCritDown + (PCritAtk - PCritDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfPro = PCritUp + (Pc10Atk - PCritUp) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfNum = 0;
-            ptCsHalfCount = 0;
+            atk = atkMin + (atkMax - atkMin) * (int)UnityEngine.Random.Range(score, 100.1f) / 100;
+            crit = critMin + (critMax - critMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            critAtk = critAtkMin + (critAtkMax - critAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            comboAtk = comboAtkMin + (comboAtkMax - comboAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            m100Atk = 0;
+            m1000Atk = 0;
         }
-        else if (randomNum2 == 5)
+        else if (propertyNum == 5)
         {
-            JCsHalfx = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
-            ptCsHatfCs = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfDam = PCritDown + (PCritAtk - PCritDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfPro = PCritUp + (Pc10Atk - PCritUp) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfNum = Pc10Down + (Pc100Atk - Pc10Down) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfCount = 0;
+            atk = atkMin + (atkMax - atkMin) * (int)UnityEngine.Random.Range(score, 100.1f) / 100;
+            crit = critMin + (critMax - critMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            critAtk = critAtkMin + (critAtkMax - critAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            comboAtk = comboAtkMin + (comboAtkMax - comboAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            m100Atk = m100AtkMin + (m100AtkMax - m100AtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            m1000Atk = 0;
         }
-        else if (randomNum2 == 6)
+        else if (propertyNum == 6)
         {
-            JCsHalfx = UPLift + (Durable - UPLift) * (int)UnityEngine.Random.Range((float)score, 100.1f) / 100;
-            ptCsHatfCs = PlowDown + (PCrit - PlowDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfDam = PCritDown + (PCritAtk - PCritDown) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfPro = PCritUp + (Pc10Atk - PCritUp) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfNum = Pc10Down + (Pc100Atk - Pc10Down) * UnityEngine.Random.Range(score, 100.1f) / 100;
-            ptCsHalfCount = Pc10Up + (Pc100ptCs - Pc10Up) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            atk = atkMin + (atkMax - atkMin) * (int)UnityEngine.Random.Range(score, 100.1f) / 100;
+            crit = critMin + (critMax - critMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            critAtk = critAtkMin + (critAtkMax - critAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            comboAtk = comboAtkMin + (comboAtkMax - comboAtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            m100Atk = m100AtkMin + (m100AtkMax - m100AtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
+            m1000Atk = m1000AtkMin + (m1000AtkMax - m1000AtkMin) * UnityEngine.Random.Range(score, 100.1f) / 100;
         }
 
 
 
 
         int index = UnityEngine.Random.Range(0, 3);
-        MyWeapon myWeapon = new MyWeapon("冷月", 0, index, JCsHalfx, ptCsHatfCs, ptCsHalfDam, ptCsHalfPro, ptCsHalfNum, ptCsHalfCount, score);
+        MyWeapon myWeapon = new MyWeapon("冷月", 0, index, atk, crit, critAtk, comboAtk, m100Atk, m1000Atk, score);
 
         if (index == 0)
         {
@@ -946,22 +945,22 @@ public class MyWeaponGM : MonoBehaviour {
         weapon.transform.localEulerAngles = new Vector3(0, 0, 0);
         weapon.transform.localScale = new Vector3(1f, 1f, 1f);
         weapon.SetActive(true);
-        int temp = 0;
+        int modelIndex = 0;
         if (myWeapon.icon == 1 || myWeapon.icon == 3 || myWeapon.icon == 6)
         {
-            temp = 0;
+            modelIndex = 0;
         }
         if (myWeapon.icon == 0 || myWeapon.icon == 4 || myWeapon.icon == 7)
         {
-            temp = 1;
+            modelIndex = 1;
         }
         if (myWeapon.icon == 2 || myWeapon.icon == 5 || myWeapon.icon == 8)
         {
-            temp = 2;
+            modelIndex = 2;
         }
         for (int i = 0; i < weapon.transform.GetChild(0).childCount; i++)
         {
-            if (i == temp)
+            if (i == modelIndex)
             {
                 weapon.transform.GetChild(0).GetChild(i).gameObject.SetActive(true);
                 for (int j = 0; j < weapon.transform.GetChild(0).GetChild(i).childCount; j++)
@@ -1106,30 +1105,30 @@ public class MyWeaponGM : MonoBehaviour {
     public int OnTest(int hunhuoNum)
     {
         int weaponScore = 0;
-        float temp = 0;
+        float chanceBoost = 0;
         int green = 80;
         int blue = 50;
         int magenta = 20;
         int yellow = 10;
         if (hunhuoNum >= 0 && hunhuoNum <= 10000)
         {
-            temp = hunhuoNum / 10000f +0.1f;
-            weaponScore = JudgeWeaponScore(100, green * temp, blue * temp, magenta * temp, yellow * temp);
+            chanceBoost = hunhuoNum / 10000f +0.1f;
+            weaponScore = JudgeWeaponScore(100, green * chanceBoost, blue * chanceBoost, magenta * chanceBoost, yellow * chanceBoost);
         }
         else if (hunhuoNum > 10000 && hunhuoNum <= 30000)
         {
-            temp = hunhuoNum / 30000f * 7;
-            weaponScore = JudgeWeaponScore(100, green + temp, blue + temp, magenta + temp, yellow + temp);
+            chanceBoost = hunhuoNum / 30000f * 7;
+            weaponScore = JudgeWeaponScore(100, green + chanceBoost, blue + chanceBoost, magenta + chanceBoost, yellow + chanceBoost);
         }
         else if (hunhuoNum > 30000 && hunhuoNum <= 50000)
         {
-            temp = hunhuoNum / 50000f * 7 * 2;
-            weaponScore = JudgeWeaponScore(100, green + temp, blue + temp, magenta + temp, yellow + temp);
+            chanceBoost = hunhuoNum / 50000f * 7 * 2;
+            weaponScore = JudgeWeaponScore(100, green + chanceBoost, blue + chanceBoost, magenta + chanceBoost, yellow + chanceBoost);
         }
         else if (hunhuoNum > 50000)
         {
-            temp = hunhuoNum / 100000f * 7 * 3;
-            weaponScore = JudgeWeaponScore(100, green + temp, blue + temp, magenta + temp, yellow + temp);
+            chanceBoost = hunhuoNum / 100000f * 7 * 3;
+            weaponScore = JudgeWeaponScore(100, green + chanceBoost, blue + chanceBoost, magenta + chanceBoost, yellow + chanceBoost);
         }
         return weaponScore;
 
