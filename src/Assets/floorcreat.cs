@@ -40,7 +40,7 @@ public class floorcreat : MonoBehaviour
 	{
 		if(!(this.isBossScence))
 		{
-            if(!(this.iscreat) && (float)(floorcreat.floorlist.Count) < 9f)
+            if(!(this.iscreat) && floorcreat.floorlist.Count < 9)
             {
 				this.creatfloor();
 				this.iscreat = true;
@@ -61,12 +61,12 @@ public class floorcreat : MonoBehaviour
 
 	public void BossModeUpdate()
 	{
-        if(this.isBossScence && (float)(BossManager._instance.bossLifeValue) > 0f)
+        if(this.isBossScence && BossManager._instance.bossLifeValue > 0f)
         {
             if(this.isChenNianBoss)
             {
 				this.mTime += UnityEngine.Time.deltaTime;
-                if((float)(this.mTime) > (float)(this.mTagetTime))
+                if(this.mTime > this.mTagetTime)
                 {
 					this.mTagetTime = UnityEngine.Random.Range(0.1f, 1f);
 					UnityEngine.GameObject newFloor;
@@ -87,9 +87,9 @@ public class floorcreat : MonoBehaviour
                     {
 						spawnPos = new UnityEngine.Vector3(-offsetX, spawnPos.y, spawnPos.z);
 					}
-                    if((float)(floorcreat.floorlist.Count) < 15f)
+                    if(floorcreat.floorlist.Count < 15)
                     {
-                        if((float)(floorType) == 0f)
+                        if(floorType == 0)
                         {
 							newFloor = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this.afloor, spawnPos, UnityEngine.Quaternion.identity);
 							this.BossModeChenNianCreatFloor(true, newFloor);
@@ -108,7 +108,7 @@ public class floorcreat : MonoBehaviour
 			}
             if(this.isZhiNianBoss)
             {
-                if(!(this.iscreat) && (float)(floorcreat.floorlist.Count) < 30f)
+                if(!(this.iscreat) && floorcreat.floorlist.Count < 30)
                 {
 					UnityEngine.Object.Instantiate<UnityEngine.GameObject>(this.afloor, new UnityEngine.Vector3(0f, this.transform.position.y + 13.74f, 0f), UnityEngine.Quaternion.identity);
 					this.iscreat = true;
@@ -125,7 +125,7 @@ public class floorcreat : MonoBehaviour
             {
                 if(!(this.iscreat))
                 {
-                    if((BossManager._instance.targetPos.transform.position.z - (float)(this.transform.position.z)) < -(float)(this.TanLanBossLenh) * 1.5f)
+                    if((BossManager._instance.targetPos.transform.position.z - this.transform.position.z) < -this.TanLanBossLenh * 1.5f)
                     {
 						int direction = UnityEngine.Random.Range(0, 5);
 						int jumpChoice = UnityEngine.Random.Range(0, 2);
@@ -388,30 +388,30 @@ public class floorcreat : MonoBehaviour
 		UnityEngine.GameObject prefab1 = this.floorprefab_1[index1];
 		UnityEngine.GameObject prefab2 = this.floorprefab_2[index2];
 		UnityEngine.GameObject prefab3 = this.floorprefab_3[index3];
-        if((float)(floorcreat.floorlist.Count) > 0f && floorcreat.floorlist[floorcreat.floorlist.Count - 1].CompareTag("xiaokuai"))
+        if(floorcreat.floorlist.Count > 0 && floorcreat.floorlist[floorcreat.floorlist.Count - 1].CompareTag("xiaokuai"))
         {
 			centerType = UnityEngine.Random.Range(3, 5);
 			sideType = 2;
 		}
-        if((float)(index1) == (float)(this.floorprefab_1.Length - 1) || (float)(index1) == (float)(this.floorprefab_1.Length - 2))
+        if(index1 == this.floorprefab_1.Length - 1 || index1 == this.floorprefab_1.Length - 2)
         {
 			centerType = UnityEngine.Random.Range(3, 5);
 			sideType = 2;
 		}
-        if((float)(floorcreat.foward) > 1f)
+        if(floorcreat.foward > 1)
         {
 			centerType = UnityEngine.Random.Range(1, 5);
 			sideType = UnityEngine.Random.Range(1, 3);
 			floorcreat.foward = 0;
-            if((float)(index1) == 4f || (float)(index1) == 5f)
+            if(index1 == 4 || index1 == 5)
             {
 				centerType = UnityEngine.Random.Range(3, 5);
 				sideType = 2;
 			}
 		}
-        if((float)(PlayerPrefs.GetInt("fristopengame", 0)) != 1f)
+        if(PlayerPrefs.GetInt("fristopengame", 0) != 1)
         {
-            if((float)(floorcreat.num_floor) < 20f)
+            if(floorcreat.num_floor < 20)
             {
 				centerType = UnityEngine.Random.Range(0, 3);
 				sideType = UnityEngine.Random.Range(0, 2);
@@ -419,7 +419,7 @@ public class floorcreat : MonoBehaviour
 				prefab1 = this.floorprefab_1[0];
 				floorcreat.help_attack_num--;
 			}
-            else if((float)(floorcreat.num_floor) >= 20f && (float)(floorcreat.num_floor) < 40f)
+            else if(floorcreat.num_floor >= 20 && floorcreat.num_floor < 40)
             {
 				centerType = UnityEngine.Random.Range(3, 5);
 				sideType = 2;
@@ -465,7 +465,7 @@ public class floorcreat : MonoBehaviour
             {
 				centerType = 0;
 				prefab1 = this.floorprefab_1[0];
-                if((float)(floorcreat.floorlist.Count) > 0f && floorcreat.floorlist[floorcreat.floorlist.Count - 1].CompareTag("xiaokuai"))
+                if(floorcreat.floorlist.Count > 0 && floorcreat.floorlist[floorcreat.floorlist.Count - 1].CompareTag("xiaokuai"))
                 {
 					centerType = 5;
 				}
@@ -474,7 +474,7 @@ public class floorcreat : MonoBehaviour
             {
 				centerType = 0;
 				prefab1 = this.floorprefab_2[index2];
-                if((float)(floorcreat.floorlist.Count) > 0f && floorcreat.floorlist[floorcreat.floorlist.Count - 1].CompareTag("xiaokuai"))
+                if(floorcreat.floorlist.Count > 0 && floorcreat.floorlist[floorcreat.floorlist.Count - 1].CompareTag("xiaokuai"))
                 {
 					centerType = 5;
 				}
@@ -518,54 +518,54 @@ public class floorcreat : MonoBehaviour
         {
 			floorKind = 0;
 		}
-        if((float)(offsetX) == 0f)
+        if(offsetX == 0f)
         {
-            if((float)(centerType) == 0f)
+            if(centerType == 0)
             {
 				this.Instantiatefloor(false, 0f, 0.0017f, gap, prefab1, this.enmy, 0f, 0f);
 			}
             if(this.isFangJian)
             {
-                if((float)(centerType) == 5f)
+                if(centerType == 5)
                 {
 					this.Instantiatefloor(true, 0f, 0.0017f, 2f * gap, prefab1, this.enmy, 0f, 0f);
 				}
 			} 
-            else if((float)(centerType) == 5f)
+            else if(centerType == 5)
             {
 				this.Instantiatefloor(true, 0f, 0.0017f, gap, prefab1, this.enmy, 0f, 0f);
 			}
-            if((float)(centerType) == 1f)
+            if(centerType == 1)
             {
-                if((float)(floorKind) == 0f)
+                if(floorKind == 0)
                 {
 					this.Instantiatefloor(false, -sideOffset, 0.0016f, gap, prefab1, this.enmy, 0f, 0f);
 				}
-                else if((float)(floorKind) == 1f)
+                else if(floorKind == 1)
                 {
 					this.Instantiatefloor(false, -sideOffset, 0.00015f, gap, prefab2, this.enmy, 0f, 0f);
 				}
-                else if((float)(floorKind) == 2f)
+                else if(floorKind == 2)
                 {
 					this.Instantiatefloor(false, -sideOffset, 0.0014f, gap, prefab3, this.enmy, 0f, 120f);
 				}
 				floorcreat.foward++;
 			}
-            if((float)(centerType) == 3f)
+            if(centerType == 3)
             {
                 if(prefab1.CompareTag("guzhen"))
                 {
 					floorKind = 2;
 				}
-                if((float)(floorKind) == 0f)
+                if(floorKind == 0)
                 {
 					this.Instantiatefloor(true, -sideOffset, 0.0013f, 3f * gap, prefab1, this.enmy, 0f, 0f);
 				}
-                else if((float)(floorKind) == 1f)
+                else if(floorKind == 1)
                 {
 					this.Instantiatefloor(true, -sideOffset, 0.0012f, 3f * gap, prefab2, this.enmy, 0f, 0f);
 				}
-                else if((float)(floorKind) == 2f)
+                else if(floorKind == 2)
                 {
                     if(prefab1.CompareTag("guzhen"))
                     {
@@ -578,33 +578,33 @@ public class floorcreat : MonoBehaviour
 				}
 				floorcreat.foward++;
 			}
-            if((float)(centerType) == 2f)
+            if(centerType == 2)
             {
-                if((float)(floorKind) == 0f)
+                if(floorKind == 0)
                 {
 					this.Instantiatefloor(false, sideOffset, 0.001f, gap, prefab1, this.enmy, 0f, 0f);
 				}
-                else if((float)(floorKind) == 1f)
+                else if(floorKind == 1)
                 {
 					this.Instantiatefloor(false, sideOffset, 0.009f, gap, prefab2, this.enmy, 0f, 240f);
 				}
-                else if((float)(floorKind) == 2f)
+                else if(floorKind == 2)
                 {
 					this.Instantiatefloor(false, sideOffset, 0.008f, gap, prefab3, this.enmy, 0f, 0f);
 				}
 				floorcreat.foward++;
 			}
-            if((float)(centerType) == 4f)
+            if(centerType == 4)
             {
-                if((float)(floorKind) == 0f)
+                if(floorKind == 0)
                 {
 					this.Instantiatefloor(true, sideOffset, 0.002f, 3f * gap, prefab1, this.enmy, 0f, 0f);
 				}
-                else if((float)(floorKind) == 1f)
+                else if(floorKind == 1)
                 {
 					this.Instantiatefloor(true, sideOffset, 0.0002f, 3f * gap, prefab2, this.enmy, 0f, 240f);
 				}
-                else if((float)(floorKind) == 2f)
+                else if(floorKind == 2)
                 {
                     if(prefab1.CompareTag("guzhen"))
                     {
@@ -618,29 +618,29 @@ public class floorcreat : MonoBehaviour
 				floorcreat.foward++;
 			}
 		} 
-        else if((float)(offsetX) <= 5f && (float)(offsetX) > 0f)
+        else if(offsetX <= 5f && offsetX > 0f)
         {
-            if((float)(sideType) == 0f)
+            if(sideType == 0)
             {
-                if((float)(floorKind) == 0f)
+                if(floorKind == 0)
                 {
 					this.Instantiatefloor(false, 0f, 0.004f, gap, prefab1, this.enmy, 0f, 0f);
 				}
-                else if((float)(floorKind) == 1f)
+                else if(floorKind == 1)
                 {
 					this.Instantiatefloor(false, 0f, 0.003f, gap, prefab2, this.enmy, 0f, 240f);
 				}
-                else if((float)(floorKind) == 2f)
+                else if(floorKind == 2)
                 {
 					this.Instantiatefloor(false, 0f, 0.005f, gap, prefab3, this.enmy, 0f, 0f);
 				}
 				floorcreat.foward++;
 			}
-            if((float)(sideType) == 1f)
+            if(sideType == 1)
             {
 				this.Instantiatefloor(false, -sideOffset, 0.0003f, gap, prefab1, this.enmy, 0f, 0f);
 			}
-            if((float)(sideType) == 2f)
+            if(sideType == 2)
             {
                 if(prefab1.CompareTag("guzhen"))
                 {
@@ -652,33 +652,33 @@ public class floorcreat : MonoBehaviour
 				}
 			}
 		} 
-        else if((float)(offsetX) >= -5f && (float)(offsetX) < 0f)
+        else if(offsetX >= -5f && offsetX < 0f)
         {
-            if((float)(sideType) == 0f)
+            if(sideType == 0)
             {
                 if(prefab1.CompareTag("guzhen"))
                 {
 					floorKind = 2;
 				}
-                if((float)(floorKind) == 0f)
+                if(floorKind == 0)
                 {
 					this.Instantiatefloor(false, 0f, 0.01f, gap, prefab1, this.enmy, 0f, 0f);
 				}
-                else if((float)(floorKind) == 1f)
+                else if(floorKind == 1)
                 {
 					this.Instantiatefloor(false, 0f, 0.001f, gap, prefab2, this.enmy, 0f, 0f);
 				}
-                else if((float)(floorKind) == 2f)
+                else if(floorKind == 2)
                 {
 					this.Instantiatefloor(false, 0f, 0.0002f, gap, prefab3, this.enmy, 0f, 120f);
 				}
 				floorcreat.foward++;
 			}
-            if((float)(sideType) == 1f)
+            if(sideType == 1)
             {
 				this.Instantiatefloor(false, sideOffset, 0.0003f, gap, prefab1, this.enmy, 0f, 0f);
 			}
-            if((float)(sideType) == 2f)
+            if(sideType == 2)
             {
                 if(prefab1.CompareTag("guzhen"))
                 {
@@ -698,26 +698,26 @@ public class floorcreat : MonoBehaviour
 		float tiltZ = 0f;
         if(floor.CompareTag("guzhen"))
         {
-            if((float)(roation_y) == 120f)
+            if(roation_y == 120f)
             {
 				UnityEngine.Debug.Log("666666666666666666666666");
 				roation_y = 0f;
 			} 
-            else if((float)(roation_y) == 240f)
+            else if(roation_y == 240f)
             {
 				roation_y = 180f;
 			}
 		}
-        if(this.isFangJian && (float)(floorcreat.num_floor) < (float)(floorcreat.num_creatfloor2chushi))
+        if(this.isFangJian && floorcreat.num_floor < floorcreat.num_creatfloor2chushi)
         {
 			tiltZ = UnityEngine.Random.Range(-35f, 35f);
         }
-        if((float)(floorcreat.num_floor) >= (float)(floorcreat.num_creatfloor2chushi))
+        if(floorcreat.num_floor >= floorcreat.num_creatfloor2chushi)
         {
 			floorcreat.num_creat = floorcreat.current_num_creat;
 			roation_y = 0f;
 			UnityEngine.Debug.Log("666666666666666666666666");
-            if((float)(GameSetting.chooeslevel_num + 1) == 3f)
+            if(GameSetting.chooeslevel_num + 1 == 3)
             {
 				floor = GameManger._instance.gamelevel[GameSetting.chooeslevel_num + 1];
 				GameManger._instance.targetSkycolor = GameManger._instance.Skycolor[GameSetting.chooeslevel_num + 1];
@@ -729,7 +729,7 @@ public class floorcreat : MonoBehaviour
 			}
 			length += 100f;
 			isjump = true;
-			if((float)(GameSetting.chooeslevel_num + 1) == (float)(GameManger._instance.gamelevel.Length - 1))
+			if(GameSetting.chooeslevel_num + 1 == GameManger._instance.gamelevel.Length - 1)
 			{
 				GameSetting.chooeslevel_num = -1;
 			} 
@@ -737,7 +737,7 @@ public class floorcreat : MonoBehaviour
             {
 				GameSetting.chooeslevel_num++;
 			}
-			if((float)(GameSetting.chooeslevel_num) == 6f)
+			if(GameSetting.chooeslevel_num == 6)
 			{
 				this.creathunhuo(length - 5f);
 			} 
@@ -746,14 +746,14 @@ public class floorcreat : MonoBehaviour
 				this.creathunhuo(length - 1.5f);
 			}
 		}
-        if(this.isFangJian && (float)(floorcreat.num_floor) < (float)(floorcreat.num_creatfloor2chushi))
+        if(this.isFangJian && floorcreat.num_floor < floorcreat.num_creatfloor2chushi)
         {
 			floorObject = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(floor, new UnityEngine.Vector3(0f, higth, this.transform.parent.position.z + this.transform.localPosition.z + length), UnityEngine.Quaternion.Euler(new UnityEngine.Vector3(0f, roation_y, 0f)));
 			floorObject.transform.GetChild(0).eulerAngles = new UnityEngine.Vector3(0f, 0f, tiltZ);
 		} 
         else if(this.transform.parent.position.x >= 0f)
         {
-            if((float)(floorcreat.num_floor) >= (float)(floorcreat.num_creatfloor2chushi))
+            if(floorcreat.num_floor >= floorcreat.num_creatfloor2chushi)
             {
 				floorObject = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(floor, new UnityEngine.Vector3(-1.5f, higth, this.transform.parent.position.z + this.transform.localPosition.z + length), UnityEngine.Quaternion.Euler(new UnityEngine.Vector3(0f, roation_y, tiltZ)));
 				floorcreat.num_creatfloor2chushi += floorcreat.num_creatfloor2add;
@@ -765,7 +765,7 @@ public class floorcreat : MonoBehaviour
 		} 
         else if(this.transform.parent.position.x <= 0f)
         {
-            if((float)(floorcreat.num_floor) >= (float)(floorcreat.num_creatfloor2chushi))
+            if(floorcreat.num_floor >= floorcreat.num_creatfloor2chushi)
             {
 				floorObject = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(floor, new UnityEngine.Vector3(-1.5f, higth, this.transform.parent.position.z + this.transform.localPosition.z + length), UnityEngine.Quaternion.Euler(new UnityEngine.Vector3(0f, roation_y, tiltZ)));
 				floorcreat.num_creatfloor2chushi += floorcreat.num_creatfloor2add;
@@ -783,7 +783,7 @@ public class floorcreat : MonoBehaviour
                 {
 					floorcreat.floorlist.Add(floorObject.transform.GetChild(i).gameObject);
 					floorcreat.movelist.Add(floorObject.transform.GetChild(i).gameObject);
-                    if(this.isFangJian && (float)(floorcreat.num_floor) < (float)(floorcreat.num_creatfloor2chushi))
+                    if(this.isFangJian && floorcreat.num_floor < floorcreat.num_creatfloor2chushi)
                     {
 						this.InstantiateEnmy(floorObject.transform.GetChild(0).GetChild(0).gameObject, enmy, enmyhight);
 					} 
@@ -793,7 +793,7 @@ public class floorcreat : MonoBehaviour
 					}
                 }
             } 
-            else if(this.isFangJian && (float)(floorcreat.num_floor) < (float)(floorcreat.num_creatfloor2chushi))
+            else if(this.isFangJian && floorcreat.num_floor < floorcreat.num_creatfloor2chushi)
             {
 				floorcreat.movelist.Add(floorObject.transform.GetChild(0).GetChild(0).gameObject);
 				floorcreat.floorlist.Add(floorObject.transform.GetChild(0).GetChild(0).gameObject);
@@ -822,7 +822,7 @@ public class floorcreat : MonoBehaviour
 				}
             }
         } 
-        else if(this.isFangJian && (float)(floorcreat.num_floor) < (float)(floorcreat.num_creatfloor2chushi))
+        else if(this.isFangJian && floorcreat.num_floor < floorcreat.num_creatfloor2chushi)
         {
 			floorcreat.floorlist.Add(floorObject.transform.GetChild(0).GetChild(0).gameObject);
 			floorcreat.movelist.Add(floorObject.transform.GetChild(0).GetChild(0).gameObject);
@@ -857,18 +857,18 @@ public class floorcreat : MonoBehaviour
 		int propRoll = UnityEngine.Random.Range(0, 100);
         if(PlayerPrefs.GetInt("fristopengame", 0) == 1 && floorcreat.num_floor % 3 == 2 && !(GameManger._instance.isTimeMode))
         {
-            if((float)(propRoll) == 10f)
+            if(propRoll == 10)
             {
 				enmy = playercontrol._instance.daoju[0];
 			} 
-            else if((float)(propRoll) == 20f)
+            else if(propRoll == 20)
             {
                 if(!(playercontrol._instance.iswudi))
                 {
 					enmy = playercontrol._instance.daoju[1];
 				}
 			} 
-            else if((float)(propRoll) == 30f)
+            else if(propRoll == 30)
             {
 				enmy = playercontrol._instance.daoju[2];
 			}
@@ -879,7 +879,7 @@ public class floorcreat : MonoBehaviour
 			position.y = enmyhight;
 		}
 		UnityEngine.Vector3 euler;
-        if((float)(tagetobject.transform.parent.transform.eulerAngles.y) == 180f)
+        if(tagetobject.transform.parent.transform.eulerAngles.y == 180f)
         {
 			euler = new UnityEngine.Vector3(tagetobject.transform.localEulerAngles.x, tagetobject.transform.localEulerAngles.y, -tagetobject.transform.localEulerAngles.z);
 		}
@@ -924,9 +924,9 @@ public class floorcreat : MonoBehaviour
 			coinCounter++;
 			posZ += 0.5f;
 			float curveY = floorcreat.a * ((posZ - (2f * this.transform.parent.position.z + this.transform.localPosition.z + length) / 2f) * (posZ - (2f * this.transform.parent.position.z + this.transform.localPosition.z + length) / 2f)) + 18.3f;
-            if((float)(coinCounter) < 10f)
+            if(coinCounter < 10)
             {
-                if((float)(coinSkip) < 1f)
+                if(coinSkip < 1)
                 {
 					UnityEngine.Object.Instantiate<UnityEngine.GameObject>(GameManger._instance.rewardCoin, new UnityEngine.Vector3(coinX, curveY, posZ), UnityEngine.Quaternion.identity);
 					coinSkip++;
