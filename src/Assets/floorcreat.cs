@@ -908,7 +908,7 @@ public class floorcreat : MonoBehaviour
 
 	public void creathunhuo(float length)
 	{
-		floorcreat.a = 18.3f / -((this.transform.parent.position.z - (2f * this.transform.parent.position.z + this.transform.localPosition.z + length) / 2f) * (this.transform.parent.position.z - (2f * this.transform.parent.position.z + this.transform.localPosition.z + length) / 2f));
+		floorcreat.flyCurveCoefficient = 18.3f / -((this.transform.parent.position.z - (2f * this.transform.parent.position.z + this.transform.localPosition.z + length) / 2f) * (this.transform.parent.position.z - (2f * this.transform.parent.position.z + this.transform.localPosition.z + length) / 2f));
 		float posZ = this.transform.parent.position.z + 40f;
 		int coinCounter = 0;
 		int cloudCount = 0;
@@ -923,7 +923,7 @@ public class floorcreat : MonoBehaviour
         {
 			coinCounter++;
 			posZ += 0.5f;
-			float curveY = floorcreat.a * ((posZ - (2f * this.transform.parent.position.z + this.transform.localPosition.z + length) / 2f) * (posZ - (2f * this.transform.parent.position.z + this.transform.localPosition.z + length) / 2f)) + 18.3f;
+			float curveY = floorcreat.flyCurveCoefficient * ((posZ - (2f * this.transform.parent.position.z + this.transform.localPosition.z + length) / 2f) * (posZ - (2f * this.transform.parent.position.z + this.transform.localPosition.z + length) / 2f)) + 18.3f;
             if(coinCounter < 10)
             {
                 if(coinSkip < 1)
@@ -1061,7 +1061,7 @@ public class floorcreat : MonoBehaviour
 
 	public static int help_jump_num = 10;
 
-	public static float a;
+	public static float flyCurveCoefficient;
 
 	public static int num_creat = 0;
 

@@ -1539,7 +1539,7 @@ public class playercontrol : MonoBehaviour
             }
             if ((floorcreat.floorlist[0].transform.position.z - transform.position.z) >= 8 && Time.timeScale > 0)
             {
-                transform.position = new Vector3(transform.position.x, floorcreat.a * ((playerflyz - (playercurrentposition.z + floorcreat.floorlist[0].transform.position.z) / 2) * (playerflyz - (playercurrentposition.z + floorcreat.floorlist[0].transform.position.z) / 2)) + 18.3f - 1.4f, playerflyz);
+                transform.position = new Vector3(transform.position.x, floorcreat.flyCurveCoefficient * ((playerflyz - (playercurrentposition.z + floorcreat.floorlist[0].transform.position.z) / 2) * (playerflyz - (playercurrentposition.z + floorcreat.floorlist[0].transform.position.z) / 2)) + 18.3f - 1.4f, playerflyz);
             }
             if ((floorcreat.floorlist[0].transform.position.z - transform.position.z) < 8)
             {
@@ -1547,7 +1547,7 @@ public class playercontrol : MonoBehaviour
                 isfly = false;
                 isinvincible = true;
                 StartCoroutine(setwuditime(1.5f));
-                floorcreat.a = 0f;
+                floorcreat.flyCurveCoefficient = 0f;
                 lianjiUI.huibuhuiduan = true;
                 fangchuban.SetActive(false);
                 GameManger._instance.lifetime = true;

@@ -797,7 +797,7 @@ public class GameManger : MonoBehaviour {
                 Gameiskanguai = true;
                 Gameispanpa = false;
                 MyTime = 0f;
-                floorcreat.a = 0;
+                floorcreat.flyCurveCoefficient = 0;
                 GameSetting.chooeslevel_num = 0;
                 isChangeScoree = false;
                 completetaskistrue = false;
@@ -1608,7 +1608,7 @@ public class GameManger : MonoBehaviour {
                 Gameispanpa = false;
                 floorcreat.num_floor = 0;
                 floorcreat.num_creatfloor2chushi = floorcreat.num_creatfloor2add;
-                floorcreat.a = 0;
+                floorcreat.flyCurveCoefficient = 0;
                 GameSetting.chooeslevel_num = 0;
                 if (asyncMenu != null) asyncMenu.allowSceneActivation = true;//loadSceneMenu按时间加载时没有asyncMenu
             }
@@ -1648,7 +1648,7 @@ public class GameManger : MonoBehaviour {
         Gameispanpa = false;
         floorcreat.num_floor = 0;
         floorcreat.num_creatfloor2chushi = floorcreat.num_creatfloor2add;
-        floorcreat.a = 0;
+        floorcreat.flyCurveCoefficient = 0;
         GameSetting.chooeslevel_num = 0;
     }
 
