@@ -293,7 +293,7 @@ public class GameManger : MonoBehaviour {
     public static float gmeTimeScale;
     public bool isSuccess;
     int _target;
-    float tempa;
+    float totalAtkTweenValue;
     bool isChangeScoree;
     int score;
 
@@ -2683,7 +2683,7 @@ public class GameManger : MonoBehaviour {
     {
         yield return new WaitForSeconds(waitTime);
         int totalScore = (int)playercontrol.score;
-        tempa = showTotalAtkNum;
+        totalAtkTweenValue = showTotalAtkNum;
 
         if (!isTimeMode)
         {
@@ -2697,7 +2697,7 @@ public class GameManger : MonoBehaviour {
         {
             totalScore *= 2;
         }
-        DOTween.To(() => { return tempa; }, x => tempa = x, 0, 2);
+        DOTween.To(() => { return totalAtkTweenValue; }, x => totalAtkTweenValue = x, 0, 2);
 
         Debug.Log("totalScore " + totalScore);
 
@@ -2725,8 +2725,8 @@ public class GameManger : MonoBehaviour {
         {
             if (!isTimeMode)
             {
-                showTotalAtkNum = (int)tempa;
-                totalAtkNumText.text = ((int)tempa).ToString();
+                showTotalAtkNum = (int)totalAtkTweenValue;
+                totalAtkNumText.text = ((int)totalAtkTweenValue).ToString();
                 if (showTotalAtkNum <= 0)
                 {
                     totalAtkNumText.gameObject.SetActive(false);
