@@ -707,20 +707,20 @@ public class GameManger : MonoBehaviour {
                     fuHuoBtn.SetActive(false);
                     tongjifenshu = false;
                     Debug.Log(playercontrol._instance.cruentlevel + "关卡数");
-                    int num = playercontrol._instance.cruentlevel;
+                    int currentLevel = playercontrol._instance.cruentlevel;
                     if (GameSetting.isXiaRen)
                     {
-                        PlayerPrefs.SetInt("xiarenchooeslevel_num", num);
+                        PlayerPrefs.SetInt("xiarenchooeslevel_num", currentLevel);
                     }
                     else if (GameSetting.isZhongRen)
                     {
-                        PlayerPrefs.SetInt("zhongrenchooeslevel_num", num);
+                        PlayerPrefs.SetInt("zhongrenchooeslevel_num", currentLevel);
                     }
                     else if (GameSetting.isShangRen)
                     {
-                        PlayerPrefs.SetInt("shangrenchooeslevel_num", num);
+                        PlayerPrefs.SetInt("shangrenchooeslevel_num", currentLevel);
                     }
-                    lastlevel = num;
+                    lastlevel = currentLevel;
                     GameSetting.currentdienum += 1.0f;
                     ObscuredPrefs.SetInt("nowscore", (int)playercontrol.score);
                     coin += (int)playercontrol.score / 5;
