@@ -70,7 +70,6 @@ public class floorcreat : MonoBehaviour
                 {
 					this.mTagetTime = UnityEngine.Random.Range(0.1f, 1f);
 					UnityEngine.GameObject newFloor;
-					UnityEngine.Vector3 currentPos = this.transform.position;
 					UnityEngine.Vector3 spawnPos = new UnityEngine.Vector3(0f, 3f, -90f);
 					float offsetX = 0f;
 					int lane = UnityEngine.Random.Range(1, 3);
