@@ -6,10 +6,6 @@ using UnityEngine.EventSystems;
 
 public class floorcreat : MonoBehaviour
 {
-	public floorcreat()
-	{
-	}
-
 	private void Start()
 	{
 		this.iscreat = false;

@@ -7,10 +7,6 @@ public class lianjiUI : MonoBehaviour
 
     public static  bool huibuhuiduan;
 
-    public lianjiUI()
-    {
-
-    }
     public void Lianjishuguilin()
     {
         if (huibuhuiduan)
