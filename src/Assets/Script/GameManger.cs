@@ -293,7 +293,7 @@ public class GameManger : MonoBehaviour {
     public static float gmeTimeScale;
     public bool isSuccess;
     int _target;
-    float tempa;
+    float totalAtkTweenValue;
     bool isChangeScoree;
     int score;
 
@@ -707,20 +707,20 @@ public class GameManger : MonoBehaviour {
                     fuHuoBtn.SetActive(false);
                     tongjifenshu = false;
                     Debug.Log(playercontrol._instance.cruentlevel + "关卡数");
-                    int num = playercontrol._instance.cruentlevel;
+                    int currentLevel = playercontrol._instance.cruentlevel;
                     if (GameSetting.isXiaRen)
                     {
-                        PlayerPrefs.SetInt("xiarenchooeslevel_num", num);
+                        PlayerPrefs.SetInt("xiarenchooeslevel_num", currentLevel);
                     }
                     else if (GameSetting.isZhongRen)
                     {
-                        PlayerPrefs.SetInt("zhongrenchooeslevel_num", num);
+                        PlayerPrefs.SetInt("zhongrenchooeslevel_num", currentLevel);
                     }
                     else if (GameSetting.isShangRen)
                     {
-                        PlayerPrefs.SetInt("shangrenchooeslevel_num", num);
+                        PlayerPrefs.SetInt("shangrenchooeslevel_num", currentLevel);
                     }
-                    lastlevel = num;
+                    lastlevel = currentLevel;
                     GameSetting.currentdienum += 1.0f;
                     ObscuredPrefs.SetInt("nowscore", (int)playercontrol.score);
                     coin += (int)playercontrol.score / 5;
@@ -797,7 +797,7 @@ public class GameManger : MonoBehaviour {
                 Gameiskanguai = true;
                 Gameispanpa = false;
                 MyTime = 0f;
-                floorcreat.a = 0;
+                floorcreat.flyCurveCoefficient = 0;
                 GameSetting.chooeslevel_num = 0;
                 isChangeScoree = false;
                 completetaskistrue = false;
@@ -1608,7 +1608,7 @@ public class GameManger : MonoBehaviour {
                 Gameispanpa = false;
                 floorcreat.num_floor = 0;
                 floorcreat.num_creatfloor2chushi = floorcreat.num_creatfloor2add;
-                floorcreat.a = 0;
+                floorcreat.flyCurveCoefficient = 0;
                 GameSetting.chooeslevel_num = 0;
                 if (asyncMenu != null) asyncMenu.allowSceneActivation = true;//loadSceneMenu按时间加载时没有asyncMenu
             }
@@ -1648,7 +1648,7 @@ public class GameManger : MonoBehaviour {
         Gameispanpa = false;
         floorcreat.num_floor = 0;
         floorcreat.num_creatfloor2chushi = floorcreat.num_creatfloor2add;
-        floorcreat.a = 0;
+        floorcreat.flyCurveCoefficient = 0;
         GameSetting.chooeslevel_num = 0;
     }
 
@@ -2683,7 +2683,7 @@ public class GameManger : MonoBehaviour {
     {
         yield return new WaitForSeconds(waitTime);
         int totalScore = (int)playercontrol.score;
-        tempa = showTotalAtkNum;
+        totalAtkTweenValue = showTotalAtkNum;
 
         if (!isTimeMode)
         {
@@ -2697,7 +2697,7 @@ public class GameManger : MonoBehaviour {
         {
             totalScore *= 2;
         }
-        DOTween.To(() => { return tempa; }, x => tempa = x, 0, 2);
+        DOTween.To(() => { return totalAtkTweenValue; }, x => totalAtkTweenValue = x, 0, 2);
 
         Debug.Log("totalScore " + totalScore);
 
@@ -2725,8 +2725,8 @@ public class GameManger : MonoBehaviour {
         {
             if (!isTimeMode)
             {
-                showTotalAtkNum = (int)tempa;
-                totalAtkNumText.text = ((int)tempa).ToString();
+                showTotalAtkNum = (int)totalAtkTweenValue;
+                totalAtkNumText.text = ((int)totalAtkTweenValue).ToString();
                 if (showTotalAtkNum <= 0)
                 {
                     totalAtkNumText.gameObject.SetActive(false);
