@@ -1,4 +1,4 @@
-// J5 (revive / double reward by an ad), J9 (an ad for hunhuo in the menu), J16 (shop, payments, order check).
+// Revive or double the reward by an ad, an ad for hunhuo in the menu, the shop, payments and the order check.
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 using LitJson;

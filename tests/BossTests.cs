@@ -1,4 +1,4 @@
-// J8: the five bosses fought from the menu (time window, life bars, win, cool-down) and the paid boss refresh.
+// The five bosses fought from the menu (time window, life bars, win, cool-down) and the paid boss refresh.
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;

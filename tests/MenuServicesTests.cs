@@ -1,4 +1,4 @@
-// J13 tasks, J14 leaderboard and name, J15 redeem code and binding, J18 privacy view: driven from the menu as the host does.
+// Tasks, the leaderboard and name, the redeem code and binding, the privacy view: driven from the menu as the host does.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -1,10 +1,10 @@
-// J2 (characters and skins) and J10 (settings), typed as a player would in the menu, and the rules they rest on.
+// Characters and skins, and the settings, typed as a player would in the menu, and the rules they rest on.
 using UnityEngine;
 using Xunit;
 
 public class RoleAndSettingsTests : Play
 {
-    // a start as of a new process (the statics these jobs read back from the save are cleared), up to the menu
+    // a start as of a new process (the statics these tests read back from the save are cleared), up to the menu
     void Start()
     {
         GameSetting.jiesuoSkin = new bool[18];

@@ -1,4 +1,4 @@
-// J3 (play a run), J4 (lose, settle, save), J6 (pause, restart, menu), J7 (first-time pop-ups, rate prompt).
+// Playing a run; losing, settling and saving; pause, restart and menu; first-time pop-ups and the rate prompt.
 using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// J11 (runes): drawing, making, dismantling and equipping runes in the menu, typed as a player would, and the rules
+// Drawing, making, dismantling and equipping runes in the menu, typed as a player would, and the rules
 // they rest on (a failed or empty drawing, the redraw refund, the 27-rune cap).
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// J1 (start to the menu, the save read back), J17 (channel SDK), J19 (timers and locks).
+// The start to the menu (the save read back), the channel SDK, timers and locks.
 using System.Collections.Generic;
 using System.IO;
 using CodeStage.AntiCheat.ObscuredTypes;
@@ -135,12 +135,12 @@ public class StartTests : Play
         TimerManager.Get(1).SetLoops(3).OnStart(t => seen.Add("start")).OnComplete(t => seen.Add("loop")).OnEnd(t => seen.Add("end"));
         Timer paused = TimerManager.Get(0.5f).OnEnd(t => seen.Add("paused"));
         paused.isPause = true;
-        Assert.True(LockManager.TryLock("j19", 2));
+        Assert.True(LockManager.TryLock("test", 2));
         Type("wait 1.5");
-        Assert.False(LockManager.TryLock("j19", 2));
+        Assert.False(LockManager.TryLock("test", 2));
         Assert.Equal(new[] { "start", "loop" }, seen);
         Type("wait 2");
-        Assert.True(LockManager.TryLock("j19", 2));
+        Assert.True(LockManager.TryLock("test", 2));
         Assert.Equal(new[] { "start", "loop", "loop", "loop", "end" }, seen);
     }
 }

@@ -1,4 +1,4 @@
-// J12: summon weapons by holding (it burns hunhuo), pick one of the drawn cards, equip it, dismantle one.
+// Summon weapons by holding (it burns hunhuo), pick one of the drawn cards, equip it, dismantle one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
