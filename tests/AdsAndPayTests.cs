@@ -48,7 +48,7 @@ public class AdsAndPayTests : Play
     }
 
     [Fact]
-    public void J5_AnAdRevivesOnceAndDoublesTheRunsHunHuoOnce()
+    public void AnAdRevivesOnceAndDoublesTheRunsHunHuoOnce()
     {
         StartRun(100);
         PlayToGameOver(35);
@@ -74,7 +74,7 @@ public class AdsAndPayTests : Play
 
     // the game-over menu's own revive button, after the reward was doubled: the revive ad must not double it again
     [Fact]
-    public void J5_AReviveAfterTheDoubledRewardDoesNotDoubleItAgain()
+    public void AReviveAfterTheDoubledRewardDoesNotDoubleItAgain()
     {
         StartRun(0);
         PlayToGameOver(35);
@@ -90,7 +90,7 @@ public class AdsAndPayTests : Play
 
     // AnysdkAds asked for an ad while none can be shown (no network): its lock closes
     [Fact]
-    public void J5_AnysdkAdsWithNoAdToShowClosesItsLock()
+    public void AnysdkAdsWithNoAdToShowClosesItsLock()
     {
         StartRun(100);
         PlayToGameOver(0);
@@ -101,7 +101,7 @@ public class AdsAndPayTests : Play
     }
 
     [Fact]
-    public void J9_AnAdInTheMenuGives300HunHuoThenTheButtonWaits15Seconds()
+    public void AnAdInTheMenuGives300HunHuoThenTheButtonWaits15Seconds()
     {
         Menu();
         Type("Uimanager.OnWatchAdButtonDown", "wait 1");
@@ -116,7 +116,7 @@ public class AdsAndPayTests : Play
     }
 
     [Fact]
-    public void J9_TheChannelSdkAdRewardsTheSameWay()
+    public void TheChannelSdkAdRewardsTheSameWay()
     {
         Menu(0);
         Type("Uimanager.OnWatchAdButtonDown", "wait 1");
@@ -134,7 +134,7 @@ public class AdsAndPayTests : Play
     }
 
     [Fact]
-    public void J16_ShopPagesSwitchAndAPaymentStaysUnpaid()
+    public void ShopPagesSwitchAndAPaymentStaysUnpaid()
     {
         Menu();
         Assert.Contains("Canvas/shopMemu/iaphunhuonum: 0", Type("Uimanager.OpenShop", "screen"));
@@ -162,7 +162,7 @@ public class AdsAndPayTests : Play
     }
 
     [Fact]
-    public void J16_OnlyOrdersMarkedPaidGrantTheirHunHuo()
+    public void OnlyOrdersMarkedPaidGrantTheirHunHuo()
     {
         Menu();
         foreach (string productId in new[] { "hunhuo_1", "hunhuo_2", "hunhuo_3" })

@@ -29,7 +29,7 @@ public class BossTests : Play
     [InlineData(2, 6)]   // TanNian
     [InlineData(3, 7)]   // HenNian: carries the player on its back
     [InlineData(4, 8)]   // ChenNian: stays far off, floors fly at the player (no window)
-    public void J8_EachBossIsFoughtToAWinAndThenCoolsDown(int boss, int scene)
+    public void EachBossIsFoughtToAWinAndThenCoolsDown(int boss, int scene)
     {
         ToMenu(boss);
         Type("Uimanager.OnBossModeButtonDown", "wait 2");
@@ -88,7 +88,7 @@ public class BossTests : Play
     }
 
     [Fact]
-    public void J8_ThreeThousandHunhuoRefreshTheHuntedBossAndLessShowTheShortfall()
+    public void ThreeThousandHunhuoRefreshTheHuntedBossAndLessShowTheShortfall()
     {
         ToMenu(0);
         GameSetting.BossShouLieComplte();                // ZhiNian hunted: cooling down

@@ -46,7 +46,7 @@ public class MenuServicesTests : Play
     }
 
     [Fact]
-    public void J13_ARevivalCompletesATaskCountedShownAndSaved()
+    public void ARevivalCompletesATaskCountedShownAndSaved()
     {
         Menu();
         Type("Uimanager.OpenPlayModleMenu", "Uimanager.OnSelectTogole", "Uimanager._OnStartButtondown", "wait 3",
@@ -74,7 +74,7 @@ public class MenuServicesTests : Play
     }
 
     [Fact]
-    public void J14_NameRegisteredScorePostedRanksShownBestFirst()
+    public void NameRegisteredScorePostedRanksShownBestFirst()
     {
         Menu();
         Others("-1", 3000, 500);
@@ -98,7 +98,7 @@ public class MenuServicesTests : Play
     }
 
     [Fact]
-    public void J14_TakenNameSendsThePlayerBackToTheName()
+    public void TakenNameSendsThePlayerBackToTheName()
     {
         Menu();
         Others("-1", 100);
@@ -117,7 +117,7 @@ public class MenuServicesTests : Play
 
     // the rank's scroll view lower on the screen: the rows inside it are shown
     [Fact]
-    public void J14_RowsInAScrollViewBelowTheMiddleAreShown()
+    public void RowsInAScrollViewBelowTheMiddleAreShown()
     {
         Menu();
         Uimanager._instance.paihangmemu.transform.parent.position = new Vector3(0, -3, 0);
@@ -129,7 +129,7 @@ public class MenuServicesTests : Play
 
     // a training map's rank: the name made there shows the map's rows; another map's shorter list replaces them
     [Fact]
-    public void J14_TrainingMapRanksAfterTheName()
+    public void TrainingMapRanksAfterTheName()
     {
         Menu();
         Others("2", 700, 300);
@@ -147,7 +147,7 @@ public class MenuServicesTests : Play
     }
 
     [Fact]
-    public void J15_CodeAddsItsHunHuoOnceAndBindingGoesToTheGameServer()
+    public void CodeAddsItsHunHuoOnceAndBindingGoesToTheGameServer()
     {
         Menu();
         Type("SDKManager.OnFocusWXPublic hmninja://5f8d096431d28413");
@@ -172,7 +172,7 @@ public class MenuServicesTests : Play
 
     // without the network a bind and the account's state say so
     [Fact]
-    public void J15_WithoutTheNetworkBindingAndUserInfoShowTheError()
+    public void WithoutTheNetworkBindingAndUserInfoShowTheError()
     {
         Menu();
         Type("Uimanager.OnGetUserInfo", "wait 1");
@@ -186,7 +186,7 @@ public class MenuServicesTests : Play
     }
 
     [Fact]
-    public void J18_PrivacyOkRefusedUntilScrolledToTheEnd()
+    public void PrivacyOkRefusedUntilScrolledToTheEnd()
     {
         Menu();
         Image ok = GameObject.Find("YszcView/Button").GetComponent<Image>();

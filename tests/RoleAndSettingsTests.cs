@@ -23,7 +23,7 @@ public class RoleAndSettingsTests : Play
     const string Next = "click Canvas/playerMemu/nextSkin";
 
     [Fact]
-    public void J2_CharacterLocksSkinsFragmentsAndNewYearWordsAreKept()
+    public void CharacterLocksSkinsFragmentsAndNewYearWordsAreKept()
     {
         Start();
         GameSetting.jiesuo_num = 0;
@@ -118,7 +118,7 @@ public class RoleAndSettingsTests : Play
     }
 
     [Fact]
-    public void J10_SettingsAreSavedRestoredByLoadgameAndReadByTheRun()
+    public void SettingsAreSavedRestoredByLoadgameAndReadByTheRun()
     {
         Start();
         Type("Uimanager.OpenSettingMemu", "toggle Canvas/SettingMemu/BgmmusicT", "toggle Canvas/SettingMemu/soundeffectT",

@@ -48,7 +48,7 @@ public class RunTests : Play
     }
 
     [Fact]
-    public void J3_ATutorialRunStepsKillsScoresAndChangesLevel()
+    public void ATutorialRunStepsKillsScoresAndChangesLevel()
     {
         Play();
         Assert.Equal(3, Scene);
@@ -80,7 +80,7 @@ public class RunTests : Play
     }
 
     [Fact]
-    public void J4_WhenLifeRunsOutTheRunIsSettledAndTheNextStartShowsTheHunhuo()
+    public void WhenLifeRunsOutTheRunIsSettledAndTheNextStartShowsTheHunhuo()
     {
         Play();
         Steps(40);
@@ -102,7 +102,7 @@ public class RunTests : Play
     }
 
     [Fact]
-    public void J6_PauseStopsTimeTheCountdownResumesRestartAndMenuResetTheRun()
+    public void PauseStopsTimeTheCountdownResumesRestartAndMenuResetTheRun()
     {
         Play();
         Steps(5);
@@ -134,7 +134,7 @@ public class RunTests : Play
     }
 
     [Fact]
-    public void J7_FirstPickUpsShowTheirHelpUntilClosedAndTheRatePromptIsAnswered()
+    public void FirstPickUpsShowTheirHelpUntilClosedAndTheRatePromptIsAnswered()
     {
         Play();
         Steps(2);
@@ -178,7 +178,7 @@ public class RunTests : Play
 
     // the cross's slow-down (a tween of Time.timeScale) paused by the pause button goes on after the countdown
     [Fact]
-    public void J6_TheCountdownResumesThePausedCrossSlowDown()
+    public void TheCountdownResumesThePausedCrossSlowDown()
     {
         Play();
         Steps(2);
@@ -198,7 +198,7 @@ public class RunTests : Play
     // bairen's skill shield (200) takes two wrong keys; the next breaks the combo and costs life (1 in the tutorial);
     // so does an enemy left standing 0.7 s; the combo's animation ends the combo unless the player stepped again
     [Fact]
-    public void J3_AWrongMoveOrAnEnemyLeftStandingCostsLifeAndTheCombo()
+    public void AWrongMoveOrAnEnemyLeftStandingCostsLifeAndTheCombo()
     {
         Play();
         Steps(3);
@@ -221,7 +221,7 @@ public class RunTests : Play
     // once the tutorial is won the menu's animation (UiDifficulty) shows 下忍 and 100s; the 100-second mode runs on
     // its timer (a wrong key -5 s) and ends the run at 0; a training run plays the chosen role
     [Fact]
-    public void J3_The100SecondModeRunsOnItsTimerAndATrainingRunPlaysItsRole()
+    public void The100SecondModeRunsOnItsTimerAndATrainingRunPlaysItsRole()
     {
         ToMenu();
         PlayerPrefs.SetInt("SuccessJiaoCheng", 1);

@@ -56,7 +56,7 @@ public class RuneTests : Play
     static int HunHuo => GameSetting.hunhuonum;
 
     [Fact]
-    public void J11_MakeDismantleEquipOnEachCharacterAndReadBack()
+    public void MakeDismantleEquipOnEachCharacterAndReadBack()
     {
         Start(1000);
         GameSetting.jiesuo_num = -1;
@@ -96,7 +96,7 @@ public class RuneTests : Play
     }
 
     [Fact]
-    public void J11_EmptyCanvasMakesNothingAndAFailedDrawingRefunds80PercentThenTheNextSucceeds()
+    public void EmptyCanvasMakesNothingAndAFailedDrawingRefunds80PercentThenTheNextSucceeds()
     {
         Start(1000);
         Type("Uimanager.OnMakefuwenButtondown", "myfuwen.addFuwen", "wait 1");

@@ -29,7 +29,7 @@ public class StartTests : Play
     }
 
     [Fact]
-    public void J1_TheGameStartsToTheMenuAndTheNextStartReadsTheSave()
+    public void TheGameStartsToTheMenuAndTheNextStartReadsTheSave()
     {
         GameSetting.mTouTiaoProb = 0;
         Start();
@@ -55,7 +55,7 @@ public class StartTests : Play
 
     // a new player on this device (no "myuser" pref) whose cloud save holds a user: LoadData restores it
     [Fact]
-    public void J1_WithoutTheSavedUserTheCloudSaveIsReadBack()
+    public void WithoutTheSavedUserTheCloudSaveIsReadBack()
     {
         ToMenu();
         Type("Uimanager.OnWatchAdButtonDown", "wait 1");
@@ -71,7 +71,7 @@ public class StartTests : Play
 
     // the game server switches the gift card off: InitGame follows it and the menu hides the gift and inn buttons
     [Fact]
-    public void J1_TheGameServerCanSwitchTheGiftCardOff()
+    public void TheGameServerCanSwitchTheGiftCardOff()
     {
         Directory.CreateDirectory(Data);
         File.WriteAllText(Path.Combine(Data, "server-settings.json"),
@@ -84,7 +84,7 @@ public class StartTests : Play
 
     // the iOS review build's loading screen holds the next scene until its handler lets it in
     [Fact]
-    public void J1_IosLoadingHoldsTheNextSceneUntilLoinding()
+    public void IosLoadingHoldsTheNextSceneUntilLoinding()
     {
         Directory.CreateDirectory(Data);
         UnityHost.Reset(Data);
@@ -98,7 +98,7 @@ public class StartTests : Play
     }
 
     [Fact]
-    public void J17_TheChannelSdkAnswersThroughOnDSDKMsgOnlyWhenInUse()
+    public void TheChannelSdkAnswersThroughOnDSDKMsgOnlyWhenInUse()
     {
         LockManager.UnLock("SDKLoginLock");
         Type("set DSDKManager.isUsing true");            // the channel build
@@ -128,7 +128,7 @@ public class StartTests : Play
     }
 
     [Fact]
-    public void J19_TimersTickOnTheFrameLoopAndALockHoldsUntilItsTimeIsUp()
+    public void TimersTickOnTheFrameLoopAndALockHoldsUntilItsTimeIsUp()
     {
         StartGame();
         List<string> seen = new List<string>();

@@ -29,7 +29,7 @@ public class WeaponTests : Play
     static List<GameObject> Cards => MyWeaponGM._instance.selectWeapons;
 
     [Fact]
-    public void J12_AHoldDrawsWeaponsThePickIsSavedEquippedAndWornInTheRun()
+    public void AHoldDrawsWeaponsThePickIsSavedEquippedAndWornInTheRun()
     {
         SummonPage();
         Type("MyWeaponGM.OnMouseButonDown", "wait 2", "MyWeaponGM.OnMouseButonUp", "wait 1");
@@ -90,7 +90,7 @@ public class WeaponTests : Play
     }
 
     [Fact]
-    public void J12_TooLittleHunHuoOrTooShortAHoldDrawsNothing()
+    public void TooLittleHunHuoOrTooShortAHoldDrawsNothing()
     {
         // 0 hunhuo: the hold does not start, the too-little pop-up shows
         SummonPage(ad: false);
