@@ -69,7 +69,7 @@ namespace DG.Tweening
         // randomness degrees, fading from strength to nothing, and ends where it began.
         public static Tweener DOShakePosition(this Transform tr, float duration, float strength = 1f, int vibrato = 10, float randomness = 90f, bool snapping = false)
         {
-            Tweener tw = new Tweener(tr, duration, () =>
+            return new Tweener(tr, duration, () =>
             {
                 Vector3 origin = tr.localPosition;
                 int n = Math.Max(2, (int)(vibrato * duration));
@@ -84,11 +84,9 @@ namespace DG.Tweening
                 {
                     float f = t * n;
                     int k = Math.Min((int)f, n - 1);
-                    Vector3 p = origin + points[k] + (points[k + 1] - points[k]) * (f - k);
-                    tr.localPosition = p;
+                    tr.localPosition = origin + points[k] + (points[k + 1] - points[k]) * (f - k);
                 };
-            });
-            return tw.SetEase(Ease.Linear);
+            }).SetEase(Ease.Linear);
         }
 
         public static Tweener DOFieldOfView(this Camera camera, float endValue, float duration)
