@@ -229,8 +229,8 @@ public class RunTests : Play
             "Uimanager.OnSelectTogole", "Uimanager._OnStartButtondown", "wait 3");
         Assert.True(Gm.isTimeMode);
         Steps(1);
-        Type("key " + (Key() == "key Z" ? "X" : "Z"), "wait 1");
-        Assert.Equal(100f - 5f - 1.2f, (float)Gm.timeModeTimer, 0);
+        Type("key " + (Key() == "key Z" ? "X" : "Z"), "wait 0.2");
+        Assert.Equal(100f - 5f - 0.4f, (float)Gm.timeModeTimer, 0);
         Assert.False(GameManger.GameOver);
         Type("wait 95");
         Assert.True(GameManger.GameOver);
