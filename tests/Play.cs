@@ -1,5 +1,6 @@
 // Test helper: each test starts the game as the host does, in its own persistent-data folder, and types lines.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -13,13 +14,19 @@ public abstract class Play : IDisposable
 
     protected static int Scene => SceneManager.GetActiveScene().buildIndex;
 
-    // a start of the program; the run's floor lists are empty in a fresh process, whatever an earlier test left there
+    // a start of the program; the run's floor lists are empty and the runes' bonuses unread in a fresh process,
+    // whatever an earlier test left there
     protected void StartGame()
     {
         floorcreat.floorlist.Clear();
         floorcreat.enmylist.Clear();
         floorcreat.movelist.Clear();
         floorcreat.num_floor = 0;
+        loadscence.loadMyFuWenList = new List<testfuwen>();
+        loadscence.loadMyFuWenNumberList = new List<string>();
+        myfuwen.num = 0;
+        myfuwen.isload = false;
+        myfuwen._instance?.InitDate();
         Game.Start(Data);
     }
 
