@@ -1,10 +1,10 @@
-// J2 (characters and skins) and J10 (settings), typed as a player would in the menu, and the rules they rest on.
+// Characters and skins, and the settings, typed as a player would in the menu, and the rules they rest on.
 using UnityEngine;
 using Xunit;
 
 public class RoleAndSettingsTests : Play
 {
-    // a start as of a new process (the statics these jobs read back from the save are cleared), up to the menu
+    // a start as of a new process (the statics these tests read back from the save are cleared), up to the menu
     void Start()
     {
         GameSetting.jiesuoSkin = new bool[18];
@@ -23,7 +23,7 @@ public class RoleAndSettingsTests : Play
     const string Next = "click Canvas/playerMemu/nextSkin";
 
     [Fact]
-    public void J2_CharacterLocksSkinsFragmentsAndNewYearWordsAreKept()
+    public void CharacterLocksSkinsFragmentsAndNewYearWordsAreKept()
     {
         Start();
         GameSetting.jiesuo_num = 0;
@@ -118,7 +118,7 @@ public class RoleAndSettingsTests : Play
     }
 
     [Fact]
-    public void J10_SettingsAreSavedRestoredByLoadgameAndReadByTheRun()
+    public void SettingsAreSavedRestoredByLoadgameAndReadByTheRun()
     {
         Start();
         Type("Uimanager.OpenSettingMemu", "toggle Canvas/SettingMemu/BgmmusicT", "toggle Canvas/SettingMemu/soundeffectT",
