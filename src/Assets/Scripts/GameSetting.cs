@@ -2108,102 +2108,102 @@ public class GameSetting : MonoBehaviour
         {
             for (int i = 0; i < Weapon.Count; i++)
             {
-                string[] currentskinstr = Weapon[i].Split(new char[] { '+' });
-                if (currentskinstr.Length > 1)
+                string[] currentweaponstr = Weapon[i].Split(new char[] { '+' });
+                if (currentweaponstr.Length > 1)
                 {
-                    string currentskinnum = currentskinstr[1];
-                    if (currentskinstr[0] == Uimanager._instance.text_SkinNrmal[0].text)
+                    string currentweaponnum = currentweaponstr[1];
+                    if (currentweaponstr[0] == Uimanager._instance.text_SkinNrmal[0].text)
                     {
                         if (player == 0)
                         {
-                            numPlayer1_MaxlifeValue += float.Parse(currentskinnum);
+                            numPlayer1_MaxlifeValue += float.Parse(currentweaponnum);
                         }
                         if (player == 1)
                         {
-                            numPlayer2_MaxlifeValue += float.Parse(currentskinnum);
+                            numPlayer2_MaxlifeValue += float.Parse(currentweaponnum);
                         }
                         if (player == 2)
                         {
-                            numPlayer3_MaxlifeValue += float.Parse(currentskinnum);
+                            numPlayer3_MaxlifeValue += float.Parse(currentweaponnum);
                         }
                     }
-                    else if (currentskinstr[0] == Uimanager._instance.text_SkinNrmal[1].text)
+                    else if (currentweaponstr[0] == Uimanager._instance.text_SkinNrmal[1].text)
                     {
                         if (player == 0)
                         {
-                            numPlayer1_lifeRecoverSpeed += float.Parse(currentskinnum);
+                            numPlayer1_lifeRecoverSpeed += float.Parse(currentweaponnum);
                         }
                         if (player == 1)
                         {
-                            numPlayer2_lifeRecoverSpeed += float.Parse(currentskinnum);
+                            numPlayer2_lifeRecoverSpeed += float.Parse(currentweaponnum);
                         }
                         if (player == 2)
                         {
-                            numPlayer3_lifeRecoverSpeed += float.Parse(currentskinnum);
+                            numPlayer3_lifeRecoverSpeed += float.Parse(currentweaponnum);
                         }
                     }
-                    else if (currentskinstr[0] == Uimanager._instance.text_SkinNrmal[2].text)
+                    else if (currentweaponstr[0] == Uimanager._instance.text_SkinNrmal[2].text)
                     {
                         if (player == 0)
                         {
-                            numPlayer1_crossnumber += float.Parse(currentskinnum);
+                            numPlayer1_crossnumber += float.Parse(currentweaponnum);
                         }
                         if (player == 1)
                         {
-                            numPlayer2_crossnumber += float.Parse(currentskinnum);
+                            numPlayer2_crossnumber += float.Parse(currentweaponnum);
                         }
                         if (player == 2)
                         {
-                            numPlayer3_crossnumber += float.Parse(currentskinnum);
+                            numPlayer3_crossnumber += float.Parse(currentweaponnum);
                         }
                     }
-                    else if (currentskinstr[0] == Uimanager._instance.text_SkinNrmal[3].text)
+                    else if (currentweaponstr[0] == Uimanager._instance.text_SkinNrmal[3].text)
                     {
                         if (player == 0)
                         {
-                            numPlayer1_wuditime += float.Parse(currentskinnum);
+                            numPlayer1_wuditime += float.Parse(currentweaponnum);
                         }
                         if (player == 1)
                         {
-                            numPlayer2_wuditime += float.Parse(currentskinnum);
+                            numPlayer2_wuditime += float.Parse(currentweaponnum);
                         }
                         if (player == 2)
                         {
-                            numPlayer3_wuditime += float.Parse(currentskinnum);
+                            numPlayer3_wuditime += float.Parse(currentweaponnum);
                         }
                     }
-                    else if (currentskinstr[0] == Uimanager._instance.text_SkinNrmal[4].text)
+                    else if (currentweaponstr[0] == Uimanager._instance.text_SkinNrmal[4].text)
                     {
                         if (player == 0)
                         {
-                            numPlayer1_skillRecoverSpeed += float.Parse(currentskinnum);
+                            numPlayer1_skillRecoverSpeed += float.Parse(currentweaponnum);
                         }
                         if (player == 1)
                         {
-                            numPlayer2_skillRecoverSpeed += float.Parse(currentskinnum);
+                            numPlayer2_skillRecoverSpeed += float.Parse(currentweaponnum);
                         }
                         if (player == 2)
                         {
-                            numPlayer3_skillRecoverSpeed += float.Parse(currentskinnum);
+                            numPlayer3_skillRecoverSpeed += float.Parse(currentweaponnum);
                         }
                     }
-                    else if (currentskinstr[0] == Uimanager._instance.text_SkinSkill[0].text)
+                    else if (currentweaponstr[0] == Uimanager._instance.text_SkinSkill[0].text)
                     {
                         if (player == 0)
                         {
-                            numPlayer1_bairenskill += float.Parse(currentskinnum);
+                            numPlayer1_bairenskill += float.Parse(currentweaponnum);
                         }
                     }
-                    else if (currentskinstr[0] == Uimanager._instance.text_SkinSkill[1].text)
+                    else if (currentweaponstr[0] == Uimanager._instance.text_SkinSkill[1].text)
                     {
                         if (player == 1)
                         {
-                            numPlayer2_daokuangskill += float.Parse(currentskinnum);
+                            numPlayer2_daokuangskill += float.Parse(currentweaponnum);
                         }
                     }
-                    else if (currentskinstr[0] == Uimanager._instance.text_SkinSkill[2].text && player == 2)
+                    else if (currentweaponstr[0] == Uimanager._instance.text_SkinSkill[2].text && player == 2)
                     {
-                        numPlayer3_xuejiskill += float.Parse(currentskinnum);
+                        numPlayer3_xuejiskill += float.Parse(currentweaponnum);
                     }
                 }
             }
