@@ -10,14 +10,9 @@ using Xunit;
 
 public class RuneTests : Play
 {
-    // a start as of a new process (the rune statics read back from the save cleared), up to the menu, with hunhuo
+    // a start as of a new process (StartGame clears the rune statics; the paint cost, selection and tasks too), up to the menu, with hunhuo
     void Start(int hunhuo = 0)
     {
-        loadscence.loadMyFuWenList = new List<testfuwen>();
-        loadscence.loadMyFuWenNumberList = new List<string>();
-        myfuwen.num = 0;
-        myfuwen.isload = false;
-        myfuwen._instance?.InitDate();
         MyPaint.subhunhuonum = 0;
         Uimanager.selectfuwen = null;
         taskManager.mytaskList = taskManager.NewTaskList();
